@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace LorlaTra.Models
+{
+	[ComVisible( true ), Serializable]
+	[DataContract]
+	public class Cube
+	{
+		[DataMember]
+		public string Name { get; set; }
+	}
+}

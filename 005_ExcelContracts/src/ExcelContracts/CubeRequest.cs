@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace LorlaTra.Models
+{	
+	[ComVisible( true )]
+	[Serializable]
+	[DataContract]
+	public class CubeRequest : ApiBaseRequest
+	{
+		[DataMember]
+		public string DatabaseName { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace LorlaTra.Models
+{
+	[ComVisible( true )]
+	[Serializable]
+	[DataContract]
+	public class Databases : List<Database>
+	{ }
+}

@@ -1,0 +1,12 @@
+namespace PowerExcel.Model
+{
+    public enum TABLETYPE
+    {
+        DATATABLE, PIVOT, READWRITE
+    }
+
+    public enum SortType
+    {
+        Natural, Ascending, Descending
+    }
+}

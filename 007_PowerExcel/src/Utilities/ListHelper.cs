@@ -1,0 +1,35 @@
+using LorlaTra.Models;
+using System;
+using System.Windows.Forms;
+using PowerExcel.Dialogs.Slice;
+
+namespace PowerExcel.Utilities
+{
+    public static class ListHelper
+    {
+        public static void searchListViewItems(ListView listview, string searchKeyword)
+        {
+            if (!string.IsNullOrEmpty(searchKeyword))
+            {
+                int searchIndex = -1;
+                if (listview.SelectedIndices != null && listview.SelectedIndices.Count >= 1)
+                {
+                    searchIndex = listview.SelectedIndices[0];
+                }
+                searchIndex = (searchIndex != listview.Items.Count - 1) ? searchIndex + 1 : 0;
+                var foundNode = listview.FindItemWithText(searchKeyword, false, searchIndex);
+                if (foundNode != null)
+                {
+                    listview.Items[foundNode.Index].EnsureVisible();
+                    listview.SelectedIndices.Clear();
+                    listview.Items[foundNode.Index].Selected = true;
+                }
+            }
+        }
+        public static void ResetListContentView(ListView listview)
+        {
+            listview.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+            listview.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+        }
+    }
+}
