@@ -6,7 +6,9 @@ namespace LorlaTra.Models
 	{
 		public enum TYPE {
 			WINDOWS,
-			LOGIN
+			LOGIN,
+			Windows = WINDOWS,
+			OAuth = LOGIN
 		}
 
 		public TYPE Type { get; set; }
