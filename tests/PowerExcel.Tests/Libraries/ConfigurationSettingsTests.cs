@@ -26,5 +26,31 @@ namespace PowerExcel.Tests.Libraries
                 Assert.Null(reread.GetConnectionByName("other"));
             }
         }
+
+        [Fact]
+        public void TheOldTorvevex4XLConfigurationMigratesOnce()
+        {
+            using (var home = new TempHome())
+            {
+                string oldFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\Torvevex\\Torvevex4XL.cfg";
+                File.WriteAllText(oldFile,
+                    "<Configuration><UserConnections><UserConnection><Username>ann</Username><Connections>" +
+                    "<Connection><Name>Legacy</Name><Url>http://127.0.0.1:3/api</Url><Database>Sales</Database></Connection>" +
+                    "</Connections></UserConnection></UserConnections><CacheExpiry>12</CacheExpiry></Configuration>");
+                try
+                {
+                    var settings = new ConfigurationSettings();
+
+                    Assert.Equal(12, settings.Configuration.CacheExpiry);
+                    Assert.Equal("Sales", settings.GetConnectionByName("legacy").Database);
+                    Assert.False(File.Exists(oldFile));
+                    Assert.Equal("Sales", new ConfigurationSettings().GetConnectionByName("Legacy").Database);
+                }
+                finally
+                {
+                    File.Delete(oldFile);
+                }
+            }
+        }
     }
 }
