@@ -1,3 +1,6 @@
+// Stand-in for the Excel primary interop assembly (Microsoft.Office.Interop.Excel 15.0): the interfaces and enums
+// of the first commit's packages/Microsoft.Office.Interop.Excel.15.0.4795.1000 source, moved here unchanged but for
+// the attributes that only a real interop assembly can satisfy. The rest of the surface is in the files beside it.
 namespace Microsoft.Office.Interop.Excel
 {
     using System;
@@ -6,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("0002442F-0000-0000-C000-000000000046"), CompilerGenerated, TypeIdentifier]
+    [ComImport, Guid("0002442F-0000-0000-C000-000000000046")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface Validation
     {
@@ -62,7 +65,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    [ComImport, Guid("000208DB-0000-0000-C000-000000000046"), CompilerGenerated, TypeIdentifier]
+    [ComImport, Guid("000208DB-0000-0000-C000-000000000046")]
     [DefaultMember("_Default")]
     public interface Workbooks : IEnumerable
     {
@@ -78,7 +81,6 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlAutoFillType")]
     public enum XlAutoFillType
     {
         xlFillCopy = 1,
@@ -95,7 +97,6 @@ namespace Microsoft.Office.Interop.Excel
         xlLinearTrend = 9
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlBorderWeight")]
     public enum XlBorderWeight
     {
         xlHairline = 1,
@@ -104,7 +105,6 @@ namespace Microsoft.Office.Interop.Excel
         xlThin = 2
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlBordersIndex")]
     public enum XlBordersIndex
     {
         xlDiagonalDown = 5,
@@ -117,7 +117,6 @@ namespace Microsoft.Office.Interop.Excel
         xlInsideVertical = 11
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlCalculation")]
     public enum XlCalculation
     {
         xlCalculationAutomatic = -4105,
@@ -125,7 +124,6 @@ namespace Microsoft.Office.Interop.Excel
         xlCalculationSemiautomatic = 2
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlCellInsertionMode")]
     public enum XlCellInsertionMode
     {
         xlInsertDeleteCells = 1,
@@ -133,7 +131,6 @@ namespace Microsoft.Office.Interop.Excel
         xlOverwriteCells = 0
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlCmdType")]
     public enum XlCmdType
     {
         xlCmdCube = 1,
@@ -146,7 +143,6 @@ namespace Microsoft.Office.Interop.Excel
         xlCmdTableCollection = 6
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlDVAlertStyle")]
     public enum XlDVAlertStyle
     {
         xlValidAlertInformation = 3,
@@ -154,7 +150,6 @@ namespace Microsoft.Office.Interop.Excel
         xlValidAlertWarning = 2
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlDVType")]
     public enum XlDVType
     {
         xlValidateCustom = 7,
@@ -167,14 +162,12 @@ namespace Microsoft.Office.Interop.Excel
         xlValidateWholeNumber = 1
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlDeleteShiftDirection")]
     public enum XlDeleteShiftDirection
     {
         xlShiftToLeft = -4159,
         xlShiftUp = -4162
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlFindLookIn")]
     public enum XlFindLookIn
     {
         xlComments = -4144,
@@ -182,7 +175,6 @@ namespace Microsoft.Office.Interop.Excel
         xlValues = -4163
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlLineStyle")]
     public enum XlLineStyle
     {
         xlContinuous = 1,
@@ -195,7 +187,6 @@ namespace Microsoft.Office.Interop.Excel
         xlSlantDashDot = 13
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlListObjectSourceType")]
     public enum XlListObjectSourceType
     {
         xlSrcExternal = 0,
@@ -205,35 +196,31 @@ namespace Microsoft.Office.Interop.Excel
         xlSrcXml = 2
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlLookAt")]
     public enum XlLookAt
     {
         xlPart = 2,
         xlWhole = 1
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlReferenceStyle")]
     public enum XlReferenceStyle
     {
         xlA1 = 1,
         xlR1C1 = -4150
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlSearchDirection")]
     public enum XlSearchDirection
     {
         xlNext = 1,
         xlPrevious = 2
     }
 
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlSearchOrder")]
     public enum XlSearchOrder
     {
         xlByColumns = 2,
         xlByRows = 1
     }
 
-    [ComImport, Guid("000208D5-0000-0000-C000-000000000046"), CompilerGenerated, TypeIdentifier]
+    [ComImport, Guid("000208D5-0000-0000-C000-000000000046")]
     public interface _Application
     {
 
@@ -329,7 +316,7 @@ namespace Microsoft.Office.Interop.Excel
         void Volatile([Optional, MarshalAs(UnmanagedType.Struct), In] object Volatile);
     }
 
-    [ComImport, Guid("000208D8-0000-0000-C000-000000000046"), TypeIdentifier, CompilerGenerated]
+    [ComImport, Guid("000208D8-0000-0000-C000-000000000046")]
     public interface _Worksheet
     {
 
@@ -371,54 +358,5 @@ namespace Microsoft.Office.Interop.Excel
         }
         [MethodImpl(MethodImplOptions.InternalCall), LCIDConversion(0), DispId(0x117)]
         void Calculate();
-    }
-}
-
-namespace PowerExcel
-{
-    using System.Runtime.InteropServices;
-
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface IExcelFunctions
-    {
-
-        object OLACube(string connection, object cube);
-        object OLACubeDimension(string connection, string cube, object dimension);
-        object OLACubeMember(string connection, string cube, string dimension, object member);
-        object OLACurrentUser(string connection);
-        object OLACalculation(string connection, string dimension, object members);
-        object OLADatabase(string connection);
-        object OLADimension(string connection, object dimension);
-        object OLAMember(string connection, string dimension, object member);
-        object OLAPowerQuery(object connection, object cube, object k1, [Optional] object k2, [Optional] object k3, [Optional] object k4, [Optional] object k5, [Optional] object k6, [Optional] object k7, [Optional] object k8, [Optional] object k9, [Optional] object k10, [Optional] object k11, [Optional] object k12, [Optional] object k13, [Optional] object k14, [Optional] object k15, [Optional] object k16, [Optional] object k17, [Optional] object k18, [Optional] object k19, [Optional] object k20);
-        object[] OLAQueryMember(string connection, string cube, string axis, int index, string dimension, object member);
-        object[] OLAQuerySubsets(string connection, string cube, string axis, int index, string dimension, object subsets);
-        object OLARead(string connection, string cube, object member1, [Optional] object member2, [Optional] object member3, [Optional] object member4, [Optional] object member5, [Optional] object member6, [Optional] object member7, [Optional] object member8, [Optional] object member9, [Optional] object member10, [Optional] object member11, [Optional] object member12, [Optional] object member13, [Optional] object member14, [Optional] object member15, [Optional] object member16, [Optional] object member17, [Optional] object member18, [Optional] object member19, [Optional] object member20);
-        object OLAReadWrite(string connection, string cube, object member1, [Optional] object member2, [Optional] object member3, [Optional] object member4, [Optional] object member5, [Optional] object member6, [Optional] object member7, [Optional] object member8, [Optional] object member9, [Optional] object member10, [Optional] object member11, [Optional] object member12, [Optional] object member13, [Optional] object member14, [Optional] object member15, [Optional] object member16, [Optional] object member17, [Optional] object member18, [Optional] object member19, [Optional] object member20);
-        object[] OLATableMember(string connection, string cube, string axis, int index, string dimension, string member);
-        object[] OLATableMembers(string connection, string cube, string axis, int index, string dimension, object members);
-        object[] OLATableRange(string connection, string cube, string axis, int index, string dimension, object range);
-        object[] OLATableSubset(string connection, string cube, string axis, int index, string dimension, object subset);
-        object[] OLATableSubsets(string connection, string cube, string axis, int index, string dimension, object subsets);
-        object OLAWrite(string connection, string cube, object value1, [Optional] object value2, [Optional] object value3, [Optional] object value4, [Optional] object value5, [Optional] object value6, [Optional] object value7, [Optional] object value8, [Optional] object value9, [Optional] object value10, [Optional] object value11, [Optional] object value12, [Optional] object value13, [Optional] object value14, [Optional] object value15, [Optional] object value16, [Optional] object value17, [Optional] object value18, [Optional] object value19, [Optional] object value20);
-        object OLAConnection(string name, string url, string database, [Optional] bool windowsAuthentication);
-        object OLAPivotTable(object connection, object cube, object k1, [Optional] object k2, [Optional] object k3, [Optional] object k4, [Optional] object k5, [Optional] object k6, [Optional] object k7, [Optional] object k8, [Optional] object k9, [Optional] object k10, [Optional] object k11, [Optional] object k12, [Optional] object k13, [Optional] object k14, [Optional] object k15, [Optional] object k16, [Optional] object k17, [Optional] object k18, [Optional] object k19, [Optional] object k20);
-    }
-}
-
-namespace PowerExcel.Builder
-{
-    using Microsoft.Office.Interop.Excel;
-    using PowerExcel;
-    using System;
-    using System.Collections.Generic;
-
-    public interface ISliceBuilder
-    {
-        void BuildCube();
-        void BuildContent();
-        void BuildDatabase();
-        void BuildDimensionMembers();
-        void BuildRowsAndColumns();
     }
 }
