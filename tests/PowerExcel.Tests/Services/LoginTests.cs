@@ -1,3 +1,5 @@
+using System.Runtime.Caching;
+using LorlaTra.Models;
 using LorlaTra.Services;
 using Xunit;
 
@@ -36,6 +38,25 @@ namespace PowerExcel.Tests.Services
                 var services = new TorvevexServices(server.Url);
                 Assert.Equal("true", services.LoginWindows(null, "Demo", "PowerExcel"));
                 Assert.Equal("alice", services.GetCurrentUser("Demo").UserName);
+            }
+        }
+
+        [Fact]
+        public void PasswordChangeChecksTheOldAndTheTwoNewPasswords()
+        {
+            using (var server = TorvevexServerFixture.Start())
+            {
+                var services = new TorvevexServices(server.Url);
+                Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.NOTCONNECTED, services.ChangePassword("Demo", "bob123", "x", "x").Code);
+                services.LoginOAuth(null, "Demo", "bob", "bob123", "password", "PowerExcel");
+
+                Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.AUTHENTICATIONFAILED, services.ChangePassword("Demo", "wrong", "new1", "new1").Code);
+                Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.INVALIDPASSWORD, services.ChangePassword("Demo", "bob123", "new1", "new2").Code);
+                Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.SUCCESS, services.ChangePassword("Demo", "bob123", "new1", "new1").Code);
+
+                MemoryCache.Default.Remove("_logins");
+                Assert.Null(services.LoginOAuth(null, "Demo", "bob", "bob123", "password", "PowerExcel"));
+                Assert.NotNull(services.LoginOAuth(null, "Demo", "bob", "new1", "password", "PowerExcel"));
             }
         }
     }
