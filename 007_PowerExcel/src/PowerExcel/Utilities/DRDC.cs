@@ -73,13 +73,15 @@ namespace PowerExcel.Utilities
                 return false;
             }
 
+            // The first rows are the column headings, one per column dimension: the table has them as column names
+            List<Row> rows = response.Rows.Skip(parameters.Columns.Count).ToList();
             try
             {
                 using (SqlConnection sqlConnection = new SqlConnection(connectionString()))
                 {
                     sqlConnection.Open();
                     string columns = string.Join(",", response.Columns.Select(x => "[" + x.Name + "]"));
-                    foreach (Row row in response.Rows)
+                    foreach (Row row in rows)
                     {
                         using (SqlCommand command = sqlConnection.CreateCommand())
                         {
@@ -96,7 +98,7 @@ namespace PowerExcel.Utilities
                         }
                     }
                 }
-                MessageBox.Show(string.Format("{0} rows were pushed to {1}.", response.Rows.Count, _view), "Push to DRDC", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(string.Format("{0} rows were pushed to {1}.", rows.Count, _view), "Push to DRDC", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
             }
             catch (Exception ex)
