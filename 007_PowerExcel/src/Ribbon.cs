@@ -200,10 +200,10 @@ namespace PowerExcel {
                                             Utils.IsCellWithinRange(activeCell, activeSheet.get_Range(pair.Value.CubeAddress)) ||
                                             forceActiveCell;
 
-                    string filename;
-                    string sheetName;
-                    string cacheKey;
-                    if (Utils.RetrieveFunctionReference(pair.Key, out filename, out sheetName, out cacheKey)) {
+                    string filename = null;
+                    string sheetName = null;
+                    string cacheKey = null;
+                    if (Utils.RetrieveFunctionReference(pair.Key, ref filename, ref sheetName, ref cacheKey)) {
                         if (sheetName == activeSheet.Name && filename == activeWorkbook.Name && tableActiveCell) {
                             //Found it...
                             string database = activeSheet.get_Range(pair.Value.DatabaseAddress).Value2;
@@ -235,7 +235,7 @@ namespace PowerExcel {
                 using (var sof = new PowerExcel.Dialogs.Slice.OpenSliceForm(cell)) {
                     if (sof.ShowDialog() == DialogResult.OK && sof.Slice != null) {
                         SliceBuilder.SliceLocation sl = sof.SheetLocation();
-                        if (sl.Location == SliceBuilder.SliceLocation.SHEET.CURRENTWORKBOOK) {
+                        if (sl.Location == SliceBuilder.SliceLocation.SHEET.NEWWORKBOOK) {
                             Globals.ThisAddIn.Application.Workbooks.Add(System.Type.Missing);
                         } else if (sl.Location == SliceBuilder.SliceLocation.SHEET.NEWWORKSHEET) {
                             Globals.ThisAddIn.Application.ActiveWorkbook.Sheets.Add(System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
@@ -245,7 +245,7 @@ namespace PowerExcel {
                         }
 
                         SliceBuilder sb = null;
-                        if (sof.Type() == SliceBuilder.SLICETYPE.OLAPIVOTTABLE) {
+                        if (sof.Type() == SliceBuilder.SLICETYPE.PIVOTTABLE) {
                             sb = new OlaPivotTableSliceBuilder {
                                 Connection = sof.GetConnection(),
                                 Cube = sof.GetCube(),
@@ -355,7 +355,7 @@ namespace PowerExcel {
                 }
             }
             if (connection != null) {
-                IOlationServices os = Globals.ThisAddIn.GetOlationServiceURL(connection.Url);
+                ITorvevexServices os = Globals.ThisAddIn.GetOlationServiceURL(connection.Url);
                 LorlaTra.Services.Login.ChangePassword(connection, os, "PowerExcel");
             }
         }
@@ -477,10 +477,10 @@ namespace PowerExcel {
 
                         if (c1.Value2 is string && c2.Value2 is string && c3.Value2 is string) {
                             //Is dimension...
-                            newCube.Dimensions.Add(new NewCube.CubeDimension(header, LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.STRING));
+                            newCube.Dimensions.Add(new NewCube.CubeDimension(header, LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.STANDARD));
                         } else if (c1.Value is DateTime && c2.Value is DateTime && c3.Value is DateTime) {
                             //Is dimension...
-                            newCube.Dimensions.Add(new NewCube.CubeDimension(header, LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.TIME));
+                            newCube.Dimensions.Add(new NewCube.CubeDimension(header, LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.DATETIME));
                         } else {
                             //Is fact?
                             bool isNumber = c1.Value is double;
@@ -504,7 +504,7 @@ namespace PowerExcel {
                                 foreach (Range col in row.Columns) {
                                     empty = (empty) ? empty : (col.Value2 != null);
                                     if (idx < newCube.Dimensions.Count) {
-                                        if (newCube.Dimensions[idx].Type == LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.TIME) {
+                                        if (newCube.Dimensions[idx].Type == LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.DATETIME) {
                                             try {
                                                 DateTime dateTime = ((dynamic)col.Value);
                                                 if (dateTime < newCube.Dimensions[idx].StartDate) {
@@ -575,10 +575,10 @@ namespace PowerExcel {
                                             Utils.IsCellWithinRange(activeCell, activeSheet.get_Range(pair.Value.CubeAddress)) ||
                                             forceActiveCell;
 
-                    string filename;
-                    string sheetName;
-                    string cacheKey;
-                    if (Utils.RetrieveFunctionReference(pair.Key, out filename, out sheetName, out cacheKey)) {
+                    string filename = null;
+                    string sheetName = null;
+                    string cacheKey = null;
+                    if (Utils.RetrieveFunctionReference(pair.Key, ref filename, ref sheetName, ref cacheKey)) {
                         if (sheetName == activeSheet.Name && filename == activeWorkbook.Name && tableActiveCell) {
                             //Found it...
                             string database = activeSheet.get_Range(pair.Value.DatabaseAddress).Value2;

@@ -3,7 +3,6 @@ using LorlaTra.Models;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using PowerExcel.Common;
 using System;
 
 namespace PowerExcel.Builder
@@ -29,35 +28,6 @@ namespace PowerExcel.Builder
     public class SliceDimensions
     {
         public List<JObject> dimensions { get; set; }
-
-        public SliceDimensions(Edge dims, Dictionary<string, string> dimensionMemberRanges)
-        {
-            this.dimensions = new List<JObject>();
-            foreach (EdgeDimension d in dims)
-            {
-                dynamic dim = new JObject();
-                dim.name = d.Name;
-                dim.subsets = new JArray();
-
-                foreach (Subset s in d.Subsets)
-                {
-                    if (s.Type == Subset.SUBSETTYPE.ALIAS)
-                    {
-                        dynamic jset = new JObject();
-                        jset[d.Name + "_AType"] = this.MembersFromSet(d.Name, s, dimensionMemberRanges);
-                        dim.subsets.Add(jset);
-
-                        dimensions.Add(dim);
-                    }
-                    else if (s.Type == Subset.SUBSETTYPE.RANGE || s.Type == Subset.SUBSETTYPE.AGGREGATE || s.Type == Subset.SUBSETTYPE.HIERARCHY || s.Type == Subset.SUBSETTYPE.FILTER)
-                    {
-                        dim.subsets.Add(this.SubsetFromSet(d.Name, s, dimensionMemberRanges));
-
-                        dimensions.Add(dim);
-                    }
-                }
-            }
-        }
 
         public SliceDimensions(Edge dims)
         {

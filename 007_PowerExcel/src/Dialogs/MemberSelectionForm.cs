@@ -10,10 +10,11 @@ using PowerExcel.Utilities;
 
 namespace PowerExcel.Dialogs
 {
+	using Point = System.Drawing.Point;
 	public partial class MemberSelectionForm : Form
 	{
 		#region Member Variables
-		private Connection _connection;
+		private LorlaTra.Models.Connection _connection;
 		private string _cube;
 		private EdgeDimension _edgeDimension;
 		private bool _isFilterSelection;
@@ -29,7 +30,7 @@ namespace PowerExcel.Dialogs
 		#endregion
 
 		#region Constructors
-		public MemberSelectionForm(Connection connection, string cube, EdgeDimension edge, bool isFilterSelection)
+		public MemberSelectionForm(LorlaTra.Models.Connection connection, string cube, EdgeDimension edge, bool isFilterSelection)
 			: base()
 		{
 			InitializeComponent();
@@ -264,7 +265,7 @@ namespace PowerExcel.Dialogs
 		{
 			if (selectedMemberListView.SelectedIndices.Count > 0)
 			{
-				Member member = new Member(-1, "BLANK", Member.MEMBERTYPE.ELEMTYPE_UNDEFINED);
+				Member member = new Member(-1, "BLANK", Member.MEMBERTYPE.BLANK);
 				ListViewItem item = new ListViewItem(member.Name);
 				int insertAfter = selectedMemberListView.SelectedIndices[selectedMemberListView.SelectedIndices.Count - 1] + 1;
 				Utils.AsssignMemberListviewItem(selectedMemberListView, item, member, insertAfter);
@@ -298,7 +299,7 @@ namespace PowerExcel.Dialogs
 						}
 
 						var member = (Member)item.Tag;
-						if (member.Type == Member.MEMBERTYPE.ELEMTYPE_UNDEFINED)
+						if (member.Type == Member.MEMBERTYPE.BLANK)
 						{
 							member.Name = "BLANK";
 						}
@@ -531,7 +532,7 @@ namespace PowerExcel.Dialogs
 			{
 				foreach (var subset in subsets)
 				{
-					if (subset.Type != Subset.SUBSETTYPE.MEMBERS)
+					if (subset.Type != Subset.SUBSETTYPE.UNIQUE)
 					{
 						ListViewItem item = new ListViewItem(subset.ToDisplayName(false, false));
 						Utils.AsssignMemberListviewItem(selectedMemberListView, item, subset, insertAfter);

@@ -48,12 +48,36 @@ namespace PowerExcel
 		public DialogsCache DialogCache { get; set; }
 		public bool IsCalculating { get; set; }
 
+		private Microsoft.Office.Tools.CustomTaskPane _olationTaskPane;
+		private Dictionary<string, Microsoft.Office.Tools.CustomTaskPane> _olationSideBars = new Dictionary<string, Microsoft.Office.Tools.CustomTaskPane>();
+
+		private void ThisAddIn_Startup(object sender, System.EventArgs e)
+		{
+			if (container == null) container = new ComAddInContainer();
+			DialogCache = new DialogsCache();
+
+			// each workbook gets its sidebar; the one already open gets it now
+			Application.WorkbookActivate += onWorkbookActivate;
+			if (Application.ActiveWorkbook != null)
+			{
+				onWorkbookActivate(Application.ActiveWorkbook);
+			}
+
+			Application.SheetBeforeDoubleClick += onSheetDoubleClick;
+			Application.SheetBeforeRightClick += onSheetRightClick;
+			Application.SheetCalculate += onSheetCalculate;
+			Application.SheetChange += onSheetChange;
+			Application.SheetSelectionChange += onSelectionChange;
+
+			IsLicensed(true);
+		}
+
 		public IInputCache GetInputCache()
 		{
 			return container.GetInputCache();
 		}
 
-		public IOlationServices GetOlationServiceURL(string url)
+		public ITorvevexServices GetOlationServiceURL(string url)
 		{
 			return container.GetOlationServices(url);
 		}
@@ -336,7 +360,7 @@ namespace PowerExcel
 					}
 					else if (subsets.Count == 1)
 					{
-						if (subsets[0].Type != Subset.SUBSETTYPE.SUBSET_TYPE_MEMBER)
+						if (subsets[0].Type != Subset.SUBSETTYPE.UNIQUE)
 						{
 							functionRange.FormulaArray = string.Format("=OLATableSubset({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets.ToSubsetsString());
 							sheet.Calculate();
@@ -349,7 +373,7 @@ namespace PowerExcel
 								{
 									sheet.Range[memberRange].Value2 = null;
 								}
-								functionRange.FormulaArray = string.Format("=OLATableMember({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets[0].ToMemberString());
+								functionRange.FormulaArray = string.Format("=OLATableMember({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets[0].ToMemberString(false, true));
 								sheet.Calculate();
 							}
 							else if (subsets[0].Members != null)
@@ -357,12 +381,12 @@ namespace PowerExcel
 								if (memberRange == null)
 								{
 									Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
-									memberStringRange.Value2 = subsets[0].ToMemberString(true);
+									memberStringRange.Value2 = subsets[0].ToMemberString(true, false);
 									functionRange.FormulaArray = string.Format("=OLATableMembers({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 								}
 								else
 								{
-									sheet.Range[memberRange].Value2 = "'" + subsets[0].ToMemberString(true);
+									sheet.Range[memberRange].Value2 = "'" + subsets[0].ToMemberString(true, false);
 								}
 
 								sheet.Calculate();
@@ -393,7 +417,7 @@ namespace PowerExcel
 								{
 									Subset subset = subsets[0];
 									EdgeDimension dim = idCacheItem.Value.Parameters.Filters.Where(x => string.Equals(x.Name, dimension)).FirstOrDefault();
-									if ((dim != null) && (subset.Type == Subset.SUBSETTYPE.SUBSET_TYPE_MEMBER))
+									if ((dim != null) && (subset.Type == Subset.SUBSETTYPE.UNIQUE))
 									{
 										EdgeDimension newEdgeDim = new EdgeDimension(dim.Name, dim.Type, dim.Index, subsets);
 
@@ -705,7 +729,7 @@ namespace PowerExcel
 							else if (xlFormula[0].Value == "OLACalculation")
 							{
 								string dimensionName = GetValue(xlFormula[3].Value);
-								CustomCalculationForm form = new CustomCalculationForm(conn, null, new EdgeDimension(dimensionName, EdgeDimension.DIMENSIONTYPE.EDGE_DIM_UNKNOWN, 0, null));
+								CustomCalculationForm form = new CustomCalculationForm(conn, null, new EdgeDimension(dimensionName, EdgeDimension.DIMENSIONTYPE.STANDARD, 0, null));
 								form.Expression = GetValue(xlFormula[5].Value);
 								DialogResult result = form.ShowDialog();
 								if (result == DialogResult.OK && !String.IsNullOrEmpty(form.Expression))
@@ -741,7 +765,7 @@ namespace PowerExcel
 				if (filter.Subsets.Count >= 1)
 				{
 					Subset subset = filter.Subsets[0];
-					if ((subset.Type == Subset.SUBSETTYPE.SUBSET_TYPE_MEMBER) && (subset.Members.Count == 1))
+					if ((subset.Type == Subset.SUBSETTYPE.UNIQUE) && (subset.Members.Count == 1))
 					{
 						Tuple tuple = new Tuple();
 						tuple.Name = filter.Name;
@@ -802,7 +826,7 @@ namespace PowerExcel
 				if (filter.Subsets.Count >= 1)
 				{
 					Subset subset = filter.Subsets[0];
-					if ((subset.Type == Subset.SUBSETTYPE.SUBSET_TYPE_MEMBER) && (subset.Members.Count == 1))
+					if ((subset.Type == Subset.SUBSETTYPE.UNIQUE) && (subset.Members.Count == 1))
 					{
 						Tuple tuple = new Tuple();
 						tuple.Name = filter.Name;
@@ -986,7 +1010,7 @@ namespace PowerExcel
 					}
 				}
 
-				Marshal.ReleaseComObject(sheet);
+				if (Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);
 			}
 			catch (Exception err)
 			{
@@ -1001,7 +1025,7 @@ namespace PowerExcel
 			{
 				Excel.Worksheet sheet = (Excel.Worksheet)sh;
 				sheet.Calculate();				
-				Marshal.ReleaseComObject(sheet);
+				if (Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);
 			}
 		}
 

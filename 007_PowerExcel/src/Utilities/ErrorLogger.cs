@@ -9,7 +9,9 @@ namespace PowerExcel.Utilities
 
         public static void Log(Exception ex)
         {
-            using (StreamWriter log = File.AppendText(string.Format(@"{0}{1}", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), FILE_NAME)))
+            string file = string.Format(@"{0}{1}", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), FILE_NAME.Replace('\\', Path.DirectorySeparatorChar));
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (StreamWriter log = File.AppendText(file))
             {
                 log.WriteLine("Date: {0}", DateTime.Now.ToString("MM/dd/yyyy HH:mm"));
                 log.WriteLine("Message: {0}", ex.Message);

@@ -109,11 +109,11 @@ namespace PowerExcel.Utilities
         }
         public void AddExpressionSubset(Subset.SUBSETTYPE type)
         {
-            CustomSubsetForm customSubset = new CustomSubsetForm(type == Subset.SUBSETTYPE.ExpressionReportMode, _edgeDimension.Name);
+            CustomSubsetForm customSubset = new CustomSubsetForm(type == Subset.SUBSETTYPE.REGEX, _edgeDimension.Name);
             if (customSubset.ShowDialog() == DialogResult.OK)
             {
                 ConfigurationSettings config = new ConfigurationSettings();
-                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, type, customSubset.ExpressionValue, Subset.MDXFUNCTION.NONE, string.Empty));
+                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, type, customSubset.ExpressionValue, Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
                 config.SaveConfigurationSettings();
                 initializeSubsets();
             }
@@ -125,7 +125,7 @@ namespace PowerExcel.Utilities
             if (customMdxSubset.ShowDialog() == DialogResult.OK)
             {
                 ConfigurationSettings config = new ConfigurationSettings();
-                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, Subset.SUBSETTYPE.MdxFunction, string.Empty, customMdxSubset.Function, customMdxSubset.FunctionMember));
+                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, Subset.SUBSETTYPE.MDXFUNCTION, string.Empty, customMdxSubset.Function, customMdxSubset.FunctionMember));
                 config.SaveConfigurationSettings();
                 initializeSubsets();
             }

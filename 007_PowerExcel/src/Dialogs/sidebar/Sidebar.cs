@@ -1,7 +1,6 @@
 using LorlaTra.Models;
 using LorlaTra.Services;
 using PowerExcel.Builder;
-using PowerExcel.CommandBars;
 using PowerExcel.Dialogs.CustomControls;
 using PowerExcel.Utilities;
 using System;
@@ -13,6 +12,10 @@ using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace PowerExcel.Dialogs.Sidebar {
+    using Connection = LorlaTra.Models.Connection;
+    using Cube = LorlaTra.Models.Cube;
+    using Dimension = LorlaTra.Models.Dimension;
+    using Point = System.Drawing.Point;
     public partial class OlationSidebar : UserControl {
         public OlationSidebar() {
             InitializeComponent();

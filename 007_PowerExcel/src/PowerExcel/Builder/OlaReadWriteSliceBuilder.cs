@@ -86,7 +86,7 @@ namespace PowerExcel.Builder
 
                 _sheet.Calculate();
 
-                Marshal.ReleaseComObject(_sheet);
+                if (Marshal.IsComObject(_sheet)) Marshal.ReleaseComObject(_sheet);
             }
         }
 

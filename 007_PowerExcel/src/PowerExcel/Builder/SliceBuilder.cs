@@ -206,7 +206,7 @@ namespace PowerExcel.Builder
             if (dimension.Subsets.Count == 1)
             {
                 var subset = dimension.Subsets[0];
-                if (subset.Type == Subset.SUBSETTYPE.MEMBER)
+                if (subset.Type == Subset.SUBSETTYPE.UNIQUE)
                 {
                     if (subset.Members.Count == 1)
                     {
@@ -231,7 +231,7 @@ namespace PowerExcel.Builder
                         "=OLATableSubset({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", databaseReference,
                         cubeReference, axisName, index, dimension.Name, subset.Name);
                 }
-                else if (subset.Type == Subset.SUBSETTYPE.MEMBEREXPRESSIONS)
+                else if (subset.Type == Subset.SUBSETTYPE.EXPRESSION)
                 {
                     Range rngFormula = _sheet.get_Range(_startDimensionMemberAddress, Type.Missing).Offset[row, column + 4];
                     rngFormula.Value2 = dimension.Subsets.ToSubsetsString();

@@ -19,13 +19,13 @@ namespace PowerExcel.Model
     public class ComAddInContainer : MarshalByRefObject, IComAddInContainer
     {
         private InputCache _inputCache;
-        private Dictionary<string, OlationServices> _olationServices;
+        private Dictionary<string, TorvevexServices> _olationServices;
         private ILicense _license;
 
         public ComAddInContainer()
         {
             _inputCache = new InputCache();
-            _olationServices = new Dictionary<string, OlationServices>(); 
+            _olationServices = new Dictionary<string, TorvevexServices>(); 
             _license = new Licenser().GetLicense();
         }
 
@@ -34,14 +34,14 @@ namespace PowerExcel.Model
             return _inputCache;
         }
 
-        public IOlationServices GetOlationServices(string url)
+        public ITorvevexServices GetOlationServices(string url)
         {
             if (!_olationServices.ContainsKey(url))
             {
                 var configSettings = new ConfigurationSettings();
                 var config = configSettings.Configuration;
 
-                var olationServices = new OlationServices(url, config.CacheExpiry);
+                var olationServices = new TorvevexServices(url, config.CacheExpiry);
                 _olationServices.Add(url, olationServices);
                 return olationServices;
             }
@@ -51,7 +51,7 @@ namespace PowerExcel.Model
             }
         }
 
-        public IOlationServices GetServicesAPI(string connection)
+        public ITorvevexServices GetServicesAPI(string connection)
         {
             var configSettings = new ConfigurationSettings();
             var config = configSettings.Configuration;

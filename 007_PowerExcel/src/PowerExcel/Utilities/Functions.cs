@@ -248,7 +248,7 @@ namespace PowerExcel.Utilities
                 return new Member(
                         -1,
                         member,
-                        Member.MEMBERTYPE.LEAF
+                        Member.MEMBERTYPE.DETAIL
                     );
             }
             else
@@ -266,7 +266,7 @@ namespace PowerExcel.Utilities
             }
             else
             {
-                return EdgeDimension.DIMENSIONTYPE._UNKNOWN;
+                return EdgeDimension.DIMENSIONTYPE.STANDARD;
             }
         }
 
@@ -411,10 +411,10 @@ namespace PowerExcel.Utilities
                 if (subset.Members == null ||
                    subset.Members.Count() == 0)
                 {
-                    if (subset.Type == Subset.SUBSETTYPE.BASIC)
+                    if (subset.Type == Subset.SUBSETTYPE.CALCULATION)
                     {
                         subset.Members = new Members();
-                        subset.Members.Add(new Member(-1, subset.Expression, Member.MEMBERTYPE.SUBSET));
+                        subset.Members.Add(new Member(-1, subset.Expression, Member.MEMBERTYPE.CALCULATION));
                     }
                     else
                     {
@@ -517,7 +517,7 @@ namespace PowerExcel.Utilities
                 ExcelFormulaParser.ExcelFormula refFormula = new ExcelFormulaParser.ExcelFormula((string)range.FormulaLocal);
                 if (refFormula.Count > 0)
                 {
-                    return (refFormula[0].Value == "OLAPowerQuery" && tableType == TABLETYPE.QUERY) ||
+                    return (refFormula[0].Value == "OLAPowerQuery" && tableType == TABLETYPE.DATATABLE) ||
                            (refFormula[0].Value == "OLAPivotTable" && tableType == TABLETYPE.PIVOT) ||
                            (refFormula[0].Value == "OLAReadWrite" && tableType == TABLETYPE.READWRITE);
                 }
@@ -658,7 +658,7 @@ namespace PowerExcel.Utilities
         static public void AsssignMemberListviewItem(System.Windows.Forms.ListView listView, System.Windows.Forms.ListViewItem listViewItem, Subset subset, int insertAt = -1)
         {
             listViewItem.Tag = subset;
-            listViewItem.ImageIndex = subset.Type == Subset.SUBSETTYPE.BASIC ? 10 : subset.IsCustom ? 9 : 8;
+            listViewItem.ImageIndex = subset.Type == Subset.SUBSETTYPE.CALCULATION ? 10 : subset.IsCustom ? 9 : 8;
             if (insertAt == -1)
             {
                 listView.Items.Add(listViewItem);
@@ -675,7 +675,7 @@ namespace PowerExcel.Utilities
             listView.Items.Clear();
             foreach (Subset subset in edge.Subsets)
             {
-                if (subset.Type == Subset.SUBSETTYPE.RANGE)
+                if (subset.Type == Subset.SUBSETTYPE.UNIQUE)
                 {
                     foreach (Member item in subset.Members)
                     {
@@ -694,11 +694,11 @@ namespace PowerExcel.Utilities
         static public void StyleDimensionListviewItem(System.Windows.Forms.ListViewItem listViewItem, EdgeDimension item)
         {
             listViewItem.Tag = item;
-            if (item.Type == EdgeDimension.DIMENSIONTYPE.MEASURES)
+            if (item.Type == EdgeDimension.DIMENSIONTYPE.MEASURE)
             {
                 listViewItem.ImageIndex = 0;
             }
-            else if (item.Type == EdgeDimension.DIMENSIONTYPE.TIME)
+            else if (item.Type == EdgeDimension.DIMENSIONTYPE.DATE)
             {
                 listViewItem.ImageIndex = 1;
             }

@@ -11,9 +11,9 @@ namespace PowerExcel.Model
     {
         IInputCache GetInputCache();
 
-        IOlationServices GetOlationServices(string url);
+        ITorvevexServices GetOlationServices(string url);
 
-        IOlationServices GetServicesAPI(string connection);
+        ITorvevexServices GetServicesAPI(string connection);
 
         ILicense GetOlationLicense();
 

@@ -19,7 +19,6 @@ using LorlaTra.Models;
 using LorlaTra.Services;
 using PowerExcel.Builder;
 using PowerExcel.Cache;
-using PowerExcel.Forms;
 using PowerExcel.Model;
 using PowerExcel.Properties;
 using PowerExcel.Utilities;
@@ -99,7 +98,7 @@ namespace PowerExcel
             IComAddInContainer container = _xl.COMAddIns.Item("PowerExcel").Object;
             return container.GetInputCache();
         }
-        protected IOlationServices getOlationServices(String url)
+        protected ITorvevexServices getOlationServices(String url)
         {
             IComAddInContainer container = _xl.COMAddIns.Item("PowerExcel").Object;
             return container.GetOlationServices(url);
@@ -762,7 +761,7 @@ namespace PowerExcel
             }
 
             //Allow server reference on para
-            string connectionName = Utils.GetValue(connection);
+            string connectionName = Convert.ToString(Utils.GetValue(connection));
             LorlaTra.Models.Connection conn = Configuration.GetConnectionByName(connectionName);
             if (conn != null)
             {
@@ -881,12 +880,12 @@ namespace PowerExcel
             {
                 if (arguments != null && arguments.Count() >= 3)
                 {
-                    string connectionName = Utils.GetValue(arguments[0]);
+                    string connectionName = Convert.ToString(Utils.GetValue(arguments[0]));
                     LorlaTra.Models.Connection conn = Configuration.GetConnectionByName(connectionName);
 
                     if (conn != null)
                     {
-                        string cubeName = Utils.GetValue(arguments[1]);
+                        string cubeName = Convert.ToString(Utils.GetValue(arguments[1]));
 
                         string url = conn.Url;
                         if (url != null)
@@ -958,12 +957,12 @@ namespace PowerExcel
             {
                 if (arguments != null && arguments.Count() >= 3)
                 {
-                    string connectionName = Utils.GetValue(arguments[0]);
+                    string connectionName = Convert.ToString(Utils.GetValue(arguments[0]));
                     LorlaTra.Models.Connection conn = Configuration.GetConnectionByName(connectionName);
 
                     if (conn != null)
                     {
-                        string cubeName = Utils.GetValue(arguments[1]);
+                        string cubeName = Convert.ToString(Utils.GetValue(arguments[1]));
 
                         string url = conn.Url;
                         if (url != null)
@@ -1264,8 +1263,8 @@ namespace PowerExcel
             var functionCellAddress = _xl.get_Caller(Type.Missing).Address;
             Worksheet cellSheet = ((Worksheet)((Microsoft.Office.Interop.Excel.Range)_xl.get_Caller(Type.Missing)).Parent);
 
-            String connectionName = Utils.GetValue(connection);
-            String cubeName = Utils.GetValue(cube);
+            String connectionName = Convert.ToString(Utils.GetValue(connection));
+            String cubeName = Convert.ToString(Utils.GetValue(cube));
             if (String.IsNullOrEmpty(connectionName) || String.IsNullOrEmpty(cubeName))
             {
                 return new ErrorWrapper(Utils._errName);
@@ -1489,8 +1488,8 @@ namespace PowerExcel
             String functionCellAddress = _xl.get_Caller(Type.Missing).Address;
             Worksheet cellSheet = ((Worksheet)((Microsoft.Office.Interop.Excel.Range)_xl.get_Caller(Type.Missing)).Parent);
 
-            String connectionName = Utils.GetValue(connection);
-            String cubeName = Utils.GetValue(cube);
+            String connectionName = Convert.ToString(Utils.GetValue(connection));
+            String cubeName = Convert.ToString(Utils.GetValue(cube));
             if (String.IsNullOrEmpty(connectionName) || String.IsNullOrEmpty(cubeName))
             {
                 return new ErrorWrapper(Utils._errName);

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace PowerExcel.Dialogs.MemberDlgs
 {
+    using Connection = LorlaTra.Models.Connection;
     public partial class MemberPicker : Form
     {
         Connection _connection;
@@ -128,7 +129,7 @@ namespace PowerExcel.Dialogs.MemberDlgs
                 var dimensionMember = getDimensionMember(_dimension,item.Member);
                 if (dimensionMember != null)
                 {
-                    var imageIndex = item.Type == Member.MEMBERTYPE.AGGREGATE || item.Type == Member.MEMBERTYPE.ALTERNATE ? 0 : 1;
+                    var imageIndex = item.Type == Member.MEMBERTYPE.AGGREGATE || item.Type == Member.MEMBERTYPE.SOURCEAGGREGATE ? 0 : 1;
                     var node = new TreeNode(item.Member, imageIndex, imageIndex);
                     node.Tag = dimensionMember;
                     nodeList.Add(node);

@@ -9,6 +9,8 @@ using System.Collections.Generic;
 
 namespace PowerExcel.Dialogs.Slice
 {
+    using Connection = LorlaTra.Models.Connection;
+    using Point = System.Drawing.Point;
     public partial class CustomCalculationForm : Form
     {
         private Connection _connection;
@@ -270,7 +272,7 @@ namespace PowerExcel.Dialogs.Slice
             bool first = true;
             foreach (Subset subset in subsets)
             {
-                if (subset.Type == Subset.SUBSETTYPE.Custom)
+                if (subset.Type == Subset.SUBSETTYPE.UNIQUE)
                 {
                     foreach(Member member in subset.Members)
                     {

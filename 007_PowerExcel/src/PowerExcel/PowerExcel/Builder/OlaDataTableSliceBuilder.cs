@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using PowerExcel.Controller;
 using LorlaTra.Models;
 using LorlaTra.Services;
 using System.Net;
@@ -134,7 +133,7 @@ namespace PowerExcel.Builder
                     var address2 = this.FunctionAddress != null ? this.FunctionAddress : _sheet.Range[_startColumnAddress].Offset[-1, -1 * RowDimensions.Count].get_Address();
                     _sheet.Range[address2].Value2 = formulaBuilder.ToString();
                     _sheet.Calculate();
-                    Marshal.ReleaseComObject(_sheet);
+                    if (Marshal.IsComObject(_sheet)) Marshal.ReleaseComObject(_sheet);
                 }
                 catch (Exception e)
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using PowerExcel.Controller;
 using LorlaTra.Models;
 using LorlaTra.Services;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -66,7 +65,7 @@ namespace PowerExcel.Builder
                 _sheet.Range[address2].Value2 = formulaBuilder.ToString();
                 _sheet.Calculate();
                 _sheet.Calculate();
-                Marshal.ReleaseComObject(_sheet);
+                if (Marshal.IsComObject(_sheet)) Marshal.ReleaseComObject(_sheet);
             }
         }
     }
