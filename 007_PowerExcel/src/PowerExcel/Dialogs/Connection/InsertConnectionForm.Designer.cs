@@ -1,0 +1,104 @@
+namespace PowerExcel.Dialogs.Connection
+{
+    partial class InsertConnectionForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.connectionListBox = new System.Windows.Forms.ListBox();
+            this.okButton = new System.Windows.Forms.Button();
+            this.cancelButton = new System.Windows.Forms.Button();
+            System.Windows.Forms.Label connectionLabel = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // connectionLabel
+            // 
+            connectionLabel.AutoSize = true;
+            connectionLabel.Location = new System.Drawing.Point(12, 9);
+            connectionLabel.Name = "connectionLabel";
+            connectionLabel.Size = new System.Drawing.Size(64, 13);
+            connectionLabel.TabIndex = 0;
+            connectionLabel.Text = "Connection:";
+            // 
+            // connectionListBox
+            // 
+            this.connectionListBox.FormattingEnabled = true;
+            this.connectionListBox.Location = new System.Drawing.Point(12, 28);
+            this.connectionListBox.Name = "connectionListBox";
+            this.connectionListBox.Size = new System.Drawing.Size(260, 160);
+            this.connectionListBox.TabIndex = 1;
+            this.connectionListBox.DoubleClick += new System.EventHandler(this.OnOkButtonClick);
+            // 
+            // okButton
+            // 
+            this.okButton.Location = new System.Drawing.Point(116, 198);
+            this.okButton.Name = "okButton";
+            this.okButton.Size = new System.Drawing.Size(75, 23);
+            this.okButton.TabIndex = 2;
+            this.okButton.Text = "OK";
+            this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += new System.EventHandler(this.OnOkButtonClick);
+            // 
+            // cancelButton
+            // 
+            this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cancelButton.Location = new System.Drawing.Point(197, 198);
+            this.cancelButton.Name = "cancelButton";
+            this.cancelButton.Size = new System.Drawing.Size(75, 23);
+            this.cancelButton.TabIndex = 3;
+            this.cancelButton.Text = "Cancel";
+            this.cancelButton.UseVisualStyleBackColor = true;
+            // 
+            // InsertConnectionForm
+            // 
+            this.AcceptButton = this.okButton;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.cancelButton;
+            this.ClientSize = new System.Drawing.Size(284, 233);
+            this.Controls.Add(connectionLabel);
+            this.Controls.Add(this.connectionListBox);
+            this.Controls.Add(this.okButton);
+            this.Controls.Add(this.cancelButton);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "InsertConnectionForm";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Select Connection";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+        internal System.Windows.Forms.ListBox connectionListBox;
+        internal System.Windows.Forms.Button okButton;
+        private System.Windows.Forms.Button cancelButton;
+    }
+}

@@ -1,0 +1,76 @@
+using LorlaTra.Models;
+using PowerExcel.Utilities;
+using System;
+using System.Windows.Forms;
+
+namespace PowerExcel.Dialogs.MemberDlgs
+{
+    public partial class InsertMemberForm : Form
+    {
+        private Connections _connections;
+
+        public string SelectedMember { get; private set; }
+
+        public InsertMemberForm(Connections connections)
+        {
+            InitializeComponent();
+            _connections = connections;
+        }
+
+        private void OnFormLoad(object sender, EventArgs e)
+        {
+            string lastConnection = Globals.ThisAddIn.DialogCache.GetLastSelectedInsertFormDatabase();
+            foreach (var connection in _connections)
+            {
+                int index = connectionComboBox.Items.Add(connection);
+                if (connection.Name == lastConnection || (connectionComboBox.SelectedIndex < 0 && connection.Default))
+                    connectionComboBox.SelectedIndex = index;
+            }
+            if (connectionComboBox.SelectedIndex < 0 && connectionComboBox.Items.Count > 0)
+                connectionComboBox.SelectedIndex = 0;
+        }
+
+        private void OnConnectionSelectionChanged(object sender, EventArgs e)
+        {
+            dimensionComboBox.Items.Clear();
+            memberListBox.Items.Clear();
+            var connection = (LorlaTra.Models.Connection)connectionComboBox.SelectedItem;
+            if (ConnectionHelper.connectToDatabase(connection))
+            {
+                Dimensions dimensions = Globals.ThisAddIn.GetOlationServiceURL(connection.Url).GetDimensions(connection.Database);
+                if (dimensions != null)
+                {
+                    foreach (var dimension in dimensions)
+                        dimensionComboBox.Items.Add(dimension.Name);
+                }
+            }
+        }
+
+        private void OnDimensionSelectionChanged(object sender, EventArgs e)
+        {
+            memberListBox.Items.Clear();
+            var connection = (LorlaTra.Models.Connection)connectionComboBox.SelectedItem;
+            Members members = Globals.ThisAddIn.GetOlationServiceURL(connection.Url).GetMembers(connection.Database, (string)dimensionComboBox.SelectedItem);
+            if (members != null)
+            {
+                foreach (var member in members)
+                    memberListBox.Items.Add(member.Name);
+            }
+        }
+
+        private void OnOkButtonClick(object sender, EventArgs e)
+        {
+            if (memberListBox.SelectedItem == null)
+            {
+                MessageBox.Show("No member has been selected.", "Insert Member", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else
+            {
+                var connection = (LorlaTra.Models.Connection)connectionComboBox.SelectedItem;
+                Globals.ThisAddIn.DialogCache.SetLastSelectedInsertFormDatabase(connection.Name);
+                SelectedMember = string.Format("=OLAMember(\"{0}\",\"{1}\",\"{2}\")", connection.Name, dimensionComboBox.SelectedItem, memberListBox.SelectedItem);
+                DialogResult = System.Windows.Forms.DialogResult.OK;
+            }
+        }
+    }
+}
