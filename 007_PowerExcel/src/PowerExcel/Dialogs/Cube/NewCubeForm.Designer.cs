@@ -57,6 +57,7 @@ namespace PowerExcel.Dialogs.Cube
             this.nameTextBox.ReadOnly = true;
             this.nameTextBox.Size = new System.Drawing.Size(298, 20);
             this.nameTextBox.TabIndex = 1;
+            this.nameTextBox.TabStop = false;
             // 
             // cubeListView
             // 
