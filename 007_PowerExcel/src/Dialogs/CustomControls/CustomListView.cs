@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace PowerExcel.Dialogs.CustomControls
@@ -10,6 +11,16 @@ namespace PowerExcel.Dialogs.CustomControls
     {
         private const int WM_PAINT = 0x000F;
 
+        public CustomListView()
+        {
+            // Mono paints the items in a child control of its own, and the line is drawn when that one paints
+            Control items = typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) as Control;
+            if (items != null)
+            {
+                items.Paint += (sender, e) => DrawInsertionLine(e.Graphics);
+            }
+        }
+
         public int LineBefore { get; set; } = -1;
         public int LineAfter { get; set; } = -1;
 
@@ -19,11 +30,14 @@ namespace PowerExcel.Dialogs.CustomControls
 
             if (m.Msg == WM_PAINT)
             {
-                DrawInsertionLine();
+                using (Graphics graphics = CreateGraphics())
+                {
+                    DrawInsertionLine(graphics);
+                }
             }
         }
 
-        private void DrawInsertionLine()
+        private void DrawInsertionLine(Graphics graphics)
         {
             int index = (LineBefore >= 0) ? LineBefore : LineAfter;
             if (index < 0 || index >= Items.Count)
@@ -33,7 +47,6 @@ namespace PowerExcel.Dialogs.CustomControls
 
             Rectangle bounds = Items[index].GetBounds(ItemBoundsPortion.Entire);
             int y = (LineBefore >= 0) ? bounds.Top : bounds.Bottom - 1;
-            using (Graphics graphics = CreateGraphics())
             using (Pen pen = new Pen(SystemColors.Highlight, 2))
             {
                 graphics.DrawLine(pen, 0, y, ClientSize.Width, y);
