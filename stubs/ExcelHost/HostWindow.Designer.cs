@@ -130,7 +130,7 @@ namespace ExcelHost
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1200, 700);
+            this.ClientSize = new System.Drawing.Size(1040, 640);
             this.Controls.Add(this.workArea);
             this.Controls.Add(this.bookTree);
             this.Controls.Add(this.formulaPanel);

@@ -229,6 +229,7 @@ namespace ExcelHost
             Excel.Range target = sheet.Range[
                 sheet.Cells[cells.Min(c => c.RowIndex) + 1, cells.Min(c => c.ColumnIndex) + 1],
                 sheet.Cells[cells.Max(c => c.RowIndex) + 1, cells.Max(c => c.ColumnIndex) + 1]];
+            if (target.get_Address() == ((Excel.Range)App.Selection).get_Address()) return;
             target.Select();
             RefreshView();
         }
