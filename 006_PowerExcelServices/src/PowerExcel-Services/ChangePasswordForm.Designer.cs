@@ -49,9 +49,9 @@ namespace LorlaTra.Services
             // 
             // oldPasswordTextBox
             // 
-            this.oldPasswordTextBox.Location = new System.Drawing.Point(120, 12);
+            this.oldPasswordTextBox.Location = new System.Drawing.Point(132, 12);
             this.oldPasswordTextBox.Name = "oldPasswordTextBox";
-            this.oldPasswordTextBox.Size = new System.Drawing.Size(180, 20);
+            this.oldPasswordTextBox.Size = new System.Drawing.Size(168, 20);
             this.oldPasswordTextBox.TabIndex = 1;
             this.oldPasswordTextBox.UseSystemPasswordChar = true;
             // 
@@ -66,9 +66,9 @@ namespace LorlaTra.Services
             // 
             // newPasswordTextBox
             // 
-            this.newPasswordTextBox.Location = new System.Drawing.Point(120, 38);
+            this.newPasswordTextBox.Location = new System.Drawing.Point(132, 38);
             this.newPasswordTextBox.Name = "newPasswordTextBox";
-            this.newPasswordTextBox.Size = new System.Drawing.Size(180, 20);
+            this.newPasswordTextBox.Size = new System.Drawing.Size(168, 20);
             this.newPasswordTextBox.TabIndex = 3;
             this.newPasswordTextBox.UseSystemPasswordChar = true;
             // 
@@ -83,9 +83,9 @@ namespace LorlaTra.Services
             // 
             // verifyPasswordTextBox
             // 
-            this.verifyPasswordTextBox.Location = new System.Drawing.Point(120, 64);
+            this.verifyPasswordTextBox.Location = new System.Drawing.Point(132, 64);
             this.verifyPasswordTextBox.Name = "verifyPasswordTextBox";
-            this.verifyPasswordTextBox.Size = new System.Drawing.Size(180, 20);
+            this.verifyPasswordTextBox.Size = new System.Drawing.Size(168, 20);
             this.verifyPasswordTextBox.TabIndex = 5;
             this.verifyPasswordTextBox.UseSystemPasswordChar = true;
             // 
