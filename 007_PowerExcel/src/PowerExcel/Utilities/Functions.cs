@@ -289,11 +289,11 @@ namespace PowerExcel.Utilities
                 {
                     axis = cell.Value2 != null ? (SliceBuilder.AXIS)Utils.AxisNameToType(cell.Value2, ref numberOfValues) : SliceBuilder.AXIS.FILTERS;
                 }
-                else if (count == 1)
+                else if (count == 2)
                 {
                     functionName = cell.Value2 is string ? (string)Utils.GetValue(cell.Value2) : null;
                 }
-                else if (count == 2)
+                else if (count == 1)
                 {
                     dimensionName = cell.Value2 is string ? (string)Utils.GetValue(cell.Value2) : null;
                 }

@@ -933,10 +933,10 @@ namespace PowerExcel
 
                                 if (isReadOnly)
                                 {
-                                    return getOlationServices(url).ReadValue(conn.Database, cubeName, point);
+                                    return getOlationServices(url).ReadValue(conn.Database, cubeName, point).Value;
                                 }
 
-                                return getOlationServices(url).WriteValue(conn.Database, cubeName, point);
+                                return getOlationServices(url).WriteValue(conn.Database, cubeName, point).Value;
                             }
                         }
                     }

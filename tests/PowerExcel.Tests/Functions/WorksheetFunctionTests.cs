@@ -1,0 +1,215 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ExcelHost;
+using global::Licensing;
+using LorlaTra.Models;
+using LorlaTra.Services;
+using Microsoft.Office.Interop.Excel;
+using PowerExcel.Builder;
+using Xunit;
+
+namespace PowerExcel.Tests.Functions
+{
+    /// <summary>
+    /// The OLA... worksheet functions typed into the Excel host, calculated (F9) against the Torvevex server stand-in;
+    /// the connection is made by OLAConnection in A1, as a user makes it. Values: see TorvevexServerFixture.
+    /// </summary>
+    [Collection("Environment")]
+    public sealed class WorksheetFunctionTests : IDisposable
+    {
+        readonly TempHome home = new TempHome();
+        readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
+        readonly Host host = StartHost();
+        readonly Worksheet sheet;
+
+        public WorksheetFunctionTests()
+        {
+            host.Application.Workbooks.Add(Type.Missing);
+            sheet = (Worksheet)host.Application.ActiveSheet;
+        }
+
+        /// <summary>Excel starts with PowerExcel; the licence check at start finds no licence and registration is cancelled.</summary>
+        static Host StartHost()
+        {
+            using (var ui = new UiDriver())
+            {
+                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
+                return Host.Start();
+            }
+        }
+
+        void Put(string cell, string text) { host.Application.TypeIn(sheet.Range[cell], text); }
+
+        void PutArray(string cells, string formula) { sheet.Range[cells].FormulaArray = formula; }
+
+        string Shown(string cells) { return string.Join("|", ((System.Collections.IEnumerable)sheet.Range[cells]).Cast<Range>().Select(c => (string)c.Text)); }
+
+        string F9(string cells) { host.Application.Calculate(); return Shown(cells); }
+
+        void Connect() { Put("A1", "=OLAConnection(\"Demo\",\"" + server.Url + "\",\"Demo\",TRUE)"); }
+
+        public void Dispose()
+        {
+            sheet.Cells.ClearContents();
+            server.Dispose();
+            home.Dispose();
+        }
+
+        [Fact]
+        public void OLAConnectionSavesTheConnectionAndLogsInThroughTheLoginDialog()
+        {
+            using (var ui = new UiDriver())
+            {
+                ui.When<LoginForm>(f =>
+                {
+                    f.Controls.Find("userNameTextBox", true)[0].Text = "bob";
+                    f.Controls.Find("passwordTextBox", true)[0].Text = "bob123";
+                    UiDriver.Press((Button)f.Controls.Find("okButton", true)[0]);
+                });
+                Put("A1", "=OLAConnection(\"Demo\",\"" + server.Url + "\",\"Demo\")");
+                Put("A2", "=OLADatabase(A1)");
+                Put("A3", "=OLACurrentUser(A1)");
+
+                Assert.Equal("Demo|Demo|bob", F9("A1:A3"));
+                Assert.Equal(server.Url, new ConfigurationSettings().GetConnectionByName("Demo").Url);
+            }
+        }
+
+        [Fact]
+        public void AnUnknownConnectionIsANameError()
+        {
+            Connect();
+            Put("A2", "=OLADatabase(\"Nowhere\")");
+
+            Assert.Equal("Demo|#NAME?", F9("A1:A2"));
+        }
+
+        [Fact]
+        public void MetadataFunctionsShowTheServersNames()
+        {
+            Connect();
+            Put("A2", "=OLACube(A1,\"sales\")");
+            Put("A3", "=OLACubeDimension(A1,A2,\"time\")");
+            Put("A4", "=OLADimension(A1,\"region\")");
+            Put("A5", "=OLACubeMember(A1,A2,\"Region\",\"north\")");
+            Put("A6", "=OLAMember(A1,\"Measures\",\"profit\")");
+            Put("A7", "=OLACurrentUser(A1)");
+
+            Assert.Equal("Demo|Sales|Time|Region|North|Profit|alice", F9("A1:A7"));
+        }
+
+        [Fact]
+        public void AnUnknownCubeOrMemberIsANameError()
+        {
+            Connect();
+            Put("A2", "=OLACube(A1,\"Nothing\")");
+            Put("A3", "=OLAMember(A1,\"Region\",\"West\")");
+
+            Assert.Equal("#NAME?|#NAME?", F9("A2:A3"));
+        }
+
+        [Fact]
+        public void TableHeaderFunctionsFillTheirFourCells()
+        {
+            Connect();
+            Put("G2", "north,south");
+            Put("G3", "[{\"dimensionname\":\"Measures\",\"type\":\"UNIQUE\",\"members\":[{\"name\":\"Profit\"}]}]");
+            Put("G4", "Sales,Cost");
+            PutArray("B1:E1", "=OLATableMember(A1,\"Sales\",\"Row\",0,\"Region\",\"east\")");
+            PutArray("B2:E2", "=OLATableMembers(A1,\"Sales\",\"Row\",1,\"Region\",G2)");
+            PutArray("B3:E3", "=OLAQueryMember(A1,\"Sales\",\"Filter\",0,\"Measures\",G3)");
+            PutArray("B4:E4", "=OLATableRange(A1,\"Sales\",\"Column\",0,\"Time\",H1:H2)");
+            Put("A5", "=OLACalculation(A1,\"Measures\",G4)");
+
+            host.Application.Calculate();
+            Assert.Equal("Row|Region|Members|East", Shown("B1:E1"));
+            Assert.Equal("Row1|Region|Members|North , South", Shown("B2:E2"));
+            Assert.Equal("Filter|Measures|Profit", Shown("B3:D3"));
+            Assert.Equal("Column|Time|Range|$H$1:$H$2", Shown("B4:E4"));
+            Assert.Equal("Calculation(Sales+Cost)", Shown("A5"));
+        }
+
+        [Fact]
+        public void AnUnknownHeaderMemberIsANameError()
+        {
+            Connect();
+            PutArray("B1:E1", "=OLATableMember(A1,\"Sales\",\"Row\",0,\"Region\",\"West\")");
+
+            Assert.Equal("Row|Region|Members|#NAME?", F9("B1:E1"));
+        }
+
+        [Fact]
+        public void CellFunctionsReadWriteAndWriteBackTypedValues()
+        {
+            Connect();
+            Put("A2", "=OLAWrite(A1,\"Sales\",\"East\",\"2017\",\"Sales\",25)");
+            Put("A3", "=OLARead(A1,\"Sales\",\"East\",\"2017\",\"Profit\")");
+            Put("B1", "=OLAReadWrite(A1,\"Sales\",\"South\",\"2016\",\"Sales\")");
+            Put("B2", "=OLAReadWrite(A1,\"Sales\",\"South\",\"2016\",\"Profit\")");
+            Assert.Equal("25|25|80|30", F9("A2:A3") + "|" + Shown("B1:B2"));
+
+            sheet.Range["B1"].Select();
+            Put("B1", "95");
+
+            Assert.Equal("=OLAReadWrite(A1,\"Sales\",\"South\",\"2016\",\"Sales\")", sheet.Range["B1"].Formula);
+            Assert.Equal("95|45", F9("B1:B2"));
+        }
+
+        [Fact]
+        public void ReadingAnUnknownCubeIsAValueError()
+        {
+            Connect();
+            Put("A2", "=OLARead(A1,\"Nothing\",\"East\",\"2017\",\"Profit\")");
+
+            Assert.Equal("#VALUE!", F9("A2"));
+        }
+
+        [Fact]
+        public void TablesPowerQueryAndPivotTable()
+        {
+            Connect();
+            sheet.Range["C10"].Select();
+            var builder = new OlaDataTableSliceBuilder();
+            builder.Connection = new ConfigurationSettings().GetConnectionByName("Demo");
+            builder.WindowsAuthentication = true;
+            builder.Cube = "Sales";
+            builder.FilterDimensions = new Edge { Dimension(0, "Measures", "Profit") };
+            builder.ColumnDimensions = new Edge { Dimension(0, "Time", "2016", "2017") };
+            builder.RowDimensions = new Edge { Dimension(0, "Region", "North", "South") };
+            builder.InitializeConfiguration();
+            new SliceProducer().Render(builder);
+
+            var query = ((dynamic)sheet.Parent).Queries.Item(1);
+            Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)query.Formula);
+            ListObject table = ((System.Collections.IEnumerable)((dynamic)sheet).ListObjects).Cast<ListObject>().Single();
+            Assert.Equal("Select * from [" + query.Name + "]", (string)table.QueryTable.CommandText);
+            Assert.Equal("=OLAPowerQuery($D$10,$D$11,$D$14:$G$14,$D$13:$G$13,$D$12:$G$12," + table.DisplayName + ")", sheet.Range["C16"].Formula);
+            Assert.Equal("OLAPowerQuery", F9("C16"));
+
+            // a pivot table parses its headers against the server, then its licence check (no licence here) stops it
+            Put("J2", "North,South");
+            PutArray("J3:M3", "=OLATableMember(D10,D11,\"Filter\",0,\"Measures\",\"Profit\")");
+            PutArray("J4:M4", "=OLATableSubset(D10,D11,\"Column\",0,\"Time\",\"ALL\")");
+            PutArray("J5:M5", "=OLATableMembers(D10,D11,\"Row\",0,\"Region\",J2)");
+            Put("J7", "=OLAPivotTable(D10,D11,J5:M5,J4:M4,J3:M3,K9,FALSE,FALSE,FALSE)");
+            Assert.Equal("Request exceeds license limits|", F9("J7") + "|" + Shown("K9"));
+        }
+
+        [Fact]
+        public void ATableOfAnUnknownConnectionIsAValueError()
+        {
+            Connect();
+            Put("A2", "=OLAPowerQuery(\"Nowhere\",\"Sales\",B1:E1,B2:E2,B3:E3,H1)");
+
+            Assert.Equal("#VALUE!", F9("A2"));
+        }
+
+        static EdgeDimension Dimension(int index, string name, params string[] members)
+        {
+            var subset = new Subset(name, new Members());
+            foreach (string member in members) subset.Members.Add(new Member(-1, member, Member.MEMBERTYPE.DETAIL));
+            return new EdgeDimension(name, EdgeDimension.DIMENSIONTYPE.STANDARD, index, new Subsets { subset });
+        }
+    }
+}
