@@ -52,6 +52,7 @@ namespace PowerExcel.Tests.Functions
         public void Dispose()
         {
             sheet.Cells.ClearContents();
+            host.Application.Calculation = XlCalculation.xlCalculationAutomatic;  // a slice builder leaves it manual
             server.Dispose();
             home.Dispose();
         }
@@ -186,6 +187,7 @@ namespace PowerExcel.Tests.Functions
             Assert.Equal("Select * from [" + query.Name + "]", (string)table.QueryTable.CommandText);
             Assert.Equal("=OLAPowerQuery($D$10,$D$11,$D$14:$G$14,$D$13:$G$13,$D$12:$G$12," + table.DisplayName + ")", sheet.Range["C16"].Formula);
             Assert.Equal("OLAPowerQuery", F9("C16"));
+            Assert.Equal("Filter|Measures|Profit|Row|Region|Members(North;South)", Shown("D12:F12") + "|" + Shown("D14:F14"));
 
             // a pivot table parses its headers against the server, then its licence check (no licence here) stops it
             Put("J2", "North,South");
