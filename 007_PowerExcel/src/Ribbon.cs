@@ -329,7 +329,7 @@ namespace PowerExcel {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\PowerExcel");
                 if (key != null) {
                     string path = (string)key.GetValue("Path");
-                    Process.Start(path + DIMEDITOR_EXE);
+                    Process.Start(Path.Combine(path, DIMEDITOR_EXE.TrimStart('\\')));
                 }
             } catch (Exception exc) {
                 MessageBox.Show("Could not launch the Olation Dimension Editor. You must install the Dimension Editor application to use this feature.  Contact Brightfield Systems for more information.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -366,6 +366,7 @@ namespace PowerExcel {
 
         private void OnCheckUpdates(object sender, RibbonControlEventArgs e) {
             if (new Licenser().GetLicense().IsFeatureEnabled("AllowUpdates")) {
+                new Action(() => { // on its own method: Mono's System.Deployment has none of these types
                 UpdateCheckInfo info = null;
                 ApplicationDeployment ad = null;
 
@@ -421,6 +422,7 @@ namespace PowerExcel {
                     }
 
                 }
+                })();
             } else {
                 MessageBox.Show("You are not currently set up to receive updates. Please contact Brightfield Systems if you are experiencing any problems or require an update.", "PowerExcel Update");
             }

@@ -725,6 +725,12 @@ namespace Microsoft.Office.Interop.Excel
             _range.SetEachCell(cell => cell.Validation = null);
         }
 
+        /// <summary>The rule's first formula (for a list, its values separated by commas).</summary>
+        public string Formula1
+        {
+            get { return Convert.ToString(Rule.Formula1); }
+        }
+
         public string ErrorMessage
         {
             get { return Rule.ErrorMessage; }

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ExcelHost;
+using global::Licensing;
+using LorlaTra.Models;
+using LorlaTra.Services;
+using Microsoft.Office.Interop.Excel;
+using Microsoft.Office.Tools.Ribbon;
+using PowerExcel.Tests.Licensing;
+
+namespace PowerExcel.Tests.RibbonJobs
+{
+    /// <summary>
+    /// PowerExcel in the Excel host (started once; at start the licence is refused and registration cancelled), a fresh
+    /// workbook, the Torvevex server stand-in and a configuration holding one connection "Demo" to it.
+    /// </summary>
+    public abstract class RibbonTest : IDisposable
+    {
+        protected readonly TempHome home = new TempHome();
+        protected readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
+        protected readonly Host host = StartHost();
+        protected readonly Worksheet sheet;
+
+        /// <summary>With <paramref name="logIn"/>, bob logs in to Demo through the login dialog, as the first use of the connection asks.</summary>
+        protected RibbonTest(bool logIn = true)
+        {
+            var settings = new ConfigurationSettings();
+            settings.Configuration.Connections = new Connections { new Connection("Acme", "Demo", server.Url, "Demo", false) { Default = true } };
+            settings.SaveConfigurationSettings();
+            host.Application.Workbooks.Add(Type.Missing);
+            sheet = (Worksheet)host.Application.ActiveSheet;
+            if (logIn)
+                using (var ui = new UiDriver())
+                {
+                    ui.When<LoginForm>(f => { Enter(f, "userNameTextBox", "bob"); Enter(f, "passwordTextBox", "bob123"); Press(f); });
+                    if (!LorlaTra.Services.Login.Connect(settings.Configuration.Connections[0], host.AddIn.GetOlationServiceURL(server.Url), "PowerExcel"))
+                        throw new InvalidOperationException("bob could not log in");
+                }
+        }
+
+        static Host StartHost()
+        {
+            if (Globals.ThisAddIn != null)
+                return Host.Start();
+            using (LicensingServerFixture.Start())
+            using (var ui = new UiDriver())
+            {
+                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
+                return Host.Start();
+            }
+        }
+
+        /// <summary>The user clicks the ribbon button (hidden ones too: their handler, as the ribbon would run it).</summary>
+        protected RibbonButton Button(string name)
+        {
+            return host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items)
+                .OfType<RibbonButton>().Single(b => b.Name == name);
+        }
+
+        protected static T Field<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        protected static void Enter(Form form, string name, string text)
+        {
+            Field<Control>(form, name).Text = text;
+        }
+
+        protected static void Press(Form form, string name = "okButton")
+        {
+            UiDriver.Press(Field<Button>(form, name));
+        }
+
+        public virtual void Dispose()
+        {
+            server.Dispose();
+            home.Dispose();
+        }
+    }
+}
