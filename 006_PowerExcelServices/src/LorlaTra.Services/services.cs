@@ -39,6 +39,9 @@ namespace LorlaTra.Services
             _uri = new Uri(url);
 
             _responseCache = new ResponseCache();
+
+            // Mono's HttpUtility reads the web configuration for its encoder and so replaces the add-in's own (WCF endpoints)
+            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
         }
 
         public TorvevexServices(string url, int cacheExpiry) : this(url)
