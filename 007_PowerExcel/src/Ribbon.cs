@@ -73,16 +73,16 @@ namespace PowerExcel {
                     if (connections.Count == 1) {
                         //Insert the odb here...
                         Connection conn = connections.First();
-                        string formula = string.Format("=OLADatabase(\"{0}\",\"{1}\")",
-                                            conn.Url, conn.Database);
+                        string formula = string.Format("=OLADatabase(\"{0}\")",
+                                            conn.Name);
                         Globals.ThisAddIn.Application.ActiveCell.Value2 = formula;
                         return;
                     } else if (connections.Count > 1) {
                         using (Dialogs.Connection.InsertConnectionForm icf = new Dialogs.Connection.InsertConnectionForm(connections)) {
                             if (icf.ShowDialog() == DialogResult.OK) {
                                 Connection conn = icf.SelectedConnection;
-                                string formula = string.Format("=OLADatabase(\"{0}\",\"{1}\")",
-                                                    conn.Url, conn.Database);
+                                string formula = string.Format("=OLADatabase(\"{0}\")",
+                                                    conn.Name);
                                 Globals.ThisAddIn.Application.ActiveCell.Value2 = formula;
                                 return;
                             }
@@ -499,7 +499,7 @@ namespace PowerExcel {
                     //Parse all the data into rows and fields
                     if (string.IsNullOrEmpty(error)) {
                         foreach (Range row in actSelection.Rows) {
-                            if (row.Row != 1) {
+                            if (row.Row != actSelection.Row) {
                                 Row rw = new Row();
                                 int idx = 0;
                                 bool empty = false;
