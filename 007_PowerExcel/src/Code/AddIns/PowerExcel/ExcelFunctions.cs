@@ -108,7 +108,7 @@ namespace PowerExcel
             IComAddInContainer container = _xl.COMAddIns.Item("PowerExcel").Object;
             return container.GetOlationLicense();
         }
-        protected LorlaTra.Models.Configuration Configuration { get; set; }
+        protected LorlaTra.Models.Configuration Configuration { get; set; } = new LorlaTra.Models.ConfigurationSettings().Configuration;
         #endregion
         #region REST Functions
         [UdfMethod]
