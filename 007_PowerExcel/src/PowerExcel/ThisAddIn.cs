@@ -579,6 +579,7 @@ namespace PowerExcel
 					if (!String.IsNullOrEmpty(formula))
 					{
 						ExcelFormula xlFormula = new ExcelFormula(formula);
+						Func<int, string> arg = i => xlFormula[i].Subtype == ExcelFormulaTokenSubtype.Range ? xlFormula[i].Value : "\"" + xlFormula[i].Value + "\"";
 
 						string serverName = GetValue(xlFormula[1].Value);
 						Connection conn = new ConfigurationSettings().GetConnectionByName(serverName);
@@ -669,7 +670,7 @@ namespace PowerExcel
 								DialogResult result = picker.ShowDialog();
 								if (result == DialogResult.OK && picker.SelectedCube != null)
 								{
-									target.Formula = string.Format("=OLACube({0},\"{1}\")", xlFormula[1].Value, picker.SelectedCube);
+									target.Formula = string.Format("=OLACube({0},\"{1}\")", arg(1), picker.SelectedCube);
 								}
 								Cancel = true;
 							}
@@ -682,7 +683,7 @@ namespace PowerExcel
 								DialogResult result = picker.ShowDialog();
 								if (result == DialogResult.OK && picker.SelectedDimension != null)
 								{
-									target.Formula = string.Format("=OLACubeDimension({0},{1},\"{2}\")", xlFormula[1].Value, xlFormula[3].Value, picker.SelectedDimension);
+									target.Formula = string.Format("=OLACubeDimension({0},{1},\"{2}\")", arg(1), arg(3), picker.SelectedDimension);
 								}
 								Cancel = true;
 							}
@@ -695,7 +696,7 @@ namespace PowerExcel
 								DialogResult result = picker.ShowDialog();
 								if (result == DialogResult.OK && !String.IsNullOrEmpty(picker.SelectedMemberName))
 								{
-									target.Formula = string.Format("=OLACubeMember({0},{1},{2},\"{3}\")", xlFormula[1].Value, xlFormula[3].Value, xlFormula[5].Value, picker.SelectedMemberName);
+									target.Formula = string.Format("=OLACubeMember({0},{1},{2},\"{3}\")", arg(1), arg(3), arg(5), picker.SelectedMemberName);
 								}
 								Cancel = true;
 							}

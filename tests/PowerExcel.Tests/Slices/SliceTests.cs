@@ -1,0 +1,302 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ExcelHost;
+using global::Licensing;
+using LorlaTra.Models;
+using Microsoft.Office.Interop.Excel;
+using Microsoft.Office.Tools.Ribbon;
+using PowerExcel.Builder;
+using PowerExcel.Dialogs.Sidebar;
+using PowerExcel.Tests.Licensing;
+using Xunit;
+using Tuple = LorlaTra.Models.Tuple;
+using Point = LorlaTra.Models.Point;
+
+namespace PowerExcel.Tests.Slices
+{
+    /// <summary>
+    /// Slices built, opened, saved, changed and written back in the Excel host against the Torvevex server stand-in
+    /// (values: see TorvevexServerFixture). The connection "Demo" (Windows login, i.e. alice) is the configuration's default.
+    /// </summary>
+    [Collection("Environment")]
+    public sealed class SliceTests : IDisposable
+    {
+        readonly TempHome home = new TempHome();
+        readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
+        readonly Host host = Started.Value;
+        static readonly Lazy<Host> Started = new Lazy<Host>(StartHost);
+        readonly Worksheet sheet;
+
+        public SliceTests()
+        {
+            var settings = new ConfigurationSettings();
+            settings.upsertUserConnection(new Connection("Acme", "Demo", server.Url, "Demo", true) { Default = true });
+            settings.SaveConfigurationSettings();
+            host.Application.Workbooks.Add(Type.Missing);
+            sheet = (Worksheet)host.Application.ActiveSheet;
+        }
+
+        /// <summary>Excel starts with PowerExcel; the licence check at start is refused and registration cancelled.</summary>
+        static Host StartHost()
+        {
+            using (StartLicensing())
+            using (var ui = new UiDriver())
+            {
+                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
+                return Host.Start();
+            }
+        }
+
+        /// <summary>The refusing licensing stand-in, on its fixed port; while another test run holds the port, that one refuses.</summary>
+        static IDisposable StartLicensing()
+        {
+            for (int attempt = 0; ; attempt++)
+            {
+                try { return LicensingServerFixture.Start(); }
+                catch (System.Net.Sockets.SocketException) when (attempt < 20) { System.Threading.Thread.Sleep(500); }
+                catch (System.Net.Sockets.SocketException) { return new System.IO.MemoryStream(); }
+            }
+        }
+
+        public void Dispose()
+        {
+            ((ExcelWorksheet)sheet).UsedRange.ClearContents();
+            host.Application.Calculation = XlCalculation.xlCalculationAutomatic;
+            server.Dispose();
+            home.Dispose();
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control { return (T)parent.Controls.Find(name, true)[0]; }
+
+        OlationSidebar Sidebar { get { return (OlationSidebar)host.AddIn.OlationTaskPane.Control; } }
+
+        string Shown(string cells) { return string.Join("|", ((System.Collections.IEnumerable)sheet.Range[cells]).Cast<Range>().Select(c => (string)c.Text)); }
+
+        static Edge EdgeOf(ListView list)
+        {
+            var edge = new Edge();
+            foreach (ListViewItem item in list.Items) edge.Add((EdgeDimension)item.Tag);
+            return edge;
+        }
+
+        /// <summary>The sidebar as the ribbon's New shows it past its licence check, in the host's window, on cube Sales.</summary>
+        OlationSidebar NewSidebarOnSales(HostWindow window)
+        {
+            window.Show();
+            host.AddIn.NewTaskPane();
+            OlationSidebar sidebar = Sidebar;
+            for (int i = 0; i < 100 && sidebar.cube_combobox.Items.Count == 0; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            sidebar.cube_combobox.SelectedItem = "Sales";
+            return sidebar;
+        }
+
+        /// <summary>Drags the item at <paramref name="index"/> of one list of the sidebar and drops it below the items of another.</summary>
+        static void Drag(ListView from, int index, ListView to)
+        {
+            System.Drawing.Point below = to.PointToScreen(new System.Drawing.Point(4, to.ClientSize.Height - 4));
+            var drop = new DragEventArgs(new DataObject(from.Items[index]), 0, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(to, new object[] { drop });
+        }
+
+        static string Layout(ListView list) { return string.Join(";", list.Items.Cast<ListViewItem>().Select(i => i.Text + i.SubItems[1].Text)); }
+
+        Connection Demo { get { return new ConfigurationSettings().GetConnectionByName("Demo"); } }
+
+        /// <summary>Members of a dimension as the add-in reads a member string (logged in as a dialog does).</summary>
+        EdgeDimension Dim(string dimension, EdgeDimension.DIMENSIONTYPE type, string members)
+        {
+            Utilities.ConnectionHelper.connectToDatabase(Demo);
+            var subsets = new Subsets { new Subset(dimension, Utilities.Utils.StringToMembers(host.AddIn.GetOlationServiceURL(server.Url), "Demo", dimension, members)) };
+            return new EdgeDimension(dimension, type, 0, subsets);
+        }
+
+        /// <summary>Region North on the filter, Time 2016 on the columns, Sales, Cost and Profit on the rows, from B2.</summary>
+        void BuildReadWrite(bool pivot = false)
+        {
+            sheet.Range["B2"].Select();
+            SliceBuilder builder;
+            if (pivot) builder = new OlaPivotTableSliceBuilder();
+            else builder = new OlaReadWriteSliceBuilder();
+            builder.Connection = Demo;
+            builder.WindowsAuthentication = true;
+            builder.Cube = "Sales";
+            builder.FilterDimensions = new Edge { Dim("Region", EdgeDimension.DIMENSIONTYPE.STANDARD, "North") };
+            builder.ColumnDimensions = new Edge { Dim("Time", EdgeDimension.DIMENSIONTYPE.DATE, "2016") };
+            builder.RowDimensions = new Edge { Dim("Measures", EdgeDimension.DIMENSIONTYPE.MEASURE, "Sales,Cost,Profit") };
+            builder.InitializeConfiguration();
+            new SliceProducer().Render(builder);
+            host.Application.Calculate();
+        }
+
+        void Dump()
+        {
+            var used = ((ExcelWorksheet)sheet).UsedRange;
+            for (int r = 1; r <= used.Rows.Count; r++)
+                Console.WriteLine(string.Join(" | ", Enumerable.Range(1, used.Columns.Count).Select(c => used.Cells[r, c].Formula + "=" + used.Cells[r, c].Text)));
+        }
+
+        [Fact]
+        public void TheSidebarLaysOutTheCubeMovesDimensionsAndItsInsertIsHeldToTheLicence()
+        {
+            using (var window = new HostWindow(host))
+            using (var ui = new UiDriver())
+            {
+                OlationSidebar sidebar = NewSidebarOnSales(window);
+                Assert.Equal("Insert", sidebar.NewSlice.Text);
+                Assert.Equal("Region:All Regions", Layout(sidebar.filters_Listview));
+                Assert.Equal("Time:2017", Layout(sidebar.columns_Listview));
+                Assert.Equal("Measures:Sales", Layout(sidebar.rows_Listview));
+
+                Drag(sidebar.rows_Listview, 0, sidebar.filters_Listview);
+                Drag(sidebar.filters_Listview, 0, sidebar.rows_Listview);
+                Assert.Equal("Measures:Sales", Layout(sidebar.filters_Listview));
+                Assert.Equal("Region:Main Regions", Layout(sidebar.rows_Listview));
+
+                sidebar.NewSlice.PerformClick();
+                Assert.Equal(new[] { "Insert Slice: The selected slice exceeds the maximum number of values specified in your license." }, ui.Messages);
+                Assert.Equal("", Shown("B2:C3").Replace("|", ""));
+            }
+        }
+
+        static ToolStripItem ToolItem(Control form, string name)
+        {
+            foreach (Control c in form.Controls)
+            {
+                var strip = c as ToolStrip;
+                ToolStripItem[] found = strip != null ? strip.Items.Find(name, true) : new ToolStripItem[0];
+                if (found.Length > 0) return found[0];
+                ToolStripItem inner = ToolItem(c, name);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        static void Raise(Control control, string onEvent)
+        {
+            typeof(Control).GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static void Click(RibbonButton button) { button.PerformClick(); }
+
+        Ribbon Ribbon { get { return Globals.Ribbons.Ribbon; } }
+
+        [Fact]
+        public void AReadWriteSliceShowsTheServersValuesAndShowSidebarShowsItForUpdate()
+        {
+            BuildReadWrite();
+            Assert.Equal("North", Shown("F4"));
+            Assert.Equal("2016", Shown("C9"));
+            Assert.Equal("Sales|Cost|Profit", Shown("B10:B12"));
+            Assert.Equal("100|60|40", Shown("C10:C12"));
+
+            sheet.Range["C11"].Select();
+            Click(Ribbon.btnShowSidebar);
+            Assert.True(host.AddIn.OlationTaskPane.Visible);
+            Assert.Equal("Update", Sidebar.NewSlice.Text);
+            Assert.Equal("Region:North", Layout(Sidebar.filters_Listview));
+            Assert.Equal("Measures:Sales,Cost,Profit", Layout(Sidebar.rows_Listview));
+        }
+
+        [Fact]
+        public void ANumberTypedIntoAReadWriteSliceIsWrittenBackAndRecalculationShowsTheConsolidatedValue()
+        {
+            BuildReadWrite();
+            sheet.Range["C10"].Select();
+            host.Application.TypeIn(sheet.Range["C10"], "130");
+            Assert.StartsWith("=OLAReadWrite(", (string)sheet.Range["C10"].Formula);
+
+            host.Application.Calculate();
+            Assert.Equal("130|60|70", Shown("C10:C12"));
+        }
+
+        [Fact]
+        public void SaveOutsideASliceSaysSo()
+        {
+            using (var ui = new UiDriver())
+            {
+                sheet.Range["H20"].Select();
+                Click(Ribbon.btnSave);
+                Assert.Equal(new[] { "Save Slice: You must click in a cell that is part of a slice for PowerExcel to know what to save." }, ui.Messages);
+            }
+        }
+
+        [Fact]
+        public void OpenIsHeldToTheLicenceAndPastItRendersTheSavedSliceWhereChosen()
+        {
+            using (var ui = new UiDriver())
+            {
+                ui.Reply(DialogResult.No);
+                Click(Ribbon.SliceOpen);
+                Assert.Equal(new[] { "PowerExcel Registration: PowerExcel is not currently registered. Do you want to register now?" }, ui.Messages);
+                Assert.Null(sheet.Range["B2"].Value2);
+
+                // past the check, as OnOpenSlice goes on: the dialog, then the builder through SliceProducer
+                ui.When<Dialogs.Slice.OpenSliceForm>(f =>
+                {
+                    Find<ComboBox>(f, "cubeComboBox").SelectedItem = "Sales";
+                    Find<ListBox>(f, "slicesListBox").SelectedIndex = 0;
+                    Find<RadioButton>(f, "ReadWrite").Checked = true;
+                    Find<RadioButton>(f, "ExistingWorksheet").Checked = true;
+                    UiDriver.Press(Find<Button>(f, "openButton"));
+                });
+                using (var open = new Dialogs.Slice.OpenSliceForm("B2"))
+                {
+                    Assert.Equal(DialogResult.OK, open.ShowDialog());
+                    Assert.Equal(SliceBuilder.SLICETYPE.READWRITE, open.Type());
+                    sheet.Range[open.SheetLocation().Cell].Select();
+                    var builder = new OlaReadWriteSliceBuilder { Connection = open.GetConnection(), Cube = open.GetCube(), FilterDimensions = open.Filters(), RowDimensions = open.Rows(), ColumnDimensions = open.Columns() };
+                    builder.InitializeConfiguration();
+                    new SliceProducer().Render(builder);
+                }
+                host.Application.Calculate();
+                Assert.Equal("Profit", Shown("F4"));
+            }
+        }
+
+        [Fact]
+        public void RefreshShowsWhatChangedOnTheServer()
+        {
+            BuildReadWrite();
+            var other = new LorlaTra.Services.TorvevexServices(server.Url);
+            other.LoginOAuth("Acme", "Demo", "bob", "bob123", "password", "PowerExcel");
+            other.WriteValue("Demo", "Sales", new Point { Dimensions = new System.Collections.Generic.List<Tuple> { T("Region", "North"), T("Time", "2016"), T("Measures", "Cost") }, Value = 65 });
+            Click(Ribbon.RefreshConnection);
+            Assert.Equal("100|65|35", Shown("C10:C12"));
+        }
+
+        static Tuple T(string dimension, string member) { return new Tuple { Name = dimension, Members = new System.Collections.Generic.List<string> { member } }; }
+
+        [Fact]
+        public void FindOlaFxGoesToTheNextPivotTable()
+        {
+            sheet.Range["D5"].Formula = "=OLAPivotTable(\"Demo\",\"Sales\",A1)";
+            sheet.Range["B9"].Formula = "=OLAPivotTable(\"Demo\",\"Sales\",A1)";
+            sheet.Range["A1"].Select();
+            Click(Ribbon.btnFind);
+            Assert.Equal("$D$5", host.Application.ActiveCell.get_Address());
+            Click(Ribbon.btnFind);
+            Assert.Equal("$B$9", host.Application.ActiveCell.get_Address());
+        }
+
+        [Fact]
+        public void OptionsAreSavedInTheConfigurationAndCancelKeepsThem()
+        {
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.Slice.SliceOptionsForm>(f => { Find<RadioButton>(f, "CreateWorksheet").Checked = true; Find<CheckBox>(f, "constrainRowsCheckbox").Checked = true; UiDriver.Press(Find<Button>(f, "saveButton")); });
+                ui.When<Dialogs.Slice.SliceOptionsForm>(f => { Find<CheckBox>(f, "constrainRowsCheckbox").Checked = false; UiDriver.Press(Find<Button>(f, "cancelBtn")); });
+                Click(Ribbon.btnOptions);
+                Click(Ribbon.btnOptions);
+            }
+            SliceOptions options = new ConfigurationSettings().Configuration.SliceOptions;
+            Assert.True(options.CreateNewSheetInCurrentWorkbook);
+            Assert.True(options.ConstrainRows);
+        }
+
+    }
+}
