@@ -1,5 +1,6 @@
 using LorlaTra.Models;
 using LorlaTra.Services;
+using System.Windows.Forms;
 
 namespace PowerExcel.Utilities
 {
@@ -16,6 +17,20 @@ namespace PowerExcel.Utilities
             }
 
             return isconnected;
+        }
+
+        // lists the connections of an Insert or Selector form, starting on the last one chosen, else the default, else the first
+        public static void fillConnections(ComboBox comboBox, Connections connections)
+        {
+            string lastConnection = Globals.ThisAddIn.DialogCache.GetLastSelectedInsertFormDatabase();
+            foreach (var connection in connections)
+            {
+                int index = comboBox.Items.Add(connection);
+                if (connection.Name == lastConnection || (comboBox.SelectedIndex < 0 && connection.Default))
+                    comboBox.SelectedIndex = index;
+            }
+            if (comboBox.SelectedIndex < 0 && comboBox.Items.Count > 0)
+                comboBox.SelectedIndex = 0;
         }
     }
 }

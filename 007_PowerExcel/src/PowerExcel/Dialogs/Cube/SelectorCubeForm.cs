@@ -21,15 +21,7 @@ namespace PowerExcel.Dialogs.Cube
 
         private void OnFormLoad(object sender, EventArgs e)
         {
-            string lastConnection = Globals.ThisAddIn.DialogCache.GetLastSelectedInsertFormDatabase();
-            foreach (var connection in _connections)
-            {
-                int index = connectionComboBox.Items.Add(connection);
-                if (connection.Name == lastConnection || (connectionComboBox.SelectedIndex < 0 && connection.Default))
-                    connectionComboBox.SelectedIndex = index;
-            }
-            if (connectionComboBox.SelectedIndex < 0 && connectionComboBox.Items.Count > 0)
-                connectionComboBox.SelectedIndex = 0;
+            ConnectionHelper.fillConnections(connectionComboBox, _connections);
         }
 
         private void OnConnectionSelectionChanged(object sender, EventArgs e)
