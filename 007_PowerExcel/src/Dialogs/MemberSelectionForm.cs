@@ -669,8 +669,7 @@ namespace PowerExcel.Dialogs
 
 		private void OnCalculationsResize(object sender, EventArgs e)
 		{
-			this.CalculationListView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
-			this.CalculationListView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
+			ListHelper.ResetListContentView(this.CalculationListView);
 		}
 
 		private void OnCopyCalculations(object sender, EventArgs e)

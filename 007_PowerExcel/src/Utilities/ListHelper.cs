@@ -28,6 +28,7 @@ namespace PowerExcel.Utilities
         }
         public static void ResetListContentView(ListView listview)
         {
+            if (listview.VirtualMode && Type.GetType("Mono.Runtime") != null) return; // Mono sizes a column from Items, which a virtual list cannot enumerate
             listview.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
             listview.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }

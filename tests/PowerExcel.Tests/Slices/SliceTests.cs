@@ -226,6 +226,51 @@ namespace PowerExcel.Tests.Slices
         }
 
         [Fact]
+        public void SaveSavesTheSliceUnderTheActiveCellOnTheServerAndAsksForAName()
+        {
+            BuildReadWrite();
+            using (var ui = new UiDriver())
+            {
+                // pressed after the driver's tick returns, so that the driver answers the form's own message boxes
+                ui.When<Dialogs.Slice.SaveSliceForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    UiDriver.Press(Find<Button>(f, "saveButton"));
+                    Find<TextBox>(f, "sliceNameTextBox").Text = "North 2016";
+                    UiDriver.Press(Find<Button>(f, "saveButton"));
+                })));
+                sheet.Range["C11"].Select();
+                Click(Ribbon.btnSave);
+                Assert.Equal(new[] { "Save Slice: Enter a name for the slice.", "Save Slice: The slice North 2016 was saved." }, ui.Messages);
+            }
+            Slice saved = host.AddIn.GetOlationServiceURL(server.Url).GetSlices("Demo", "Sales").Single(s => s.Name == "North 2016");
+            Assert.Equal("Measures", saved.Rows.Dimensions.Single().Name);
+        }
+
+        [Fact]
+        public void DoubleClickOnAFilterHeaderChangesItsMemberAndTheSlice()
+        {
+            BuildReadWrite();
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    ListView members = Find<ListView>(f, "memberListView");
+                    int south = Enumerable.Range(0, members.VirtualListSize).First(i => members.Items[i].Text == "South");
+                    members.SelectedIndices.Add(south);
+                    ((ToolStripButton)ToolItem(f, "copyButton")).PerformClick();      // North is already there: refused
+                    ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["F4"]));
+                Assert.Equal(new[] { "Select Members: Multiple members are not allowed on filters. If you want to aggregate values use a Calculation." }, ui.Messages);
+            }
+            Assert.StartsWith("=OLATableMember(", (string)sheet.Range["F4"].Formula);
+            Assert.EndsWith(",\"South\")", (string)sheet.Range["F4"].Formula);
+            host.Application.Calculate();
+            Assert.Equal("80|50|30", Shown("C10:C12"));
+        }
+
+        [Fact]
         public void OpenIsHeldToTheLicenceAndPastItRendersTheSavedSliceWhereChosen()
         {
             using (var ui = new UiDriver())

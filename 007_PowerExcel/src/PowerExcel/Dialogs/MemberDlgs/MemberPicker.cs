@@ -92,7 +92,8 @@ namespace PowerExcel.Dialogs.MemberDlgs
 
                         }
                     }
-                    memberListView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+                    if (Type.GetType("Mono.Runtime") == null) // Mono sizes a column from Items, which a virtual list cannot enumerate
+                        memberListView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 }
             }
         }
