@@ -270,6 +270,47 @@ namespace PowerExcel.Tests.Slices
             Assert.Equal("80|50|30", Shown("C10:C12"));
         }
 
+        static void Pick(ListView list, params string[] names)
+        {
+            foreach (string name in names)
+                list.SelectedIndices.Add(Enumerable.Range(0, list.VirtualListSize).First(i => list.Items[i].Text == name));
+        }
+
+        [Fact]
+        public void DoubleClickOnACubeDimensionMemberOrCalculationCellRewritesItWithThePick()
+        {
+            sheet.Range["A1"].Formula = "=OLACube(\"Demo\",\"Salez\")";
+            sheet.Range["A2"].Formula = "=OLACubeDimension(\"Demo\",\"Sales\",\"Time\")";
+            sheet.Range["A3"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"North\")";
+            sheet.Range["A4"].Formula = "=OLACalculation(\"Demo\",\"Region\",\"North\")";
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.Cube.CubePicker>(f => f.BeginInvoke((Action)(() =>
+                {
+                    UiDriver.Press(Find<Button>(f, "okButton"));      // the cell's cube is unknown: none selected
+                    Find<ListBox>(f, "cubeListBox").SelectedItem = "Sales";
+                    UiDriver.Press(Find<Button>(f, "okButton"));
+                })));
+                ui.When<Dialogs.Dimension.DimensionPicker>(f => { Find<ListBox>(f, "dimensionListBox").SelectedItem = "Region"; UiDriver.Press(Find<Button>(f, "okButton")); });
+                ui.When<Dialogs.MemberDlgs.MemberPicker>(f => { Pick(Find<ListView>(f, "memberListView"), "South"); ((ToolStripButton)ToolItem(f, "okButton")).PerformClick(); });
+                ui.When<Dialogs.Slice.CustomCalculationForm>(f =>
+                {
+                    Pick(Find<ListView>(f, "memberListView"), "North", "South");
+                    ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
+                    ((ToolStripButton)ToolItem(f, "SaveButton")).PerformClick();
+                });
+                foreach (string cell in new[] { "A1", "A2", "A3", "A4" })
+                    Assert.True(host.Application.DoubleClick(sheet.Range[cell]));
+                Assert.Equal(new[] { "Select Cube: No cube has been selected." }, ui.Messages);
+            }
+            Assert.Equal("=OLACube(\"Demo\",\"Sales\")", sheet.Range["A1"].Formula);
+            Assert.Equal("=OLACubeDimension(\"Demo\",\"Sales\",\"Region\")", sheet.Range["A2"].Formula);
+            Assert.Equal("=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"South\")", sheet.Range["A3"].Formula);
+            Assert.Equal("=OLACalculation(\"Demo\",\"Region\",\"North + South\")", sheet.Range["A4"].Formula);
+            host.Application.Calculate();
+            Assert.Equal("Sales|Region|South|Calculation(North + South)", Shown("A1:A4"));
+        }
+
         [Fact]
         public void OpenIsHeldToTheLicenceAndPastItRendersTheSavedSliceWhereChosen()
         {
@@ -304,14 +345,20 @@ namespace PowerExcel.Tests.Slices
         }
 
         [Fact]
-        public void RefreshShowsWhatChangedOnTheServer()
+        public void RefreshAndClearCacheShowWhatChangedOnTheServer()
         {
             BuildReadWrite();
             var other = new LorlaTra.Services.TorvevexServices(server.Url);
             other.LoginOAuth("Acme", "Demo", "bob", "bob123", "password", "PowerExcel");
-            other.WriteValue("Demo", "Sales", new Point { Dimensions = new System.Collections.Generic.List<Tuple> { T("Region", "North"), T("Time", "2016"), T("Measures", "Cost") }, Value = 65 });
+            Func<double, Point> cost = v => new Point { Dimensions = new System.Collections.Generic.List<Tuple> { T("Region", "North"), T("Time", "2016"), T("Measures", "Cost") }, Value = v };
+            other.WriteValue("Demo", "Sales", cost(65));
             Click(Ribbon.RefreshConnection);
             Assert.Equal("100|65|35", Shown("C10:C12"));
+
+            // Clear Cache empties the metadata cache (the logins stay) and recalculates
+            other.WriteValue("Demo", "Sales", cost(70));
+            Click(Ribbon.ClearCache);
+            Assert.Equal("100|70|30", Shown("C10:C12"));
         }
 
         static Tuple T(string dimension, string member) { return new Tuple { Name = dimension, Members = new System.Collections.Generic.List<string> { member } }; }
