@@ -157,8 +157,21 @@ namespace PowerExcel.Tests.Slices
                 Assert.Equal("Measures:Sales", Layout(sidebar.filters_Listview));
                 Assert.Equal("Region:Main Regions", Layout(sidebar.rows_Listview));
 
+                // double-click a dimension: its members are picked in MemberSelectionForm (OK with none is refused)
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    ((ToolStripButton)ToolItem(f, "clearSelectedButton")).PerformClick();
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                    Pick(Find<ListView>(f, "memberListView"), "North", "East");
+                    ((ToolStripButton)ToolItem(f, "copyButton")).PerformClick();
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                })));
+                sidebar.rows_Listview.Items[0].Selected = true;
+                Raise(sidebar.rows_Listview, "OnDoubleClick");
+                Assert.Equal("Region:North,East", Layout(sidebar.rows_Listview));
+
                 sidebar.NewSlice.PerformClick();
-                Assert.Equal(new[] { "Insert Slice: The selected slice exceeds the maximum number of values specified in your license." }, ui.Messages);
+                Assert.Equal(new[] { "Select Members: No member has been selected.", "Insert Slice: The selected slice exceeds the maximum number of values specified in your license." }, ui.Messages);
                 Assert.Equal("", Shown("B2:C3").Replace("|", ""));
             }
         }
