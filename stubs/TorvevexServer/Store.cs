@@ -469,35 +469,22 @@ namespace TorvevexServer
                 return tuples;
             }
             var pages = new Dictionary<string, List<string>>(Names);
+            var pageTuples = new List<Tuple<DimensionData, string>>();
             foreach (var edge in request.Pages?.Dimensions ?? new Edge())
             {
                 var dim = CubeDimension(db, cube, edge.Name);
                 pages[dim.Name] = (edge.Subsets ?? new Subsets()).SelectMany(s => Resolve(dim, s)).Distinct().ToList();
+                pageTuples.AddRange(pages[dim.Name].Select(m => System.Tuple.Create(dim, m)));
             }
             var rows = Axis(request.Rows);
             var columns = Axis(request.Columns);
             int labels = request.Rows?.Dimensions?.Count ?? 0;
-            int columnDims = request.Columns?.Dimensions?.Count ?? 0;
             Field.FIELDTYPE Kind(IEnumerable<Tuple<DimensionData, string>> tuple) { return tuple.Any(t => !IsLeaf(t.Item1, t.Item2)) ? Field.FIELDTYPE.AGGREGATE : Field.FIELDTYPE.DETAIL; }
             string Label(List<Tuple<DimensionData, string>> tuple) { return string.Join(", ", tuple.Select(t => t.Item2)); }
 
             var response = new SliceResponse { Columns = new List<Column>(), Rows = new List<Row>(), Success = true };
             for (int i = 0; i < labels; i++) response.Columns.Add(new Column { Name = request.Rows.Dimensions[i].Name, Type = "LABEL" });
             foreach (var column in columns) response.Columns.Add(new Column { Name = Label(column), Type = Kind(column).ToString() });
-
-            // One heading row per column dimension, above the data.
-            for (int level = 0; level < columnDims; level++)
-            {
-                var heading = new Row();
-                for (int i = 0; i < labels; i++) heading.Add(new Field("", ""));
-                for (int c = 0; c < columns.Count; c++)
-                {
-                    var t = columns[c][level];
-                    bool repeat = !request.FullyNestedColumns && c > 0 && Enumerable.Range(0, level + 1).All(l => columns[c - 1][l].Item2 == columns[c][l].Item2);
-                    heading.Add(new Field(t.Item1.Name, repeat ? "" : t.Item2) { Type = Kind(new[] { t }) });
-                }
-                response.Rows.Add(heading);
-            }
 
             List<Tuple<DimensionData, string>> previous = null;
             foreach (var row in rows)
@@ -515,7 +502,7 @@ namespace TorvevexServer
                     foreach (var t in row.Concat(column)) point[t.Item1.Name] = new List<string> { t.Item2 };
                     double value = Value(db, cube, point, out bool any);
                     anyValue |= any;
-                    fields.Add(new Field(any ? Label(column) : "", value) { Type = Kind(row.Concat(column)) });
+                    fields.Add(new Field(any ? Label(column) : "", value) { Type = Kind(row.Concat(column).Concat(pageTuples)) });
                 }
                 if (request.Constrain && !anyValue) continue;
                 response.Rows.Add(fields);

@@ -935,7 +935,7 @@ namespace PowerExcel
 											if (r.HasFormula)
 											{
 												colored = true;
-												r.Font.Color = System.Drawing.Color.FromArgb(settings.Configuration.SliceOptions.ExcelFunctionColor);
+												r.Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.FromArgb(settings.Configuration.SliceOptions.ExcelFunctionColor));
 
 												// only look at value if not an excel function
 												bool validFunction = true;
@@ -956,11 +956,11 @@ namespace PowerExcel
 										{
 											if (tableFormatting.Length > 0)
 											{
-												r.Font.Color = tableFormatting[r.Row - iStartRow, r.Column - iStartColumn];
+												r.Font.Color = System.Drawing.ColorTranslator.ToOle((System.Drawing.Color)tableFormatting[r.Row - iStartRow, r.Column - iStartColumn]);
 											}
 											else
 											{
-												r.Font.Color = System.Drawing.Color.Black;
+												r.Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Black);
 											}
 										}
 									}

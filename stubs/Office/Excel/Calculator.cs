@@ -85,7 +85,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 return method.Invoke(addIn, values);
             }
-            catch (TargetInvocationException)
+            catch (Exception e) when (e is TargetInvocationException || e is ArgumentException)  // ArgumentException: a required argument left out
             {
                 return ExcelRange.ErrorValue(ExcelRange.XlErrValue);
             }

@@ -623,11 +623,11 @@ namespace Microsoft.Office.Interop.Excel
             _range = range;
         }
 
-        /// <summary>The font colour of the cells, as it was given (a System.Drawing.Color or a number).</summary>
+        /// <summary>The font colour of the cells, an OLE colour number as Excel takes it (anything else is a type mismatch).</summary>
         public dynamic Color
         {
             get { return _range.TopLeft == null ? null : _range.TopLeft.FontColor; }
-            set { object color = value; _range.SetEachCell(cell => cell.FontColor = color); }
+            set { object color = Convert.ToDouble((object)value); _range.SetEachCell(cell => cell.FontColor = color); }
         }
     }
 

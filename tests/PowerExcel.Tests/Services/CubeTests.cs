@@ -54,12 +54,12 @@ namespace PowerExcel.Tests.Services
                     Rows = new SliceDimension { Dimensions = new Edge { Edge("Region", new Subset("Region", "ALL")) } }
                 };
                 var table = services.GetSlice(request).Rows.Select(r => string.Join("|", r.Select(f => f.Value))).ToList();
-                Assert.Equal(new[] { "|2016|2017", "All Regions|80|85", "North|40|50", "South|30|35", "East|10|0" }, table);
+                Assert.Equal(new[] { "All Regions|80|85", "North|40|50", "South|30|35", "East|10|0" }, table);
 
                 request.Constrain = true;
                 request.Rows.Dimensions[0].Subsets[0] = new Subset("Region", "DETAILS");
                 request.Columns.Dimensions[0].Subsets[0] = new Subset("Time", new Members { new Member(0, "2017", Member.MEMBERTYPE.DETAIL) });
-                Assert.Equal(new[] { "North", "South" }, services.GetSlice(request).Rows.Skip(1).Select(r => r[0].Value));
+                Assert.Equal(new[] { "North", "South" }, services.GetSlice(request).Rows.Select(r => r[0].Value));
 
                 request.Rows.Dimensions[0].Subsets[0] = new Subset("Region", "No Such Subset");
                 Assert.False(services.GetSlice(request).Success);

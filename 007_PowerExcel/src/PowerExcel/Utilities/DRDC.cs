@@ -73,8 +73,7 @@ namespace PowerExcel.Utilities
                 return false;
             }
 
-            // The first rows are the column headings, one per column dimension: the table has them as column names
-            List<Row> rows = response.Rows.Skip(parameters.Columns.Count).ToList();
+            List<Row> rows = response.Rows;
             try
             {
                 using (SqlConnection sqlConnection = new SqlConnection(connectionString()))

@@ -346,7 +346,6 @@ namespace PowerExcel.Utilities
                         column = rangeMembersReference.Column - tableRange.Column;
                         numberOfValues += headerskip;
                         row = rangeMembersReference.Row + (isDataTable ? column : 0) + numberOfValues;
-                        rangeMembersReference = rangeMembersReference.Offset[(-1 * row), (isDataTable ? 0 : column)];
                     }
                     else
                     {
@@ -354,7 +353,6 @@ namespace PowerExcel.Utilities
                         column = range.Column - rangeMembersReference.Column;
                         numberOfValues += headerskip;
                         row = rangeMembersReference.Row + (isDataTable ? column : 0) + numberOfValues;
-                        rangeMembersReference = rangeMembersReference.Offset[(row), (isDataTable ? 0 : column)];
                     }
                 }
                 else if (axis == SliceBuilder.AXIS.COLUMNS)
@@ -363,11 +361,6 @@ namespace PowerExcel.Utilities
                     column = range.Column - rangeMembersReference.Column;
                     numberOfValues += headerskip;
                     row = rangeMembersReference.Row + (isDataTable ? 0 : column) + numberOfValues;
-                    rangeMembersReference = rangeMembersReference.Offset[row, (isDataTable ? column : 0)];
-                    if (rangeMembersReference.Column != 1)
-                    {
-                        rangeMembersReference = rangeMembersReference.Offset[(-1), 0];
-                    }
                 }
 
                 foreach (Range cell in rangeMembersReference[Type.Missing, Type.Missing])
