@@ -31,6 +31,13 @@ namespace ExcelHost
             RefreshView();
         }
 
+        protected override void SetVisibleCore(bool value)
+        {
+            _syncing = true; // showing the window binds the grid (Mono), which moves its current cell to the first: no selection by the user
+            base.SetVisibleCore(value);
+            _syncing = false;
+        }
+
         private Excel.ExcelApplication App
         {
             get { return _host.Application; }
@@ -129,6 +136,7 @@ namespace ExcelHost
         /// <summary>Shows each visible task pane of the active workbook's window, docked at its DockPosition and Width.</summary>
         private void RefreshTaskPanes()
         {
+            _syncing = true; // a pane shown for the first time rebinds the grid (Mono), which moves its current cell: no selection by the user
             object window = App.ActiveWorkbook;
             foreach (CustomTaskPane pane in _host.TaskPanes.ToList())
             {
@@ -156,6 +164,7 @@ namespace ExcelHost
                 if (!workArea.Controls.Contains(paneHost)) workArea.Controls.Add(paneHost);
             }
             grid.BringToFront();
+            _syncing = false;
         }
 
         private static DockStyle DockOf(MsoCTPDockPosition position)

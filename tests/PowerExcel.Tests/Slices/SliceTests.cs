@@ -208,7 +208,12 @@ namespace PowerExcel.Tests.Slices
             Assert.Equal("100|60|40", Shown("C10:C12"));
 
             sheet.Range["C11"].Select();
-            Click(Ribbon.btnShowSidebar);
+            using (var window = new HostWindow(host))
+            {
+                NewSidebarOnSales(window);  // the pane's first showing in the window leaves the selection alone
+                Assert.Equal("$C$11", host.Application.ActiveCell.get_Address());
+                Click(Ribbon.btnShowSidebar);
+            }
             Assert.True(host.AddIn.OlationTaskPane.Visible);
             Assert.Equal("Update", Sidebar.NewSlice.Text);
             Assert.Equal("Region:North", Layout(Sidebar.filters_Listview));
