@@ -73,13 +73,6 @@ namespace PowerExcel.Tests.Slices
 
         string Shown(string cells) { return string.Join("|", ((System.Collections.IEnumerable)sheet.Range[cells]).Cast<Range>().Select(c => (string)c.Text)); }
 
-        static Edge EdgeOf(ListView list)
-        {
-            var edge = new Edge();
-            foreach (ListViewItem item in list.Items) edge.Add((EdgeDimension)item.Tag);
-            return edge;
-        }
-
         /// <summary>The sidebar as the ribbon's New shows it past its licence check, in the host's window, on cube Sales.</summary>
         OlationSidebar NewSidebarOnSales(HostWindow window)
         {
@@ -131,13 +124,6 @@ namespace PowerExcel.Tests.Slices
             builder.InitializeConfiguration();
             new SliceProducer().Render(builder);
             host.Application.Calculate();
-        }
-
-        void Dump()
-        {
-            var used = ((ExcelWorksheet)sheet).UsedRange;
-            for (int r = 1; r <= used.Rows.Count; r++)
-                Console.WriteLine(string.Join(" | ", Enumerable.Range(1, used.Columns.Count).Select(c => used.Cells[r, c].Formula + "=" + used.Cells[r, c].Text)));
         }
 
         [Fact]
