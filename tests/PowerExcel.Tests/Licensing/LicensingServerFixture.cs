@@ -21,7 +21,7 @@ namespace PowerExcel.Tests.Licensing
 
         public void Dispose()
         {
-            host.Close();
+            host.Abort();
         }
     }
 }
