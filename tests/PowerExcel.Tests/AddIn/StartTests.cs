@@ -14,17 +14,7 @@ namespace PowerExcel.Tests.AddIn
     public class StartTests : IDisposable
     {
         readonly TempHome home = new TempHome();
-        readonly Host host = StartHost();
-
-        static Host StartHost()
-        {
-            using (LicensingServerFixture.Start())
-            using (var ui = new UiDriver())
-            {
-                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
-                return Host.Start();
-            }
-        }
+        readonly Host host = StartedHost.Get();
 
         public void Dispose()
         {

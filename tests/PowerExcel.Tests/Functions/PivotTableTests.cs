@@ -23,7 +23,7 @@ namespace PowerExcel.Tests.Functions
     {
         readonly TempHome home = new TempHome();
         readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        readonly Host host = StartHost();
+        readonly Host host = StartedHost.Get();
         readonly Worksheet sheet;
 
         public PivotTableTests()
@@ -33,15 +33,6 @@ namespace PowerExcel.Tests.Functions
             settings.SaveConfigurationSettings();
             host.Application.Workbooks.Add(Type.Missing);
             sheet = (Worksheet)host.Application.ActiveSheet;
-        }
-
-        static Host StartHost()
-        {
-            using (var ui = new UiDriver())
-            {
-                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
-                return Host.Start();
-            }
         }
 
         public void Dispose()

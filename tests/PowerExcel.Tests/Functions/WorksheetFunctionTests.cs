@@ -20,23 +20,13 @@ namespace PowerExcel.Tests.Functions
     {
         readonly TempHome home = new TempHome();
         readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        readonly Host host = StartHost();
+        readonly Host host = StartedHost.Get();
         readonly Worksheet sheet;
 
         public WorksheetFunctionTests()
         {
             host.Application.Workbooks.Add(Type.Missing);
             sheet = (Worksheet)host.Application.ActiveSheet;
-        }
-
-        /// <summary>Excel starts with PowerExcel; the licence check at start finds no licence and registration is cancelled.</summary>
-        static Host StartHost()
-        {
-            using (var ui = new UiDriver())
-            {
-                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
-                return Host.Start();
-            }
         }
 
         void Put(string cell, string text) { host.Application.TypeIn(sheet.Range[cell], text); }

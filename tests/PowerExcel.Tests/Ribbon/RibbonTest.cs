@@ -19,7 +19,7 @@ namespace PowerExcel.Tests.RibbonJobs
     {
         protected readonly TempHome home = new TempHome();
         protected readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        protected readonly Host host = StartHost();
+        protected readonly Host host = StartedHost.Get();
         protected readonly Worksheet sheet;
 
         /// <summary>With <paramref name="logIn"/>, bob logs in to Demo through the login dialog, as the first use of the connection asks.</summary>
@@ -37,18 +37,6 @@ namespace PowerExcel.Tests.RibbonJobs
                     if (!LorlaTra.Services.Login.Connect(settings.Configuration.Connections[0], host.AddIn.GetOlationServiceURL(server.Url), "PowerExcel"))
                         throw new InvalidOperationException("bob could not log in");
                 }
-        }
-
-        static Host StartHost()
-        {
-            if (Globals.ThisAddIn != null)
-                return Host.Start();
-            using (LicensingServerFixture.Start())
-            using (var ui = new UiDriver())
-            {
-                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
-                return Host.Start();
-            }
         }
 
         /// <summary>The user clicks the ribbon button (hidden ones too: their handler, as the ribbon would run it).</summary>

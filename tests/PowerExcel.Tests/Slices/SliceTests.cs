@@ -24,8 +24,7 @@ namespace PowerExcel.Tests.Slices
     {
         readonly TempHome home = new TempHome();
         readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        readonly Host host = Started.Value;
-        static readonly Lazy<Host> Started = new Lazy<Host>(StartHost);
+        readonly Host host = StartedHost.Get();
         readonly Worksheet sheet;
 
         public SliceTests()
@@ -35,28 +34,6 @@ namespace PowerExcel.Tests.Slices
             settings.SaveConfigurationSettings();
             host.Application.Workbooks.Add(Type.Missing);
             sheet = (Worksheet)host.Application.ActiveSheet;
-        }
-
-        /// <summary>Excel starts with PowerExcel; the licence check at start is refused and registration cancelled.</summary>
-        static Host StartHost()
-        {
-            using (StartLicensing())
-            using (var ui = new UiDriver())
-            {
-                ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
-                return Host.Start();
-            }
-        }
-
-        /// <summary>The refusing licensing stand-in, on its fixed port; while another test run holds the port, that one refuses.</summary>
-        static IDisposable StartLicensing()
-        {
-            for (int attempt = 0; ; attempt++)
-            {
-                try { return LicensingServerFixture.Start(); }
-                catch (System.Net.Sockets.SocketException) when (attempt < 20) { System.Threading.Thread.Sleep(500); }
-                catch (System.Net.Sockets.SocketException) { return new System.IO.MemoryStream(); }
-            }
         }
 
         public void Dispose()
