@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ExcelHost;
 using global::Licensing;
 using PowerExcel.Tests.Licensing;
@@ -17,9 +18,14 @@ namespace PowerExcel.Tests
             using (var ui = new UiDriver())
             {
                 ui.When<RegistrationForm>(f => UiDriver.Press(f.cancelButton));
-                return Host.Start();
+                Host host = Host.Start();
+                StartMessages = ui.Messages;
+                return host;
             }
         });
+
+        /// <summary>The messages PowerExcel showed while Excel started.</summary>
+        public static List<string> StartMessages { get; private set; }
 
         public static Host Get()
         {

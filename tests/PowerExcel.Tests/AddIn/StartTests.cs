@@ -33,7 +33,8 @@ namespace PowerExcel.Tests.AddIn
             var ribbon = Assert.IsType<global::PowerExcel.Ribbon>(Assert.Single(host.Ribbons));
             Assert.Same(ribbon, Globals.Ribbons.Ribbon);
             Assert.Equal("PowerExcel", ribbon.Tabs.Single().Label);
-            // the licence was refused: the licensed groups stay hidden
+            // the licence check ran against the licensing stand-in, was refused and said so; the licensed groups stay hidden
+            Assert.Contains(StartedHost.StartMessages, m => m.Contains("GetLicense refused"));
             Assert.False(ribbon.group3.Visible);
             Assert.False(ribbon.group4.Visible);
             Assert.True(ribbon.group2.Visible);
