@@ -1,3 +1,4 @@
+// Stand-in for Excel's window: the designer half of HostWindow.
 namespace ExcelHost
 {
     partial class HostWindow
