@@ -71,6 +71,14 @@ namespace PowerExcel.Tests
                 form.DialogResult = button.DialogResult;
         }
 
+        /// <summary>Answers the login dialog of Login.Connect as the user: user name, password, OK.</summary>
+        public static void LogIn(LorlaTra.Services.LoginForm form, string user, string password)
+        {
+            form.Controls.Find("userNameTextBox", true)[0].Text = user;
+            form.Controls.Find("passwordTextBox", true)[0].Text = password;
+            Press((Button)form.Controls.Find("okButton", true)[0]);
+        }
+
         public void Dispose()
         {
             _timer.Stop();

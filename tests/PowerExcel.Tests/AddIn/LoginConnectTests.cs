@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using LorlaTra.Models;
 using LorlaTra.Services;
 using Xunit;
@@ -7,13 +6,6 @@ namespace PowerExcel.Tests.AddIn
 {
     public class LoginConnectTests
     {
-        static void Answer(Form form, string user, string password)
-        {
-            form.Controls.Find("userNameTextBox", true)[0].Text = user;
-            form.Controls.Find("passwordTextBox", true)[0].Text = password;
-            UiDriver.Press((Button)form.Controls.Find("okButton", true)[0]);
-        }
-
         [Fact]
         public void AnAuthenticatedDatabaseConnectsWithoutAsking()
         {
@@ -23,7 +15,7 @@ namespace PowerExcel.Tests.AddIn
                 var services = new TorvevexServices(server.Url);
                 services.LoginOAuth(null, "Demo", "bob", "bob123", "password", "PowerExcel");
                 bool asked = false;
-                ui.When<LoginForm>(f => { asked = true; Answer(f, "bob", "wrong"); });
+                ui.When<LoginForm>(f => { asked = true; UiDriver.LogIn(f, "bob", "wrong"); });
 
                 Assert.True(Login.Connect(new Connection(null, "Demo", server.Url, "Demo", false), services, "PowerExcel"));
                 Assert.False(asked);
@@ -49,7 +41,7 @@ namespace PowerExcel.Tests.AddIn
             using (var ui = new UiDriver())
             {
                 var services = new TorvevexServices(server.Url);
-                ui.When<LoginForm>(f => Answer(f, "bob", "bob123"));
+                ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "bob123"));
 
                 Assert.True(Login.Connect(new Connection("Acme", "Demo", server.Url, "Demo", false), services, "PowerExcel"));
                 Assert.Equal("bob", services.GetCurrentUser("Demo").UserName);
@@ -63,7 +55,7 @@ namespace PowerExcel.Tests.AddIn
             using (var ui = new UiDriver())
             {
                 var services = new TorvevexServices(server.Url);
-                ui.When<LoginForm>(f => Answer(f, "bob", "wrong"));
+                ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "wrong"));
 
                 Assert.False(Login.Connect(new Connection("Acme", "Demo", server.Url, "Demo", false), services, "PowerExcel"));
                 Assert.False(services.IsAuthenticated("Demo"));

@@ -21,12 +21,7 @@ namespace PowerExcel.Tests.Editor
                 var settings = new ConfigurationSettings();
                 settings.upsertUserConnection(new Connection("Acme", "Local", server.Url, "Demo", false) { Default = true });
                 settings.SaveConfigurationSettings();
-                ui.When<LoginForm>(f =>
-                {
-                    f.Controls.Find("userNameTextBox", true)[0].Text = "bob";
-                    f.Controls.Find("passwordTextBox", true)[0].Text = "bob123";
-                    UiDriver.Press((Button)f.Controls.Find("okButton", true)[0]);
-                });
+                ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "bob123"));
 
                 using (DimensionEditorForm editor = Program.OpenEditor(new string[0]))
                 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using ExcelHost;
 using global::Licensing;
 using LorlaTra.Models;
@@ -52,12 +51,7 @@ namespace PowerExcel.Tests.Functions
         {
             using (var ui = new UiDriver())
             {
-                ui.When<LoginForm>(f =>
-                {
-                    f.Controls.Find("userNameTextBox", true)[0].Text = "bob";
-                    f.Controls.Find("passwordTextBox", true)[0].Text = "bob123";
-                    UiDriver.Press((Button)f.Controls.Find("okButton", true)[0]);
-                });
+                ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "bob123"));
                 Put("A1", "=OLAConnection(\"Demo\",\"" + server.Url + "\",\"Demo\")");
                 Put("A2", "=OLADatabase(A1)");
                 Put("A3", "=OLACurrentUser(A1)");

@@ -24,7 +24,7 @@ namespace PowerExcel.Tests.RibbonJobs
         {
             using (var ui = new UiDriver())
             {
-                ui.When<LoginForm>(f => { Enter(f, "userNameTextBox", "bob"); Enter(f, "passwordTextBox", "bob123"); Press(f); });
+                ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "bob123"));
                 ui.When<ChangePasswordForm>(f =>
                 {
                     Enter(f, "oldPasswordTextBox", "bob123");

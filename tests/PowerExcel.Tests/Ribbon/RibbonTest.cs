@@ -33,7 +33,7 @@ namespace PowerExcel.Tests.RibbonJobs
             if (logIn)
                 using (var ui = new UiDriver())
                 {
-                    ui.When<LoginForm>(f => { Enter(f, "userNameTextBox", "bob"); Enter(f, "passwordTextBox", "bob123"); Press(f); });
+                    ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "bob123"));
                     if (!LorlaTra.Services.Login.Connect(settings.Configuration.Connections[0], host.AddIn.GetOlationServiceURL(server.Url), "PowerExcel"))
                         throw new InvalidOperationException("bob could not log in");
                 }
