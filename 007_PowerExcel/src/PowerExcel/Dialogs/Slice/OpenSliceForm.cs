@@ -18,11 +18,7 @@ namespace PowerExcel.Dialogs.Slice
 
         public LorlaTra.Models.Connection GetConnection()
         {
-            if (connectionComboBox.SelectedItem == null)
-            {
-                return null;
-            }
-            return new ConfigurationSettings().GetConnectionByName(connectionComboBox.SelectedItem.ToString());
+            return connectionComboBox.SelectedItem as LorlaTra.Models.Connection;
         }
 
         public string GetCube()
@@ -73,7 +69,8 @@ namespace PowerExcel.Dialogs.Slice
 
         private void OnOpenSliceFormLoad(object sender, EventArgs e)
         {
-            SliceOptions options = new ConfigurationSettings().Configuration.SliceOptions;
+            var configuration = new ConfigurationSettings().Configuration;
+            SliceOptions options = configuration.SliceOptions;
             if (options != null)
             {
                 cbEmptyRows.Checked = options.ConstrainRows;
@@ -84,12 +81,12 @@ namespace PowerExcel.Dialogs.Slice
                 ExistingWorksheet.Checked = options.ExistingSheet;
             }
 
-            Connections connections = new ConfigurationSettings().Configuration.Connections;
+            Connections connections = configuration.Connections;
             if (connections != null)
             {
                 foreach (var connection in connections)
                 {
-                    int index = connectionComboBox.Items.Add(connection.Name);
+                    int index = connectionComboBox.Items.Add(connection);
                     if (connection.Default)
                     {
                         connectionComboBox.SelectedIndex = index;
