@@ -91,11 +91,6 @@ namespace Microsoft.Office.Interop.Excel
             return first + ":" + cd + ColumnName(r.C2) + rd + r.R2;
         }
 
-        public static string QuoteSheet(string name)
-        {
-            return Regex.IsMatch(name, @"^[A-Za-z_][A-Za-z0-9_.]*$") ? name : "'" + name.Replace("'", "''") + "'";
-        }
-
         /// <summary>Splits "Sheet1!A1" or "'My sheet'!A1" into its sheet name (null when there is none) and address.</summary>
         public static void SplitSheet(string text, out string sheet, out string address)
         {

@@ -145,7 +145,7 @@ namespace Microsoft.Office.Interop.Excel
             get { return new RangeAccessor(get_Resize); }
         }
 
-        public Range get_Resize([Optional] object RowSize, [Optional] object ColumnSize)
+        private Range get_Resize([Optional] object RowSize, [Optional] object ColumnSize)
         {
             int rows = IsMissing(RowSize) ? Area.Rows : Convert.ToInt32(RowSize, CultureInfo.InvariantCulture);
             int columns = IsMissing(ColumnSize) ? Area.Columns : Convert.ToInt32(ColumnSize, CultureInfo.InvariantCulture);
@@ -163,19 +163,13 @@ namespace Microsoft.Office.Interop.Excel
             get { return new AddressAccessor(this); }
         }
 
-        /// <summary>The A1 address; absolute ($A$1) unless RowAbsolute/ColumnAbsolute say otherwise; External adds [Book]Sheet!.</summary>
+        /// <summary>The A1 address; absolute ($A$1) unless RowAbsolute/ColumnAbsolute say otherwise.</summary>
         public string get_Address([Optional] object RowAbsolute, [Optional] object ColumnAbsolute, [Optional] XlReferenceStyle ReferenceStyle,
             [Optional] object External, [Optional] object RelativeTo)
         {
             bool rowAbsolute = IsMissing(RowAbsolute) || Convert.ToBoolean(RowAbsolute, CultureInfo.InvariantCulture);
             bool columnAbsolute = IsMissing(ColumnAbsolute) || Convert.ToBoolean(ColumnAbsolute, CultureInfo.InvariantCulture);
-            string address = A1.Format(Area, rowAbsolute, columnAbsolute);
-            if (!IsMissing(External) && Convert.ToBoolean(External, CultureInfo.InvariantCulture))
-            {
-                string sheet = "[" + Sheet.Book.Name + "]" + Sheet.Name;
-                address = (A1.QuoteSheet(Sheet.Name) == Sheet.Name && !sheet.Contains(" ") ? sheet : "'" + sheet.Replace("'", "''") + "'") + "!" + address;
-            }
-            return address;
+            return A1.Format(Area, rowAbsolute, columnAbsolute);
         }
 
         public IEnumerator GetEnumerator()
@@ -217,7 +211,6 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Value
         {
             get { return Read(cell => cell == null ? null : cell.IsDate && cell.Value is double ? DateTime.FromOADate((double)cell.Value) : cell.Value); }
-            set { Write(value); }
         }
 
         /// <summary>What the cell shows: numbers in General format, TRUE/FALSE, errors as #NAME? and so on; null when the cells differ.</summary>
@@ -239,7 +232,6 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic FormulaLocal
         {
             get { return Read(FormulaText); }
-            set { Write(value); }
         }
 
         /// <summary>An array formula over the whole range: calculated once, its result fills the range's cells.</summary>
@@ -716,7 +708,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Add(XlDVType Type, [Optional] object AlertStyle, [Optional] object Operator, [Optional] object Formula1, [Optional] object Formula2)
         {
-            var rule = new ValidationRule { Type = Type, AlertStyle = AlertStyle, Operator = Operator, Formula1 = Formula1, Formula2 = Formula2 };
+            var rule = new ValidationRule { Formula1 = Formula1 };
             _range.SetEachCell(cell => cell.Validation = rule);
         }
 

@@ -112,11 +112,6 @@ namespace Microsoft.Office.Interop.Excel
             _book = book;
         }
 
-        public int Count
-        {
-            get { return List.Count; }
-        }
-
         /// <summary>A new sheet, before the active sheet unless Before or After says where; it becomes the active sheet.</summary>
         public object Add([Optional] object Before, [Optional] object After, [Optional] object Count, [Optional] object Type)
         {
@@ -186,16 +181,11 @@ namespace Microsoft.Office.Interop.Excel
     }
 
     /// <summary>Workbook.Queries: the Power Query queries of a workbook, by name.</summary>
-    public class ExcelQueries : IEnumerable
+    public class ExcelQueries
     {
         private readonly List<ExcelQuery> _queries = new List<ExcelQuery>();
 
         public bool FastCombine { get; set; }
-
-        public int Count
-        {
-            get { return _queries.Count; }
-        }
 
         public ExcelQuery Add(string Name, string Formula, [Optional] object Description)
         {
@@ -203,7 +193,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 throw new COMException("A query with the name '" + Name + "' already exists.", ExcelRange.ExcelError);
             }
-            var query = new ExcelQuery { Name = Name, Formula = Formula, Description = Description as string };
+            var query = new ExcelQuery { Name = Name, Formula = Formula };
             _queries.Add(query);
             return query;
         }
@@ -217,11 +207,6 @@ namespace Microsoft.Office.Interop.Excel
             if (query == null) throw new COMException("There is no query " + Index + ".", ExcelRange.ExcelError);
             return query;
         }
-
-        public IEnumerator GetEnumerator()
-        {
-            return _queries.ToList().GetEnumerator();
-        }
     }
 
     public class ExcelQuery
@@ -229,12 +214,5 @@ namespace Microsoft.Office.Interop.Excel
         public string Name { get; set; }
 
         public string Formula { get; set; }
-
-        public string Description { get; set; }
-
-        /// <summary>Runs the query: there is no Power Query engine here, so nothing is fetched.</summary>
-        public void Refresh()
-        {
-        }
     }
 }

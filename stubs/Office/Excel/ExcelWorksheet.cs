@@ -39,8 +39,7 @@ namespace Microsoft.Office.Interop.Excel
 
     internal sealed class ValidationRule
     {
-        public XlDVType Type;
-        public object AlertStyle, Operator, Formula1, Formula2;
+        public object Formula1;
         public string InputTitle, InputMessage, ErrorTitle, ErrorMessage;
         public bool ShowError = true;
     }
@@ -300,18 +299,13 @@ namespace Microsoft.Office.Interop.Excel
             _sheet = sheet;
         }
 
-        public int Count
-        {
-            get { return Tables.Count; }
-        }
-
-        /// <summary>A new table at Destination, named Table1, Table2, ... in its workbook; an external one keeps its source for its query.</summary>
+        /// <summary>A new table at Destination, named Table1, Table2, ... in its workbook.</summary>
         public ListObject Add([Optional] object SourceType, [Optional] object Source, [Optional] object LinkSource,
             [Optional] object XlListObjectHasHeaders, [Optional] object Destination, [Optional] object TableStyleName)
         {
             ExcelRange destination = Destination as ExcelRange ?? (Source as ExcelRange);
             if (destination == null) throw new COMException("The destination of the table is not valid.", ExcelRange.ExcelError);
-            var table = new ExcelListObject("Table" + (++_sheet.Book.TablesCreated), destination, Source as string);
+            var table = new ExcelListObject("Table" + (++_sheet.Book.TablesCreated), destination);
             Tables.Add(table);
             return table;
         }
@@ -334,11 +328,11 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ExcelListObject : ListObject
     {
-        internal ExcelListObject(string displayName, ExcelRange range, string connection)
+        internal ExcelListObject(string displayName, ExcelRange range)
         {
             DisplayName = displayName;
             Range = range;
-            QueryTable = new ExcelQueryTable { Connection = connection };
+            QueryTable = new ExcelQueryTable();
         }
 
         public string DisplayName { get; private set; }
@@ -356,9 +350,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ExcelQueryTable : QueryTable
     {
-        /// <summary>The connection string the table was created with.</summary>
-        public string Connection { get; set; }
-
         public XlCmdType CommandType { get; set; }
 
         public dynamic CommandText { get; set; }

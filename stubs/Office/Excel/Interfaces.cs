@@ -64,8 +64,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Sheets : IEnumerable
     {
-        int Count { get; }
-
         object Add([Optional] object Before, [Optional] object After, [Optional] object Count, [Optional] object Type);
     }
 
@@ -96,8 +94,6 @@ namespace Microsoft.Office.Interop.Excel
         Range get_Offset([Optional] object RowOffset, [Optional] object ColumnOffset);
 
         RangeAccessor Resize { get; }
-
-        Range get_Resize([Optional] object RowSize, [Optional] object ColumnSize);
 
         dynamic Value2 { get; set; }
 
