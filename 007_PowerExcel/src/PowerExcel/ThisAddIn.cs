@@ -53,7 +53,6 @@ namespace PowerExcel
 
 		private void ThisAddIn_Startup(object sender, System.EventArgs e)
 		{
-			if (container == null) container = new ComAddInContainer();
 			DialogCache = new DialogsCache();
 
 			// each workbook gets its sidebar; the one already open gets it now
