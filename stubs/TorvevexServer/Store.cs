@@ -216,8 +216,8 @@ namespace TorvevexServer
             var type = subset.Type;
             if (!string.IsNullOrEmpty(subset.Name) && (type == LorlaTra.Models.Subset.SUBSETTYPE.NAMED || type == LorlaTra.Models.Subset.SUBSETTYPE.ALL))
             {
-                if (subset.Name == "ALL" || subset.Name == "AGGREGATES" || subset.Name == "DETAILS") type = (LorlaTra.Models.Subset.SUBSETTYPE)Enum.Parse(typeof(LorlaTra.Models.Subset.SUBSETTYPE), subset.Name);
-                else
+                type = new Subset(dim.Name, subset.Name).Type;
+                if (type == LorlaTra.Models.Subset.SUBSETTYPE.NAMED)
                 {
                     var named = dim.Subsets.FirstOrDefault(s => Names.Equals(s.Name, subset.Name)) ?? throw NotFound("Subset", subset.Name);
                     return named.Members.Select(m => Member(dim, m)).ToList();
