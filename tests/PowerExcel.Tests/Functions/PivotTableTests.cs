@@ -1,11 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using ExcelHost;
 using global::Licensing;
 using LorlaTra.Models;
-using LorlaTra.Services;
 using Microsoft.Office.Interop.Excel;
 using PowerExcel.Builder;
 using PowerExcel.Cache;
@@ -19,35 +16,21 @@ namespace PowerExcel.Tests.Functions
     /// Torvevex server stand-in. Values: see TorvevexServerFixture.
     /// </summary>
     [Collection("Environment")]
-    public sealed class PivotTableTests : IDisposable
+    public sealed class PivotTableTests : HostSheetTest
     {
-        readonly TempHome home = new TempHome();
-        readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        readonly Host host = StartedHost.Get();
-        readonly Worksheet sheet;
-
         public PivotTableTests()
         {
-            var settings = new ConfigurationSettings();
-            settings.upsertUserConnection(new Connection("Acme", "Demo", server.Url, "Demo", true) { Default = true });
-            settings.SaveConfigurationSettings();
-            host.Application.Workbooks.Add(Type.Missing);
-            sheet = (Worksheet)host.Application.ActiveSheet;
+            SaveDemoConnection(true);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             IInputCache cache = host.AddIn.GetInputCache();
             cache.RemoveTableValue(Book, sheet.Name, "$B$8");
             cache.RemoveTableFormatting(Book, sheet.Name, "$B$8");
             cache.RemoveTableAddressCache(Book, sheet.Name, "$B$8");
-            host.Application.Calculation = XlCalculation.xlCalculationAutomatic;  // the builder leaves it manual
-            ((ExcelWorksheet)sheet).UsedRange.ClearContents();
-            server.Dispose();
-            home.Dispose();
+            base.Dispose();
         }
-
-        string Shown(string cells) { return string.Join("|", ((System.Collections.IEnumerable)sheet.Range[cells]).Cast<Range>().Select(c => (string)c.Text)); }
 
         string Book { get { return (string)((dynamic)sheet.Parent).Name; } }
 
@@ -82,8 +65,6 @@ namespace PowerExcel.Tests.Functions
             });
         }
 
-        Connection Demo { get { return new ConfigurationSettings().GetConnectionByName("Demo"); } }
-
         /// <summary>The sidebar's pivot builder: Profit on the filter, 2016 and 2017 on the columns, North and South on the rows, from B2.</summary>
         OlaPivotTableSliceBuilder BuildPivot()
         {
@@ -98,13 +79,6 @@ namespace PowerExcel.Tests.Functions
             builder.InitializeConfiguration();
             new SliceProducer().Render(builder);
             return builder;
-        }
-
-        static EdgeDimension Dimension(string name, params string[] members)
-        {
-            var subset = new Subset(name, new Members());
-            foreach (string member in members) subset.Members.Add(new Member(-1, member, Member.MEMBERTYPE.DETAIL));
-            return new EdgeDimension(name, EdgeDimension.DIMENSIONTYPE.STANDARD, 0, new Subsets { subset });
         }
 
         [Fact]

@@ -1,7 +1,4 @@
-using System;
 using System.Linq;
-using ExcelHost;
-using global::Licensing;
 using LorlaTra.Models;
 using LorlaTra.Services;
 using Microsoft.Office.Interop.Excel;
@@ -15,36 +12,15 @@ namespace PowerExcel.Tests.Functions
     /// the connection is made by OLAConnection in A1, as a user makes it. Values: see TorvevexServerFixture.
     /// </summary>
     [Collection("Environment")]
-    public sealed class WorksheetFunctionTests : IDisposable
+    public sealed class WorksheetFunctionTests : HostSheetTest
     {
-        readonly TempHome home = new TempHome();
-        readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        readonly Host host = StartedHost.Get();
-        readonly Worksheet sheet;
-
-        public WorksheetFunctionTests()
-        {
-            host.Application.Workbooks.Add(Type.Missing);
-            sheet = (Worksheet)host.Application.ActiveSheet;
-        }
-
         void Put(string cell, string text) { host.Application.TypeIn(sheet.Range[cell], text); }
 
         void PutArray(string cells, string formula) { sheet.Range[cells].FormulaArray = formula; }
 
-        string Shown(string cells) { return string.Join("|", ((System.Collections.IEnumerable)sheet.Range[cells]).Cast<Range>().Select(c => (string)c.Text)); }
-
         string F9(string cells) { host.Application.Calculate(); return Shown(cells); }
 
         void Connect() { Put("A1", "=OLAConnection(\"Demo\",\"" + server.Url + "\",\"Demo\",TRUE)"); }
-
-        public void Dispose()
-        {
-            sheet.Cells.ClearContents();
-            host.Application.Calculation = XlCalculation.xlCalculationAutomatic;  // a slice builder leaves it manual
-            server.Dispose();
-            home.Dispose();
-        }
 
         [Fact]
         public void OLAConnectionSavesTheConnectionAndLogsInThroughTheLoginDialog()
@@ -57,7 +33,7 @@ namespace PowerExcel.Tests.Functions
                 Put("A3", "=OLACurrentUser(A1)");
 
                 Assert.Equal("Demo|Demo|bob", F9("A1:A3"));
-                Assert.Equal(server.Url, new ConfigurationSettings().GetConnectionByName("Demo").Url);
+                Assert.Equal(server.Url, Demo.Url);
             }
         }
 
@@ -156,12 +132,12 @@ namespace PowerExcel.Tests.Functions
             Connect();
             sheet.Range["C10"].Select();
             var builder = new OlaDataTableSliceBuilder();
-            builder.Connection = new ConfigurationSettings().GetConnectionByName("Demo");
+            builder.Connection = Demo;
             builder.WindowsAuthentication = true;
             builder.Cube = "Sales";
-            builder.FilterDimensions = new Edge { Dimension(0, "Measures", "Profit") };
-            builder.ColumnDimensions = new Edge { Dimension(0, "Time", "2016", "2017") };
-            builder.RowDimensions = new Edge { Dimension(0, "Region", "North", "South") };
+            builder.FilterDimensions = new Edge { Dimension("Measures", "Profit") };
+            builder.ColumnDimensions = new Edge { Dimension("Time", "2016", "2017") };
+            builder.RowDimensions = new Edge { Dimension("Region", "North", "South") };
             builder.InitializeConfiguration();
             new SliceProducer().Render(builder);
 
@@ -189,13 +165,6 @@ namespace PowerExcel.Tests.Functions
             Put("A2", "=OLAPowerQuery(\"Nowhere\",\"Sales\",B1:E1,B2:E2,B3:E3,H1)");
 
             Assert.Equal("#VALUE!", F9("A2"));
-        }
-
-        static EdgeDimension Dimension(int index, string name, params string[] members)
-        {
-            var subset = new Subset(name, new Members());
-            foreach (string member in members) subset.Members.Add(new Member(-1, member, Member.MEMBERTYPE.DETAIL));
-            return new EdgeDimension(name, EdgeDimension.DIMENSIONTYPE.STANDARD, index, new Subsets { subset });
         }
     }
 }

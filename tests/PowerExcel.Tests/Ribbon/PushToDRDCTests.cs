@@ -29,7 +29,7 @@ namespace PowerExcel.Tests.RibbonJobs
         {
             sheet.Range["B2"].Select();
             var builder = new OlaReadWriteSliceBuilder();
-            builder.Connection = new ConfigurationSettings().GetConnectionByName("Demo");
+            builder.Connection = Demo;
             builder.Cube = "Sales";
             builder.FilterDimensions = new Edge { Dimension("Region", "North") };
             builder.ColumnDimensions = new Edge { Dimension("Time", "2016") };
@@ -37,13 +37,6 @@ namespace PowerExcel.Tests.RibbonJobs
             builder.InitializeConfiguration();
             new SliceProducer().Render(builder);
             host.Application.Calculation = XlCalculation.xlCalculationAutomatic;  // the builder leaves it manual
-        }
-
-        static EdgeDimension Dimension(string name, params string[] members)
-        {
-            var subset = new Subset(name, new Members());
-            foreach (string member in members) subset.Members.Add(new Member(-1, member, Member.MEMBERTYPE.DETAIL));
-            return new EdgeDimension(name, EdgeDimension.DIMENSIONTYPE.STANDARD, 0, new Subsets { subset });
         }
 
         [Fact]

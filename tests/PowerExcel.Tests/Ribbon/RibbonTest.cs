@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ExcelHost;
-using global::Licensing;
 using LorlaTra.Models;
 using LorlaTra.Services;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Tools.Ribbon;
-using PowerExcel.Tests.Licensing;
 
 namespace PowerExcel.Tests.RibbonJobs
 {
@@ -15,26 +11,17 @@ namespace PowerExcel.Tests.RibbonJobs
     /// PowerExcel in the Excel host (started once; at start the licence is refused and registration cancelled), a fresh
     /// workbook, the Torvevex server stand-in and a configuration holding one connection "Demo" to it.
     /// </summary>
-    public abstract class RibbonTest : IDisposable
+    public abstract class RibbonTest : HostSheetTest
     {
-        protected readonly TempHome home = new TempHome();
-        protected readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        protected readonly Host host = StartedHost.Get();
-        protected readonly Worksheet sheet;
-
         /// <summary>With <paramref name="logIn"/>, bob logs in to Demo through the login dialog, as the first use of the connection asks.</summary>
         protected RibbonTest(bool logIn = true)
         {
-            var settings = new ConfigurationSettings();
-            settings.Configuration.Connections = new Connections { new Connection("Acme", "Demo", server.Url, "Demo", false) { Default = true } };
-            settings.SaveConfigurationSettings();
-            host.Application.Workbooks.Add(Type.Missing);
-            sheet = (Worksheet)host.Application.ActiveSheet;
+            Connection demo = SaveDemoConnection(false);
             if (logIn)
                 using (var ui = new UiDriver())
                 {
                     ui.When<LoginForm>(f => UiDriver.LogIn(f, "bob", "bob123"));
-                    if (!LorlaTra.Services.Login.Connect(settings.Configuration.Connections[0], host.AddIn.GetOlationServiceURL(server.Url), "PowerExcel"))
+                    if (!LorlaTra.Services.Login.Connect(demo, host.AddIn.GetOlationServiceURL(server.Url), "PowerExcel"))
                         throw new InvalidOperationException("bob could not log in");
                 }
         }
@@ -59,12 +46,6 @@ namespace PowerExcel.Tests.RibbonJobs
         protected static void Press(Form form, string name = "okButton")
         {
             UiDriver.Press(Field<Button>(form, name));
-        }
-
-        public virtual void Dispose()
-        {
-            server.Dispose();
-            home.Dispose();
         }
     }
 }

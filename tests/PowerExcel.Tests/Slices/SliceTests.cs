@@ -20,35 +20,16 @@ namespace PowerExcel.Tests.Slices
     /// (values: see TorvevexServerFixture). The connection "Demo" (Windows login, i.e. alice) is the configuration's default.
     /// </summary>
     [Collection("Environment")]
-    public sealed class SliceTests : IDisposable
+    public sealed class SliceTests : HostSheetTest
     {
-        readonly TempHome home = new TempHome();
-        readonly TorvevexServerFixture server = TorvevexServerFixture.Start();
-        readonly Host host = StartedHost.Get();
-        readonly Worksheet sheet;
-
         public SliceTests()
         {
-            var settings = new ConfigurationSettings();
-            settings.upsertUserConnection(new Connection("Acme", "Demo", server.Url, "Demo", true) { Default = true });
-            settings.SaveConfigurationSettings();
-            host.Application.Workbooks.Add(Type.Missing);
-            sheet = (Worksheet)host.Application.ActiveSheet;
-        }
-
-        public void Dispose()
-        {
-            ((ExcelWorksheet)sheet).UsedRange.ClearContents();
-            host.Application.Calculation = XlCalculation.xlCalculationAutomatic;
-            server.Dispose();
-            home.Dispose();
+            SaveDemoConnection(true);
         }
 
         static T Find<T>(Control parent, string name) where T : Control { return (T)parent.Controls.Find(name, true)[0]; }
 
         OlationSidebar Sidebar { get { return (OlationSidebar)host.AddIn.OlationTaskPane.Control; } }
-
-        string Shown(string cells) { return string.Join("|", ((System.Collections.IEnumerable)sheet.Range[cells]).Cast<Range>().Select(c => (string)c.Text)); }
 
         /// <summary>The sidebar as the ribbon's New shows it past its licence check, in the host's window, on cube Sales.</summary>
         OlationSidebar NewSidebarOnSales(HostWindow window)
@@ -74,8 +55,6 @@ namespace PowerExcel.Tests.Slices
         }
 
         static string Layout(ListView list) { return string.Join(";", list.Items.Cast<ListViewItem>().Select(i => i.Text + i.SubItems[1].Text)); }
-
-        Connection Demo { get { return new ConfigurationSettings().GetConnectionByName("Demo"); } }
 
         /// <summary>Members of a dimension as the add-in reads a member string (logged in as a dialog does).</summary>
         EdgeDimension Dim(string dimension, EdgeDimension.DIMENSIONTYPE type, string members)
