@@ -302,7 +302,7 @@ namespace Microsoft.Office.Interop.Excel
             return values;
         }
 
-        private void ForEachCell(Action<Cell> action)
+        internal void ForEachCell(Action<Cell> action)
         {
             for (int r = Area.R1; r <= Area.R2; r++)
                 for (int c = Area.C1; c <= Area.C2; c++)
@@ -595,11 +595,6 @@ namespace Microsoft.Office.Interop.Excel
             get { return Sheet.GetCell(Area.R1, Area.C1); }
         }
 
-        internal void SetEachCell(Action<Cell> action)
-        {
-            ForEachCell(action);
-        }
-
         public override string ToString()
         {
             return get_Address();
@@ -619,7 +614,7 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic Color
         {
             get { return _range.TopLeft == null ? null : _range.TopLeft.FontColor; }
-            set { object color = Convert.ToDouble((object)value); _range.SetEachCell(cell => cell.FontColor = color); }
+            set { object color = Convert.ToDouble((object)value); _range.ForEachCell(cell => cell.FontColor = color); }
         }
     }
 
@@ -709,12 +704,12 @@ namespace Microsoft.Office.Interop.Excel
         public void Add(XlDVType Type, [Optional] object AlertStyle, [Optional] object Operator, [Optional] object Formula1, [Optional] object Formula2)
         {
             var rule = new ValidationRule { Formula1 = Formula1 };
-            _range.SetEachCell(cell => cell.Validation = rule);
+            _range.ForEachCell(cell => cell.Validation = rule);
         }
 
         public void Delete()
         {
-            _range.SetEachCell(cell => cell.Validation = null);
+            _range.ForEachCell(cell => cell.Validation = null);
         }
 
         /// <summary>The rule's first formula (for a list, its values separated by commas).</summary>
