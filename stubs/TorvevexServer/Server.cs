@@ -214,7 +214,7 @@ namespace TorvevexServer
             }
             var dim = cube == null ? Store.Dimension(db, p[0]) : Store.CubeDimension(db, cube, p[0]);
             string what = n > 1 ? p[1] : null;
-            if (n == 2 && get && what == "uniquemembers") return new MemberResponse { Name = dim.Name, Members = store.UniqueMembers(dim), Success = true };
+            if (n == 2 && get && what == "uniquemembers") return new MemberResponse { Name = dim.Name, Members = store.ToMembers(dim, dim.Members), Success = true };
             if (n == 2 && get && what == "memberlist") return new MemberResponse { Name = dim.Name, Members = store.HierarchyOrder(dim, dim.Hierarchy, true), Success = true };
             if (n == 2 && get && what == "memberhierarchy") return new MemberResponse { Name = dim.Name, Members = store.HierarchyOrder(dim, dim.Hierarchy, false), Success = true };
             if (n == 3 && get && what == "alternatememberhierarchy")
@@ -225,7 +225,7 @@ namespace TorvevexServer
             }
             if (n == 2 && get && what == "sourcememberlist")
             {
-                var members = store.UniqueMembers(dim);
+                var members = store.ToMembers(dim, dim.Members);
                 foreach (var m in members) m.Type = m.Type == Member.MEMBERTYPE.AGGREGATE ? Member.MEMBERTYPE.SOURCEAGGREGATE : Member.MEMBERTYPE.SOURCEDETAIL;
                 return new MemberResponse { Name = dim.Name, Members = members, Success = true };
             }

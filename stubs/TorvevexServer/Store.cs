@@ -123,13 +123,6 @@ namespace TorvevexServer
             return new Member(dim.Members.IndexOf(name) + 1, name, link?.Parent, link?.Weight ?? 1.0) { Type = TypeOf(dim, name) };
         }
 
-        public Members UniqueMembers(DimensionData dim)
-        {
-            var result = new Members();
-            result.AddRange(dim.Members.Select(m => ToMember(dim, m)));
-            return result;
-        }
-
         /// <summary>Members depth first from the roots, each link once (memberhierarchy), or each member once (memberlist).</summary>
         public Members HierarchyOrder(DimensionData dim, List<Member> links, bool unique)
         {
@@ -192,9 +185,7 @@ namespace TorvevexServer
 
         public Subset ToSubset(DimensionData dim, NamedSubset named)
         {
-            var members = new Members();
-            members.AddRange(named.Members.Select(m => ToMember(dim, m)));
-            return new Subset(dim.Name, named.Name) { Members = members };
+            return new Subset(dim.Name, named.Name) { Members = ToMembers(dim, named.Members) };
         }
 
         public Subsets Subsets(DimensionData dim)
