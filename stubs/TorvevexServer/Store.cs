@@ -141,20 +141,16 @@ namespace TorvevexServer
 
         public Hierarchy Hierarchy(DimensionData dim, string filter)
         {
-            Func<string, HierarchyNode> node = null;
-            node = name =>
+            // Once a member matches, everything under it is kept (no filter further down).
+            Func<string, string, HierarchyNode> node = null;
+            node = (name, f) =>
             {
-                bool matches = string.IsNullOrEmpty(filter) || name.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
-                var children = Children(dim, name).Select(c => matches ? Whole(dim, c.Name) : node(c.Name)).Where(n => n != null).ToList();
+                bool matches = string.IsNullOrEmpty(f) || name.IndexOf(f, StringComparison.OrdinalIgnoreCase) >= 0;
+                var children = Children(dim, name).Select(c => node(c.Name, matches ? null : f)).Where(n => n != null).ToList();
                 if (!matches && children.Count == 0) return null;
                 return new HierarchyNode { Member = name, Type = TypeOf(dim, name), Children = children };
             };
-            return new Hierarchy { Name = dim.Name, Roots = Roots(dim).Select(node).Where(n => n != null).ToList() };
-        }
-
-        HierarchyNode Whole(DimensionData dim, string name)
-        {
-            return new HierarchyNode { Member = name, Type = TypeOf(dim, name), Children = Children(dim, name).Select(c => Whole(dim, c.Name)).ToList() };
+            return new Hierarchy { Name = dim.Name, Roots = Roots(dim).Select(r => node(r, filter)).Where(n => n != null).ToList() };
         }
 
         /// <summary>The leaves under a member with their weights (products of the link weights on the way down).</summary>
