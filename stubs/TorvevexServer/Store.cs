@@ -153,23 +153,16 @@ namespace TorvevexServer
             return new Hierarchy { Name = dim.Name, Roots = Roots(dim).Select(r => node(r, filter)).Where(n => n != null).ToList() };
         }
 
-        /// <summary>The leaves under a member with their weights (products of the link weights on the way down).</summary>
-        static Dictionary<string, double> Leaves(DimensionData dim, string member)
+        /// <summary>Adds the leaves under a member to a map with their weights (products of the link weights on the way down).</summary>
+        static void AddLeaves(DimensionData dim, string member, double weight, Dictionary<string, double> leaves)
         {
-            var result = new Dictionary<string, double>(Names);
-            Action<string, double> walk = null;
-            walk = (name, weight) =>
+            var children = Children(dim, member);
+            if (children.Count == 0)
             {
-                var children = Children(dim, name);
-                if (children.Count == 0)
-                {
-                    result.TryGetValue(name, out double w);
-                    result[name] = w + weight;
-                }
-                foreach (var child in children) walk(child.Name, weight * child.Weight);
-            };
-            walk(member, 1.0);
-            return result;
+                leaves.TryGetValue(member, out double w);
+                leaves[member] = w + weight;
+            }
+            foreach (var child in children) AddLeaves(dim, child.Name, weight * child.Weight, leaves);
         }
 
         static bool IsAncestor(DimensionData dim, string ancestor, string member)
@@ -273,12 +266,7 @@ namespace TorvevexServer
                 var dim = Dimension(db, dimName);
                 var members = point.TryGetValue(dim.Name, out var given) && given.Count > 0 ? given : new List<string> { DefaultMember(dim) };
                 var leaves = new Dictionary<string, double>(Names);
-                foreach (var m in members)
-                    foreach (var leaf in Leaves(dim, Member(dim, m)))
-                    {
-                        leaves.TryGetValue(leaf.Key, out double w);
-                        leaves[leaf.Key] = w + leaf.Value;
-                    }
+                foreach (var m in members) AddLeaves(dim, Member(dim, m), 1.0, leaves);
                 weights.Add(leaves);
             }
             double sum = 0;
