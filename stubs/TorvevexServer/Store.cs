@@ -264,7 +264,7 @@ namespace TorvevexServer
             foreach (var dimName in cube.Dimensions)
             {
                 var dim = Dimension(db, dimName);
-                var members = point.TryGetValue(dim.Name, out var given) && given.Count > 0 ? given : new List<string> { DefaultMember(dim) };
+                var members = MembersAt(point, dim);
                 var leaves = new Dictionary<string, double>(Names);
                 foreach (var m in members) AddLeaves(dim, Member(dim, m), 1.0, leaves);
                 weights.Add(leaves);
@@ -286,6 +286,12 @@ namespace TorvevexServer
             return sum;
         }
 
+        /// <summary>The members a point gives for a dimension, or its default member when it gives none.</summary>
+        static List<string> MembersAt(IDictionary<string, List<string>> point, DimensionData dim)
+        {
+            return point.TryGetValue(dim.Name, out var given) && given.Count > 0 ? given : new List<string> { DefaultMember(dim) };
+        }
+
         public IDictionary<string, List<string>> PointMembers(DatabaseData db, CubeData cube, Point point)
         {
             var result = new Dictionary<string, List<string>>(Names);
@@ -304,7 +310,7 @@ namespace TorvevexServer
             foreach (var dimName in cube.Dimensions)
             {
                 var dim = Dimension(db, dimName);
-                var members = point.TryGetValue(dim.Name, out var given) && given.Count > 0 ? given : new List<string> { DefaultMember(dim) };
+                var members = MembersAt(point, dim);
                 if (members.Count != 1 || !IsLeaf(dim, members[0]))
                     throw new ServerException(400, "Cannot write to a consolidated cell (" + dim.Name + ": " + string.Join(",", members) + ")");
                 coords.Add(members[0]);
