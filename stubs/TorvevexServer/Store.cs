@@ -438,13 +438,14 @@ namespace TorvevexServer
 
         public SliceResponse Slice(DatabaseData db, CubeData cube, SliceRequest request)
         {
+            List<string> Resolved(DimensionData dim, EdgeDimension edge) { return (edge.Subsets ?? new Subsets()).SelectMany(s => Resolve(dim, s)).Distinct().ToList(); }
             List<List<Tuple<DimensionData, string>>> Axis(SliceDimension axis)
             {
                 var tuples = new List<List<Tuple<DimensionData, string>>> { new List<Tuple<DimensionData, string>>() };
                 foreach (var edge in axis?.Dimensions ?? new Edge())
                 {
                     var dim = CubeDimension(db, cube, edge.Name);
-                    var members = (edge.Subsets ?? new Subsets()).SelectMany(s => Resolve(dim, s)).Distinct().ToList();
+                    var members = Resolved(dim, edge);
                     tuples = tuples.SelectMany(t => members.Select(m => t.Concat(new[] { System.Tuple.Create(dim, m) }).ToList())).ToList();
                 }
                 return tuples;
@@ -454,7 +455,7 @@ namespace TorvevexServer
             foreach (var edge in request.Pages?.Dimensions ?? new Edge())
             {
                 var dim = CubeDimension(db, cube, edge.Name);
-                pages[dim.Name] = (edge.Subsets ?? new Subsets()).SelectMany(s => Resolve(dim, s)).Distinct().ToList();
+                pages[dim.Name] = Resolved(dim, edge);
                 pageTuples.AddRange(pages[dim.Name].Select(m => System.Tuple.Create(dim, m)));
             }
             var rows = Axis(request.Rows);
