@@ -146,7 +146,7 @@ namespace TorvevexServer
         {
             string method = request.HttpMethod;
             int n = p.Count;
-            bool get = method == "GET", post = method == "POST", put = method == "PUT", delete = method == "DELETE";
+            bool get = method == "GET", post = method == "POST", put = method == "PUT";
 
             if (n >= 1 && p[0] == "login")
             {
@@ -164,11 +164,11 @@ namespace TorvevexServer
                 throw NoRoute(request);
             }
             if (n < 1 || p[0] != "databases") throw NoRoute(request);
-            if (n == 1 && get) return new Databases().Also(d => d.AddRange(store.Data.Databases.Select(x => new Database { Name = x.Name })));
-            if (n == 2 && get)
+            // databases: all of them; databases/CUSTOMER: all of them for this customer, none for another
+            if (n <= 2 && get)
             {
                 var list = new Databases();
-                if (string.Equals(p[1], store.Data.Customer, StringComparison.OrdinalIgnoreCase)) list.AddRange(store.Data.Databases.Select(x => new Database { Name = x.Name }));
+                if (n == 1 || string.Equals(p[1], store.Data.Customer, StringComparison.OrdinalIgnoreCase)) list.AddRange(store.Data.Databases.Select(x => new Database { Name = x.Name }));
                 return list;
             }
 
