@@ -34,8 +34,19 @@ namespace PowerExcel.Tests.Editor
                     editor.memberCopyMenuItem.PerformClick();
                     editor.hierarchyTree.SelectedNode = (Node)editor.hierarchyTree.Nodes[0].Nodes[0];
                     editor.hierarchyPasteMenuItem.PerformClick();
+                    editor.memberCutMenuItem.PerformClick();
+                    SelectMember(editor, "North");
+                    editor.memberPasteMenuItem.PerformClick();
                     editor.saveButton.PerformClick();
                     Assert.EndsWith("Region has been saved.", ui.Messages.Last());
+                }
+
+                // opened again (a new editor process starts with an empty cache): the saved member order
+                new TorvevexServices(server.Url).ClearMetadataCache();
+                using (DimensionEditorForm editor = Program.OpenEditor(new string[0]))
+                {
+                    editor.Show();
+                    Assert.Equal("All Regions East North South", List(editor));
                 }
 
                 Members saved = new TorvevexServices(server.Url).GetDimensionHierarchy("Demo", "Region");

@@ -56,7 +56,8 @@ namespace DimensionEditor
             clipboard = new Clipboard();
 
             memberListView.Items.Clear();
-            foreach (Member member in services.GetDimensionMembers(connection.Database, dimensionName))
+            // the order that Save writes (OrderedMembers)
+            foreach (Member member in services.GetMembers(connection.Database, dimensionName))
             {
                 memberListView.Items.Add(new ListViewItem(member.Name) { Tag = member });
             }
