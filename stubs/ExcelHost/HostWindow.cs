@@ -248,6 +248,8 @@ namespace ExcelHost
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             if (!App.DoubleClick(CellAt(e.RowIndex, e.ColumnIndex)))
                 grid.BeginEdit(false);
+            else
+                grid.CancelEdit(); // handled (Cancel): Mono's grid began editing the cell on the second click; leave no edit to write the old formula back
             RefreshView();
         }
 
