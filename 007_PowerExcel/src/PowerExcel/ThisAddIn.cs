@@ -408,7 +408,7 @@ namespace PowerExcel
 
 					if (Utils.RetrieveFunctionReference(idCacheItem.Key, ref tableID, ref tableSheetName, ref tableandRange))
 					{
-						if (string.Equals(tableSheetName, sheetName) && string.Equals(tableID, bookName) && Utils.HasMultipleCellsInRange(sheet.Range[tableandRange]))
+						if (string.Equals(tableSheetName, sheetName) && string.Equals(tableID, bookName))
 						{
 							if (idCacheItem.Value.DimensionHeaderAddresses.Contains(functionRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]))
 							{
@@ -554,7 +554,7 @@ namespace PowerExcel
 								{
 									foundCache = idCacheItem.Value;
 									RecreateSliceFromTableCache(sheet, axis, foundCache, edgeDim);
-									break;
+									return;
 								}
 							}
 						}
@@ -1130,7 +1130,7 @@ namespace PowerExcel
 									{
 										string tableRangeAddress = idCacheItem.Value.TableRangeAddress;
 										bool inTableRange = Utils.IsCellWithinRange(target, sheet.Range[tableRangeAddress]);
-										bool hasFunction = Utils.CellContainsFunction(sheet.Range[idCacheItem.Value.FunctionAddress], idCacheItem.Value.TableType);
+										bool hasFunction = idCacheItem.Value.TableType != TABLETYPE.READWRITE && Utils.CellContainsFunction(sheet.Range[idCacheItem.Value.FunctionAddress], idCacheItem.Value.TableType); // a read-write slice writes back through its OLAReadWrite cells (above)
 										if (string.Equals(sheet.Name, tableSheetName) && string.Equals(bookName, tableID) && inTableRange && hasFunction)
 										{
 											WriteRange(sheet, target, idCacheItem.Value);

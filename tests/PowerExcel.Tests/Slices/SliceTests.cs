@@ -207,7 +207,7 @@ namespace PowerExcel.Tests.Slices
         }
 
         [Fact]
-        public void DoubleClickOnAFilterHeaderChangesItsMemberAndTheSlice()
+        public void DoubleClickOnAFilterHeaderChangesItsMemberTheSliceAndTheSavedSlice()
         {
             BuildReadWrite();
             using (var ui = new UiDriver())
@@ -228,6 +228,62 @@ namespace PowerExcel.Tests.Slices
             Assert.EndsWith(",\"South\")", (string)sheet.Range["F4"].Formula);
             host.Application.Calculate();
             Assert.Equal("80|50|30", Shown("C10:C12"));
+
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.Slice.SaveSliceForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    Find<TextBox>(f, "sliceNameTextBox").Text = "South 2016";
+                    UiDriver.Press(Find<Button>(f, "saveButton"));
+                })));
+                Click(Ribbon.btnSave);  // the active cell is the filter header
+                Assert.Equal(new[] { "Save Slice: The slice South 2016 was saved." }, ui.Messages);
+            }
+            Slice saved = host.AddIn.GetOlationServiceURL(server.Url).GetSlices("Demo", "Sales").Single(s => s.Name == "South 2016");
+            Assert.Equal("Region:South", string.Join(";", saved.Pages.Dimensions.Select(d => d.Name + ":" + d.ToDisplayName(false, false))));
+        }
+
+        /// <summary>Clicks a cell in the host window's grid (twice: double-clicks it) with the mouse messages that a user's clicks send.</summary>
+        void ClickInWindow(HostWindow window, string cell, bool twice = false)
+        {
+            DataGridView grid = Find<DataGridView>(window, "grid");
+            Range target = sheet.Range[cell];
+            System.Drawing.Rectangle bounds = grid.GetCellDisplayRectangle(target.Column - 1, target.Row - 1, false);
+            var center = new System.Drawing.Point(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
+            Cursor.Position = grid.PointToScreen(center);  // the grid takes a double-click's cell from the pointer
+            var at = (IntPtr)(center.Y << 16 | center.X);
+            var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            foreach (int message in twice ? new[] { 0x201, 0x202, 0x203, 0x202 } : new[] { 0x201, 0x202 })  // WM_LBUTTONDOWN, WM_LBUTTONUP, WM_LBUTTONDBLCLK
+                wndProc.Invoke(grid, new object[] { Message.Create(grid.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), at) });
+        }
+
+        [Fact]
+        public void DoubleClickInTheWindowOnAReadWriteSlicesRowHeaderRebuildsItsRowsAndTheGridKeepsTheNewFormula()
+        {
+            BuildReadWrite();
+            string before = (string)sheet.Range["F6"].Formula;
+            using (var window = new HostWindow(host))
+            using (var ui = new UiDriver())
+            {
+                window.Show();
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    Find<TabControl>(f, "memberSelectionTabs").SelectedTab = Find<TabPage>(f, "subsetTabPage");
+                    Pick(Find<ListView>(f, "subsetListView"), "Inputs");
+                    ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                })));
+                ClickInWindow(window, "F6", true);
+                string rebuilt = (string)sheet.Range["F6"].Formula;
+                Assert.NotEqual(before, rebuilt);
+                Assert.Equal("Sales|Cost|", Shown("B10:B12"));
+                Assert.Equal("100|60|", Shown("C10:C12"));
+
+                ClickInWindow(window, "H20");
+                Assert.Equal("$H$20", host.Application.ActiveCell.get_Address());
+                Assert.Equal(rebuilt, sheet.Range["F6"].Formula);
+                Assert.Empty(ui.Messages);
+            }
         }
 
         static void Pick(ListView list, params string[] names)

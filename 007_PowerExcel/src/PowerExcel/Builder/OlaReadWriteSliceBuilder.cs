@@ -77,6 +77,7 @@ namespace PowerExcel.Builder
                 #region Save state of OlaReadWriteFunction
                 var tblOptions = createTableAddress(dbAddress, cubeAddress);
                 tblOptions.TableRangeAddress = rngAutoFill_3.get_Address();
+                tblOptions.TableType = TABLETYPE.READWRITE;
 
 
 
