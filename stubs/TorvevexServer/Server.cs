@@ -20,6 +20,9 @@ namespace TorvevexServer
 
         public string Url { get; private set; }
 
+        /// <summary>Milliseconds that each request waits before it is answered, as a busy server would.</summary>
+        public int Delay { get; set; }
+
         public Server(string dataFile)
         {
             store = new Store(dataFile);
@@ -81,6 +84,7 @@ namespace TorvevexServer
                 if (path.Count > 0 && path[0] == "api") path.RemoveAt(0);
                 string body;
                 using (var reader = new StreamReader(request.InputStream, Encoding.UTF8)) body = reader.ReadToEnd();
+                Thread.Sleep(Delay);
                 lock (store) result = Route(request, path, body, headers);
             }
             catch (ServerException e)

@@ -22,6 +22,9 @@ namespace PowerExcel.Tests
 
         public string Url { get { return server.Url; } }
 
+        /// <summary>Milliseconds that the stand-in waits before it answers each request.</summary>
+        public int Delay { get { return server.Delay; } set { server.Delay = value; } }
+
         TorvevexServerFixture(TorvevexServer.Server server) { this.server = server; }
 
         public static TorvevexServerFixture Start()

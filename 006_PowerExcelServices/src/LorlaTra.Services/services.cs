@@ -102,7 +102,7 @@ namespace LorlaTra.Services
                     threadWebRequest.Join(threadDelay);
 
                     // Query the threadstate to determine if it is complete or not
-                    showProgress = threadWebRequest.ThreadState == System.Threading.ThreadState.Running;
+                    showProgress = threadWebRequest.IsAlive;
 
                     if (showProgress)
                     {

@@ -49,6 +49,11 @@ namespace PowerExcel.Tests.Services
                 root = Assert.Single(services.GetHierarchy("Demo", "Region", "nor").Roots);
                 Assert.Equal("North", Assert.Single(root.Children).Member);
                 Assert.Null(services.GetHierarchy("Demo", "Product", null));
+
+                // an answer that takes longer than the client's first two-second wait
+                services.ClearMetadataCache();
+                server.Delay = 2500;
+                Assert.Equal("All Regions", Assert.Single(services.GetHierarchy("Demo", "Region", null).Roots).Member);
             }
         }
 
