@@ -187,7 +187,6 @@ namespace TorvevexServer
         public Subset Subset(DimensionData dim, string name)
         {
             var named = dim.Subsets.FirstOrDefault(s => Names.Equals(s.Name, name));
-            if (named == null && int.TryParse(name, out int index) && index > 0 && index <= dim.Subsets.Count) named = dim.Subsets[index - 1];
             return ToSubset(dim, named ?? throw NotFound("Subset", name));
         }
 

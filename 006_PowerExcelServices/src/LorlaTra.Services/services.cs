@@ -1136,7 +1136,7 @@ namespace LorlaTra.Services
                     if (authToken != null)
                     {
                         string endpoint = string.Format("{0}/databases/{1}/dimensions/{2}/subsets/{3}",
-                            _uri, EncodeURLPart(database), EncodeURLPart(dimension), EncodeURLPart(subsetName));
+                            _uri, EncodeURLPart(database), EncodeURLPart(dimension), EncodeURLPart(subsetNameKey));
 
                         result = getSubset(authToken, endpoint);
 
@@ -1161,7 +1161,7 @@ namespace LorlaTra.Services
 
             if (ObjectIsNumber(subsetName, out index))
             {
-                var subsets = GetSubsets(database, dimension);
+                var subsets = GetCubeSubsets(database, cube, dimension);
 
                 if (subsets != null && (index > 0) && (index <= subsets.Count))
                 {
@@ -1184,7 +1184,7 @@ namespace LorlaTra.Services
                     if (authToken != null)
                     {
                         string endpoint = string.Format("{0}/databases/{1}/cubes/{2}/dimensions/{3}/subsets/{4}",
-                            _uri, EncodeURLPart(database), EncodeURLPart(cube), EncodeURLPart(dimension), EncodeURLPart(subsetName));
+                            _uri, EncodeURLPart(database), EncodeURLPart(cube), EncodeURLPart(dimension), EncodeURLPart(subsetNameKey));
 
                         result = getSubset(authToken, endpoint);
 

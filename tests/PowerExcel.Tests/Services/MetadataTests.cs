@@ -69,6 +69,8 @@ namespace PowerExcel.Tests.Services
                 Assert.Equal(new[] { "Sales", "Cost" }, services.GetDimensionSubsetMembers("Demo", "Measures", new Subset("Measures", "DETAILS")).Select(m => m.Name));
                 Assert.Equal(new[] { "North", "South" }, services.GetDimensionSubsetMembers("Demo", "Region", new Subset("Region", "", Subset.SUBSETTYPE.WILDCARD, "*th", null)).Select(m => m.Name));
                 Assert.Empty(services.GetDimensionSubsetMembers("Demo", "Region", new Subset("Region", "No Such Subset")));
+                Assert.Equal("Main Regions", services.GetDimensionSubset("Demo", "Region", "1").Name);
+                Assert.Equal("Inputs", services.GetCubeDimensionSubset("Demo", "Sales", "Measures", "1").Name);
             }
         }
 
