@@ -1686,7 +1686,7 @@ namespace LorlaTra.Services
                     httpResponse.Close();
                 }
 
-                return true;
+                return token != null;
             }
             catch (Exception ex)
             {
@@ -1735,7 +1735,7 @@ namespace LorlaTra.Services
                     httpResponse.Close();
                 }
 
-                return true;
+                return token != null;
             }
             catch (Exception ex)
             {
@@ -1778,7 +1778,7 @@ namespace LorlaTra.Services
                     httpResponse.Close();
                 }
 
-                return true;
+                return token != null;
             }
             catch (Exception ex)
             {
@@ -1824,7 +1824,7 @@ namespace LorlaTra.Services
                     httpResponse.Close();
                 }
 
-                return true;
+                return token != null;
             }
             catch (Exception ex)
             {
@@ -1870,7 +1870,7 @@ namespace LorlaTra.Services
                     httpResponse.Close();
                 }
 
-                return true;
+                return token != null;
             }
             catch (Exception ex)
             {

@@ -79,6 +79,11 @@ namespace PowerExcel.Tests.Services
         {
             using (var server = TorvevexServerFixture.Start())
             {
+                var notLoggedIn = new TorvevexServices(server.Url);
+                Assert.Equal(new[] { false, false, false, false, false }, new[] { notLoggedIn.AddMember("Demo", "Region", "West", null, null),
+                    notLoggedIn.UpdateMember("Demo", "Region", "East", "Far East", null, null), notLoggedIn.DeleteMember("Demo", "Region", "East"),
+                    notLoggedIn.AddHierarchy("Demo", "Region", "All Regions", "West", 1), notLoggedIn.DeleteHierarchy("Demo", "Region", "All Regions", "North") });
+
                 var services = LoggedIn(server);
                 Assert.True(services.AddMember("Demo", "Region", "West", null, null));
                 Assert.True(services.AddHierarchy("Demo", "Region", "All Regions", "West", 1));
