@@ -452,7 +452,7 @@ namespace LorlaTra.Services
 
                     httpWebRequest.ContentType = "application/json";
 
-                    using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), Encoding.ASCII))
+                    using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                     {
                         string json = JsonConvert.SerializeObject(hierarchy);
                         streamWriter.Write(json);
@@ -559,7 +559,7 @@ namespace LorlaTra.Services
 
 					httpWebRequest.ContentType = "application/json";
 
-					using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), Encoding.ASCII))
+					using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
 					{
                         string json = JsonConvert.SerializeObject(members);
 						streamWriter.Write(json);
@@ -1564,12 +1564,12 @@ namespace LorlaTra.Services
                         return response;
                     }
 
-                    var httpWebRequest = (HttpWebRequest)WebRequest.Create(_uri + "/login/password/" + database);
+                    var httpWebRequest = (HttpWebRequest)WebRequest.Create(_uri + "/login/password/" + EncodeURLPart(database));
                     httpWebRequest.Method = "POST";
                     httpWebRequest.Headers.Add("Authorization", "bearer " + token.Token);
                     httpWebRequest.ContentType = "application/json";
 
-                    using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), Encoding.ASCII))
+                    using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                     {
                         string json = JsonConvert.SerializeObject(new Password()
                         {

@@ -52,11 +52,11 @@ namespace PowerExcel.Tests.Services
 
                 Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.AUTHENTICATIONFAILED, services.ChangePassword("Demo", "wrong", "new1", "new1").Code);
                 Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.INVALIDPASSWORD, services.ChangePassword("Demo", "bob123", "new1", "new2").Code);
-                Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.SUCCESS, services.ChangePassword("Demo", "bob123", "new1", "new1").Code);
+                Assert.Equal((int)ChangePasswordResponse.PASSWORDERRORS.SUCCESS, services.ChangePassword("Demo", "bob123", "grün1", "grün1").Code);
 
                 MemoryCache.Default.Remove("_logins");
                 Assert.Null(services.LoginOAuth(null, "Demo", "bob", "bob123", "password", "PowerExcel"));
-                Assert.NotNull(services.LoginOAuth(null, "Demo", "bob", "new1", "password", "PowerExcel"));
+                Assert.NotNull(services.LoginOAuth(null, "Demo", "bob", "grün1", "password", "PowerExcel"));
             }
         }
     }

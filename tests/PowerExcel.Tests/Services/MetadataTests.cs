@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using LorlaTra.Models;
 using LorlaTra.Services;
@@ -95,6 +96,22 @@ namespace PowerExcel.Tests.Services
                 var roots = services.GetHierarchy("Demo", "Region", null).Roots;
                 Assert.Equal(new[] { "All Regions", "North" }, roots.Select(r => r.Member));
                 Assert.Equal(new[] { "South", "Far East", "West" }, roots[0].Children.Select(c => c.Member));
+            }
+        }
+
+        [Fact]
+        public void SavedMembersAndHierarchiesKeepTheirNames()
+        {
+            using (var server = TorvevexServerFixture.Start())
+            {
+                var services = LoggedIn(server);
+                var hierarchy = new List<Member> { new Member(0, "Europa", null, 1), new Member(0, "Zürich", "Europa", 1) };
+                Assert.True(services.SaveDimension("Demo", "Region", new SaveDimensionRequest { OrderedMembers = hierarchy, Hierarchy = hierarchy }));
+                Assert.True(services.SaveHierarchy("Demo", "Region", new SaveHierarchyRequest { Name = "Städte", Hierarchy = hierarchy }));
+
+                services.ClearMetadataCache();
+                Assert.Equal(new[] { "Europa", "Zürich" }, services.GetMembers("Demo", "Region").Select(m => m.Name));
+                Assert.Equal("Zürich", services.GetAlternateDimensionHierarchy("Demo", "Region", "Städte").Single(m => m.Parent == "Europa").Name);
             }
         }
     }
