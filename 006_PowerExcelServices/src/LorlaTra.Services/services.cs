@@ -225,7 +225,7 @@ namespace LorlaTra.Services
 
         public Databases GetDatabases(string customer)
         {
-			string endpoint = _uri + "/databases/" + customer;
+			string endpoint = _uri + "/databases/" + EncodeURLPart(customer);
 
             Databases result = _responseCache.GetDatabases(endpoint, customer);
 
