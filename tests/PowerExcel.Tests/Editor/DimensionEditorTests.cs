@@ -103,6 +103,8 @@ namespace PowerExcel.Tests.Editor
                 Assert.Equal("All Regions East North South", List(editor));
                 editor.memberPasteMenuItem.PerformClick();
                 Assert.Equal("All Regions East North South", List(editor));
+                Assert.Contains("There is nothing to paste.", Assert.Single(ui.Messages));
+                ui.Messages.Clear();
 
                 // copy from the list into the hierarchy: a new child of the selected node
                 Node regions = (Node)editor.hierarchyTree.Nodes[0];

@@ -115,6 +115,7 @@ namespace DimensionEditor
             {
                 // Only allow paste after cut once.
                 Action = Operation.NONE;
+                Source = Location.NONE;
                 Items = null;
                 Nodes = null;
             }
