@@ -122,6 +122,13 @@ namespace PowerExcel.Tests.Editor
                 editor.hierarchyTree.SelectedNode = null;
                 editor.hierarchyPasteMenuItem.PerformClick();
                 Assert.Equal("All Regions(North(South) South) East(North(South))", Tree(editor.hierarchyTree.Nodes));
+
+                // a node cut and pasted under its own child stays where it was
+                editor.hierarchyTree.SelectedNode = regions;
+                editor.hierarchyCutMenuItem.PerformClick();
+                editor.hierarchyTree.SelectedNode = (Node)regions.Nodes[0];
+                editor.hierarchyPasteMenuItem.PerformClick();
+                Assert.Equal("All Regions(North(South) South) East(North(South))", Tree(editor.hierarchyTree.Nodes));
                 Assert.Empty(ui.Messages);
             }
         }

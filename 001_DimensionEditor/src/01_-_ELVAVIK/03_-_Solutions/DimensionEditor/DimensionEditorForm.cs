@@ -167,6 +167,12 @@ namespace DimensionEditor
                 {
                     if (clipboard.Action == Clipboard.Operation.CUT)
                     {
+                        // a node does not move under itself or its own descendants
+                        Node above = parent;
+                        while (above != null && above != node)
+                            above = above.Parent;
+                        if (above == node)
+                            continue;
                         node.Remove();
                         children.Add(node);
                     }
