@@ -47,7 +47,8 @@ namespace DimensionEditor
             }
 
             int index = dimensionName == null ? 0 : dimensionComboBox.Items.IndexOf(dimensionName);
-            dimensionComboBox.SelectedIndex = Math.Max(index, 0);
+            if (dimensionComboBox.Items.Count > 0)
+                dimensionComboBox.SelectedIndex = Math.Max(index, 0);
         }
 
         private void OnSelectDimension(object sender, EventArgs e)
