@@ -1010,7 +1010,7 @@ namespace PowerExcel
 					}
 				}
 
-				if (Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);
+				if (!recalculate && Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);  // else released after the recalculation below
 			}
 			catch (Exception err)
 			{
