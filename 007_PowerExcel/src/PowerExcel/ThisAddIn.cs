@@ -882,8 +882,14 @@ namespace PowerExcel
 			if (points.Count > 0)
 			{
 				Application.EnableEvents = false;
-				GetOlationServiceURL(cache.Parameters.Connection.Url).WriteValues(cache.Parameters.Connection.Database, cache.Parameters.Cube, points);
-				Application.EnableEvents = true;
+				try
+				{
+					GetOlationServiceURL(cache.Parameters.Connection.Url).WriteValues(cache.Parameters.Connection.Database, cache.Parameters.Cube, points);
+				}
+				finally
+				{
+					Application.EnableEvents = true;
+				}
 			}
 		}
 
