@@ -1052,7 +1052,7 @@ namespace PowerExcel
 					}
 					else
 					{
-						sheet.Range[sheet.Cells[oldTableRange.Row + currentTableRange.Rows.Count, currentTableRange.Column], sheet.Cells[oldTableRange.Row + oldTableRange.Rows.Count, currentTableRange.Column + currentTableRange.Columns.Count]].ClearContents();
+						sheet.Range[sheet.Cells[oldTableRange.Row + currentTableRange.Rows.Count, currentTableRange.Column], sheet.Cells[oldTableRange.Row + oldTableRange.Rows.Count - 1, currentTableRange.Column + currentTableRange.Columns.Count - 1]].ClearContents();
 					}
 				}
 				else if (currentTableRange.Rows.Count > oldTableRange.Rows.Count)
