@@ -707,7 +707,7 @@ namespace PowerExcel
 								DialogResult result = picker.ShowDialog();
 								if (result == DialogResult.OK && picker.SelectedDimension != null)
 								{
-									target.Formula = string.Format("=OLADimension({0},\"{1}\")", xlFormula[1].Value, picker.SelectedDimension);
+									target.Formula = string.Format("=OLADimension({0},\"{1}\")", arg(1), picker.SelectedDimension);
 								}
 								Cancel = true;
 							}

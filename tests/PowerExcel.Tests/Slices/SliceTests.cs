@@ -299,6 +299,7 @@ namespace PowerExcel.Tests.Slices
             sheet.Range["A2"].Formula = "=OLACubeDimension(\"Demo\",\"Sales\",\"Time\")";
             sheet.Range["A3"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"North\")";
             sheet.Range["A4"].Formula = "=OLACalculation(\"Demo\",\"Region\",\"North\")";
+            sheet.Range["A5"].Formula = "=OLADimension(\"Demo\",\"Time\")";
             using (var ui = new UiDriver())
             {
                 ui.When<Dialogs.Cube.CubePicker>(f => f.BeginInvoke((Action)(() =>
@@ -315,7 +316,8 @@ namespace PowerExcel.Tests.Slices
                     ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
                     ((ToolStripButton)ToolItem(f, "SaveButton")).PerformClick();
                 });
-                foreach (string cell in new[] { "A1", "A2", "A3", "A4" })
+                ui.When<Dialogs.Dimension.DimensionPicker>(f => { Find<ListBox>(f, "dimensionListBox").SelectedItem = "Region"; UiDriver.Press(Find<Button>(f, "okButton")); });
+                foreach (string cell in new[] { "A1", "A2", "A3", "A4", "A5" })
                     Assert.True(host.Application.DoubleClick(sheet.Range[cell]));
                 Assert.Equal(new[] { "Select Cube: No cube has been selected." }, ui.Messages);
             }
@@ -323,8 +325,9 @@ namespace PowerExcel.Tests.Slices
             Assert.Equal("=OLACubeDimension(\"Demo\",\"Sales\",\"Region\")", sheet.Range["A2"].Formula);
             Assert.Equal("=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"South\")", sheet.Range["A3"].Formula);
             Assert.Equal("=OLACalculation(\"Demo\",\"Region\",\"North + South\")", sheet.Range["A4"].Formula);
+            Assert.Equal("=OLADimension(\"Demo\",\"Region\")", sheet.Range["A5"].Formula);
             host.Application.Calculate();
-            Assert.Equal("Sales|Region|South|Calculation(North + South)", Shown("A1:A4"));
+            Assert.Equal("Sales|Region|South|Calculation(North + South)|Region", Shown("A1:A5"));
         }
 
         [Fact]
