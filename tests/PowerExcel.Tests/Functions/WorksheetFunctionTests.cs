@@ -118,6 +118,18 @@ namespace PowerExcel.Tests.Functions
         }
 
         [Fact]
+        public void ReadingAMemberWhoseNameHoldsACommaReadsThatMember()
+        {
+            var other = new TorvevexServices(server.Url);
+            other.LoginOAuth("Acme", "Demo", "bob", "bob123", "password", "PowerExcel");
+            other.UpdateMember("Demo", "Region", "East", "East, Coast", null, null);
+            Connect();
+            Put("A2", "=OLARead(A1,\"Sales\",\"East, Coast\",\"2016\",\"Sales\")");
+
+            Assert.Equal("40", F9("A2"));
+        }
+
+        [Fact]
         public void ReadingAnUnknownCubeIsAValueError()
         {
             Connect();

@@ -915,6 +915,11 @@ namespace PowerExcel
                                     {
                                         tuple.Members.Add(tup.Item1);
                                     }
+                                    else if (getOlationServices(url).GetDimensionMember(conn.Database, tup.Item2.Name, tup.Item1) != null)
+                                    {
+                                        //Member name holding a comma
+                                        tuple.Members.Add(tup.Item1);
+                                    }
                                     else
                                     {
                                         string[] split = tup.Item1.Split(',');
