@@ -42,9 +42,10 @@ namespace PowerExcel
         [ComRegisterFunction]
         public static void RegisterFunction(Type t)
         {
-            Registry.ClassesRoot.CreateSubKey(GetSubKeyName(t, "Programmable"));
+            Registry.ClassesRoot.CreateSubKey(GetSubKeyName(t, "Programmable")).Close();
             RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(GetSubKeyName(t, "InprocServer32"), true);
             registryKey.SetValue(string.Empty, Environment.SystemDirectory + @"\mscoree.dll", RegistryValueKind.String);
+            registryKey.Close();
         }
 
         private static string GetSubKeyName(Type type, string subKeyName)
