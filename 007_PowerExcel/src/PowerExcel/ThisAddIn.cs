@@ -945,7 +945,7 @@ namespace PowerExcel
 												// only look at value if not an excel function
 												bool validFunction = true;
 												object val = ReadCellValue(sheet, r, sheetCache, ref validFunction);
-												if ((validFunction) && ((r.Value2 == null) || (val == null) || (val != r.Value2)))
+												if ((validFunction) && ((r.Value2 == null) || (val == null) || !val.Equals(r.Value2)))
 												{
 													WriteRange(sheet, r, sheetCache);
 													recalculate = true;
