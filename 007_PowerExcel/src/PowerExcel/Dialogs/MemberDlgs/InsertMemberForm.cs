@@ -60,7 +60,7 @@ namespace PowerExcel.Dialogs.MemberDlgs
             {
                 var connection = (LorlaTra.Models.Connection)connectionComboBox.SelectedItem;
                 Globals.ThisAddIn.DialogCache.SetLastSelectedInsertFormDatabase(connection.Name);
-                SelectedMember = string.Format("=OLAMember(\"{0}\",\"{1}\",\"{2}\")", connection.Name, dimensionComboBox.SelectedItem, memberListBox.SelectedItem);
+                SelectedMember = string.Format("=OLAMember(\"{0}\",\"{1}\",\"{2}\")", connection.Name.Replace("\"", "\"\""), ((string)dimensionComboBox.SelectedItem).Replace("\"", "\"\""), ((string)memberListBox.SelectedItem).Replace("\"", "\"\""));
                 DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
