@@ -1093,7 +1093,7 @@ namespace PowerExcel
 							{
 								int start = readWriteFormula.IndexOf('(') + 1;
 								int length = readWriteFormula.Length - 1 - start;
-								parameters = readWriteFormula.Substring(start, length).Split(new char[] { ',' });
+								parameters = System.Text.RegularExpressions.Regex.Split(readWriteFormula.Substring(start, length), ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");  // commas outside quoted names
 							}
 
 							string connectionName = GetValue(parameters[0]);

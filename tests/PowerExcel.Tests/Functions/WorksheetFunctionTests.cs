@@ -118,15 +118,21 @@ namespace PowerExcel.Tests.Functions
         }
 
         [Fact]
-        public void ReadingAMemberWhoseNameHoldsACommaReadsThatMember()
+        public void AMemberWhoseNameHoldsACommaIsReadAndWrittenBackAsThatMember()
         {
             var other = new TorvevexServices(server.Url);
             other.LoginOAuth("Acme", "Demo", "bob", "bob123", "password", "PowerExcel");
             other.UpdateMember("Demo", "Region", "East", "East, Coast", null, null);
             Connect();
             Put("A2", "=OLARead(A1,\"Sales\",\"East, Coast\",\"2016\",\"Sales\")");
+            Put("B1", "=OLAReadWrite(A1,\"Sales\",\"East, Coast\",\"2016\",\"Cost\")");
+            Assert.Equal("40|30", F9("A2") + "|" + Shown("B1"));
 
-            Assert.Equal("40", F9("A2"));
+            // a value typed over the read-write cell is written to that member
+            sheet.Range["B1"].Select();
+            Put("B1", "35");
+            Assert.StartsWith("=OLAReadWrite(", (string)sheet.Range["B1"].Formula);
+            Assert.Equal("35", F9("B1"));
         }
 
         [Fact]
