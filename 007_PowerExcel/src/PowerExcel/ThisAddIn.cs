@@ -320,12 +320,13 @@ namespace PowerExcel
 
 		private void UpdateMembers(Excel.Range target, Excel.Worksheet sheet, ExcelFormula xlFormula, Subsets subsets, string memberRange, string axis, int position, string dimension, string sheetName, string bookName)
 		{
+			Func<int, string> arg = i => xlFormula[i].Subtype == ExcelFormulaTokenSubtype.Range ? xlFormula[i].Value : "\"" + xlFormula[i].Value + "\"";
 			Excel.Range functionRange = GetFunctionRange(target, xlFormula[0].Value);
 			if (xlFormula[0].Value == "OLAQueryMember")
 			{
 				Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 				memberStringRange.Value2 = subsets.ConvertToJson(dimension);
-				functionRange.FormulaArray = string.Format("=OLAQueryMember({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+				functionRange.FormulaArray = string.Format("=OLAQueryMember({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 				sheet.Parent.RefreshAll();
 				sheet.Calculate();
 			}
@@ -333,7 +334,7 @@ namespace PowerExcel
 			{
 				Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 				memberStringRange.Value2 = subsets.ConvertToJson(dimension);
-				functionRange.FormulaArray = string.Format("=OLAQuerySubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+				functionRange.FormulaArray = string.Format("=OLAQuerySubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 				sheet.Parent.RefreshAll();
 				sheet.Calculate();
 			}
@@ -343,7 +344,7 @@ namespace PowerExcel
 				{
 					Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 					memberStringRange.Value2 = subsets.ToSubsetsString();
-					functionRange.FormulaArray = string.Format("=OLATableSubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+					functionRange.FormulaArray = string.Format("=OLATableSubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 					sheet.Calculate();
 				}
 				else
@@ -361,7 +362,7 @@ namespace PowerExcel
 					{
 						if (subsets[0].Type != Subset.SUBSETTYPE.UNIQUE)
 						{
-							functionRange.FormulaArray = string.Format("=OLATableSubset({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets.ToSubsetsString());
+							functionRange.FormulaArray = string.Format("=OLATableSubset({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", arg(1), arg(3), axis, position, dimension, subsets.ToSubsetsString());
 							sheet.Calculate();
 						}
 						else
@@ -372,7 +373,7 @@ namespace PowerExcel
 								{
 									sheet.Range[memberRange].Value2 = null;
 								}
-								functionRange.FormulaArray = string.Format("=OLATableMember({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets[0].ToMemberString(false, true));
+								functionRange.FormulaArray = string.Format("=OLATableMember({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", arg(1), arg(3), axis, position, dimension, subsets[0].ToMemberString(false, true));
 								sheet.Calculate();
 							}
 							else if (subsets[0].Members != null)
@@ -381,7 +382,7 @@ namespace PowerExcel
 								{
 									Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 									memberStringRange.Value2 = subsets[0].ToMemberString(true, false);
-									functionRange.FormulaArray = string.Format("=OLATableMembers({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+									functionRange.FormulaArray = string.Format("=OLATableMembers({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 								}
 								else
 								{

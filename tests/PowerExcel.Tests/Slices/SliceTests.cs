@@ -300,6 +300,7 @@ namespace PowerExcel.Tests.Slices
             sheet.Range["A3"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"North\")";
             sheet.Range["A4"].Formula = "=OLACalculation(\"Demo\",\"Region\",\"North\")";
             sheet.Range["A5"].Formula = "=OLADimension(\"Demo\",\"Time\")";
+            sheet.Range["B6:E6"].FormulaArray = "=OLATableMember(\"Demo\",\"Sales\",\"Filter\",0,\"Region\",\"North\")";
             using (var ui = new UiDriver())
             {
                 ui.When<Dialogs.Cube.CubePicker>(f => f.BeginInvoke((Action)(() =>
@@ -317,7 +318,13 @@ namespace PowerExcel.Tests.Slices
                     ((ToolStripButton)ToolItem(f, "SaveButton")).PerformClick();
                 });
                 ui.When<Dialogs.Dimension.DimensionPicker>(f => { Find<ListBox>(f, "dimensionListBox").SelectedItem = "Region"; UiDriver.Press(Find<Button>(f, "okButton")); });
-                foreach (string cell in new[] { "A1", "A2", "A3", "A4", "A5" })
+                ui.When<Dialogs.MemberSelectionForm>(f =>
+                {
+                    Pick(Find<ListView>(f, "memberListView"), "South");
+                    ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                });
+                foreach (string cell in new[] { "A1", "A2", "A3", "A4", "A5", "B6" })
                     Assert.True(host.Application.DoubleClick(sheet.Range[cell]));
                 Assert.Equal(new[] { "Select Cube: No cube has been selected." }, ui.Messages);
             }
@@ -326,6 +333,7 @@ namespace PowerExcel.Tests.Slices
             Assert.Equal("=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"South\")", sheet.Range["A3"].Formula);
             Assert.Equal("=OLACalculation(\"Demo\",\"Region\",\"North + South\")", sheet.Range["A4"].Formula);
             Assert.Equal("=OLADimension(\"Demo\",\"Region\")", sheet.Range["A5"].Formula);
+            Assert.Equal("=OLATableMember(\"Demo\",\"Sales\",\"Filter\",0,\"Region\",\"South\")", sheet.Range["B6"].Formula);
             host.Application.Calculate();
             Assert.Equal("Sales|Region|South|Calculation(North + South)|Region", Shown("A1:A5"));
         }
