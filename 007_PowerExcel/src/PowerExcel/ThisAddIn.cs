@@ -320,12 +320,13 @@ namespace PowerExcel
 
 		private void UpdateMembers(Excel.Range target, Excel.Worksheet sheet, ExcelFormula xlFormula, Subsets subsets, string memberRange, string axis, int position, string dimension, string sheetName, string bookName)
 		{
+			Func<int, string> arg = i => xlFormula[i].Subtype == ExcelFormulaTokenSubtype.Range ? xlFormula[i].Value : "\"" + xlFormula[i].Value + "\"";
 			Excel.Range functionRange = GetFunctionRange(target, xlFormula[0].Value);
 			if (xlFormula[0].Value == "OLAQueryMember")
 			{
 				Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 				memberStringRange.Value2 = subsets.ConvertToJson(dimension);
-				functionRange.FormulaArray = string.Format("=OLAQueryMember({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+				functionRange.FormulaArray = string.Format("=OLAQueryMember({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 				sheet.Parent.RefreshAll();
 				sheet.Calculate();
 			}
@@ -333,7 +334,7 @@ namespace PowerExcel
 			{
 				Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 				memberStringRange.Value2 = subsets.ConvertToJson(dimension);
-				functionRange.FormulaArray = string.Format("=OLAQuerySubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+				functionRange.FormulaArray = string.Format("=OLAQuerySubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 				sheet.Parent.RefreshAll();
 				sheet.Calculate();
 			}
@@ -343,7 +344,7 @@ namespace PowerExcel
 				{
 					Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 					memberStringRange.Value2 = subsets.ToSubsetsString();
-					functionRange.FormulaArray = string.Format("=OLATableSubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+					functionRange.FormulaArray = string.Format("=OLATableSubsets({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 					sheet.Calculate();
 				}
 				else
@@ -361,7 +362,7 @@ namespace PowerExcel
 					{
 						if (subsets[0].Type != Subset.SUBSETTYPE.UNIQUE)
 						{
-							functionRange.FormulaArray = string.Format("=OLATableSubset({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets.ToSubsetsString());
+							functionRange.FormulaArray = string.Format("=OLATableSubset({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", arg(1), arg(3), axis, position, dimension, subsets.ToSubsetsString());
 							sheet.Calculate();
 						}
 						else
@@ -372,7 +373,7 @@ namespace PowerExcel
 								{
 									sheet.Range[memberRange].Value2 = null;
 								}
-								functionRange.FormulaArray = string.Format("=OLATableMember({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, subsets[0].ToMemberString(false, true));
+								functionRange.FormulaArray = string.Format("=OLATableMember({0},{1},\"{2}\",{3},\"{4}\",\"{5}\")", arg(1), arg(3), axis, position, dimension, subsets[0].ToMemberString(false, true));
 								sheet.Calculate();
 							}
 							else if (subsets[0].Members != null)
@@ -381,7 +382,7 @@ namespace PowerExcel
 								{
 									Excel.Range memberStringRange = functionRange.Offset[0, 4].Resize[1, 1];
 									memberStringRange.Value2 = subsets[0].ToMemberString(true, false);
-									functionRange.FormulaArray = string.Format("=OLATableMembers({0},{1},\"{2}\",{3},\"{4}\",{5})", xlFormula[1].Value, xlFormula[3].Value, axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
+									functionRange.FormulaArray = string.Format("=OLATableMembers({0},{1},\"{2}\",{3},\"{4}\",{5})", arg(1), arg(3), axis, position, dimension, memberStringRange.Address[Type.Missing, Type.Missing, Excel.XlReferenceStyle.xlA1]);
 								}
 								else
 								{
@@ -707,7 +708,7 @@ namespace PowerExcel
 								DialogResult result = picker.ShowDialog();
 								if (result == DialogResult.OK && picker.SelectedDimension != null)
 								{
-									target.Formula = string.Format("=OLADimension({0},\"{1}\")", xlFormula[1].Value, picker.SelectedDimension);
+									target.Formula = string.Format("=OLADimension({0},\"{1}\")", arg(1), picker.SelectedDimension);
 								}
 								Cancel = true;
 							}
@@ -882,8 +883,14 @@ namespace PowerExcel
 			if (points.Count > 0)
 			{
 				Application.EnableEvents = false;
-				GetOlationServiceURL(cache.Parameters.Connection.Url).WriteValues(cache.Parameters.Connection.Database, cache.Parameters.Cube, points);
-				Application.EnableEvents = true;
+				try
+				{
+					GetOlationServiceURL(cache.Parameters.Connection.Url).WriteValues(cache.Parameters.Connection.Database, cache.Parameters.Cube, points);
+				}
+				finally
+				{
+					Application.EnableEvents = true;
+				}
 			}
 		}
 
@@ -939,7 +946,7 @@ namespace PowerExcel
 												// only look at value if not an excel function
 												bool validFunction = true;
 												object val = ReadCellValue(sheet, r, sheetCache, ref validFunction);
-												if ((validFunction) && ((r.Value2 == null) || (val == null) || (val != r.Value2)))
+												if ((validFunction) && ((r.Value2 == null) || (val == null) || !val.Equals(r.Value2)))
 												{
 													WriteRange(sheet, r, sheetCache);
 													recalculate = true;
@@ -1010,7 +1017,7 @@ namespace PowerExcel
 					}
 				}
 
-				if (Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);
+				if (!recalculate && Marshal.IsComObject(sheet)) Marshal.ReleaseComObject(sheet);  // else released after the recalculation below
 			}
 			catch (Exception err)
 			{
@@ -1046,7 +1053,7 @@ namespace PowerExcel
 					}
 					else
 					{
-						sheet.Range[sheet.Cells[oldTableRange.Row + currentTableRange.Rows.Count, currentTableRange.Column], sheet.Cells[oldTableRange.Row + oldTableRange.Rows.Count, currentTableRange.Column + currentTableRange.Columns.Count]].ClearContents();
+						sheet.Range[sheet.Cells[oldTableRange.Row + currentTableRange.Rows.Count, currentTableRange.Column], sheet.Cells[oldTableRange.Row + oldTableRange.Rows.Count - 1, currentTableRange.Column + currentTableRange.Columns.Count - 1]].ClearContents();
 					}
 				}
 				else if (currentTableRange.Rows.Count > oldTableRange.Rows.Count)
@@ -1087,7 +1094,7 @@ namespace PowerExcel
 							{
 								int start = readWriteFormula.IndexOf('(') + 1;
 								int length = readWriteFormula.Length - 1 - start;
-								parameters = readWriteFormula.Substring(start, length).Split(new char[] { ',' });
+								parameters = System.Text.RegularExpressions.Regex.Split(readWriteFormula.Substring(start, length), ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");  // commas outside quoted names
 							}
 
 							string connectionName = GetValue(parameters[0]);

@@ -42,9 +42,10 @@ namespace PowerExcel
         [ComRegisterFunction]
         public static void RegisterFunction(Type t)
         {
-            Registry.ClassesRoot.CreateSubKey(GetSubKeyName(t, "Programmable"));
+            Registry.ClassesRoot.CreateSubKey(GetSubKeyName(t, "Programmable")).Close();
             RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(GetSubKeyName(t, "InprocServer32"), true);
             registryKey.SetValue(string.Empty, Environment.SystemDirectory + @"\mscoree.dll", RegistryValueKind.String);
+            registryKey.Close();
         }
 
         private static string GetSubKeyName(Type type, string subKeyName)
@@ -913,6 +914,11 @@ namespace PowerExcel
 
                                     if(!tup.Item1.Contains(","))
                                     {
+                                        tuple.Members.Add(tup.Item1);
+                                    }
+                                    else if (getOlationServices(url).GetDimensionMember(conn.Database, tup.Item2.Name, tup.Item1) != null)
+                                    {
+                                        //Member name holding a comma
                                         tuple.Members.Add(tup.Item1);
                                     }
                                     else
