@@ -79,7 +79,10 @@ namespace PowerExcel.Utilities
                 using (SqlConnection sqlConnection = new SqlConnection(connectionString()))
                 {
                     sqlConnection.Open();
-                    string columns = string.Join(",", response.Columns.Select(x => "[" + x.Name + "]"));
+                    // names cannot be parameters: each column, and each dotted part of the view, is bracketed with its closing brackets doubled, as QUOTENAME does
+                    SqlCommandBuilder quote = new SqlCommandBuilder();
+                    string columns = string.Join(",", response.Columns.Select(x => quote.QuoteIdentifier(x.Name)));
+                    string view = string.Join(".", _view.Split('.').Select(quote.QuoteIdentifier));
                     foreach (Row row in rows)
                     {
                         using (SqlCommand command = sqlConnection.CreateCommand())
@@ -91,7 +94,7 @@ namespace PowerExcel.Utilities
                                 names.Add(name);
                                 command.Parameters.AddWithValue(name, fieldValue(row[fieldIndex].Value, fieldIndex < parameters.Rows.Count));
                             }
-                            command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", _view, columns, string.Join(",", names));
+                            command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", view, columns, string.Join(",", names));
                             command.CommandTimeout = timeout;
                             command.ExecuteNonQuery();
                         }
