@@ -159,6 +159,25 @@ namespace PowerExcel.Tests.Functions
         }
 
         [Fact]
+        public void APowerQueryOnACubeGivenByACellAsksForThatCellsCube()
+        {
+            Connect();
+            Put("H1", "Sales");
+            sheet.Range["C10"].Select();
+            var builder = new OlaDataTableSliceBuilder();
+            builder.Connection = Demo;
+            builder.WindowsAuthentication = true;
+            builder.Cube = "$H$1";
+            builder.FilterDimensions = new Edge { Dimension("Measures", "Profit") };
+            builder.ColumnDimensions = new Edge { Dimension("Time", "2016") };
+            builder.RowDimensions = new Edge { Dimension("Region", "North") };
+            builder.InitializeConfiguration();
+            new SliceProducer().Render(builder);
+
+            Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)((dynamic)sheet.Parent).Queries.Item(1).Formula);
+        }
+
+        [Fact]
         public void ATableOfAnUnknownConnectionIsAValueError()
         {
             Connect();

@@ -58,7 +58,7 @@ namespace PowerExcel.Builder
 
                 string oldaString = "let json = " + "\"" + jsonString + "\"" + ",\r\n";
                 oldaString += "Source = Json.Document(Web.Contents(";
-                string coreurl = Connection.Url + "/databases/" + Connection.Database + "/cubes/" + Cube + "/slice";
+                string coreurl = Connection.Url + "/databases/" + Connection.Database + "/cubes/" + (Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube) + "/slice";
 
                 oldaString = oldaString + "\"" + coreurl + "\", ";
                 if (WindowsAuthentication)
