@@ -331,7 +331,7 @@ namespace PowerExcel.Utilities
                 }
 
                 // Get column and row header count
-                int count3 = dimensionName == dimensionName ? count1 : count2;
+                int count3 = axis == SliceBuilder.AXIS.ROWS ? count1 : count2;
                 int headerskip = Utils.HasMultipleCellsInRange(tableRangeHeaderFirstColumns) ? Math.Max(1, count3) : 0;
 
                 // Shift the range
