@@ -178,6 +178,21 @@ namespace PowerExcel.Tests.Functions
         }
 
         [Fact]
+        public void APowerQueryTakesAFilterFromARangeHeader()
+        {
+            Connect();
+            Put("H1", "Profit");
+            PutArray("B1:E1", "=OLATableMember(A1,\"Sales\",\"Row\",0,\"Region\",\"North\")");
+            PutArray("B2:E2", "=OLATableMember(A1,\"Sales\",\"Column\",0,\"Time\",\"2016\")");
+            PutArray("B3:E3", "=OLATableRange(A1,\"Sales\",\"Filter\",0,\"Measures\",H1)");
+            Put("A5", "=OLAPowerQuery(A1,\"Sales\",B1:E1,B2:E2,B3:E3,H10)");
+
+            Assert.Equal("OLAPowerQuery", F9("A5"));
+            var table = host.AddIn.GetInputCache().GetAllTableAddressCache()[Utilities.Utils.GenerateFunctionReferenceKey((string)((dynamic)sheet.Parent).Name, sheet.Name, "$A$5")];
+            Assert.Equal("Profit", table.Parameters.Filters.Single().Subsets.Single().Members.Single().Name);
+        }
+
+        [Fact]
         public void ATableOfAnUnknownConnectionIsAValueError()
         {
             Connect();

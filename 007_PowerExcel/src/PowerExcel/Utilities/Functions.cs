@@ -335,7 +335,7 @@ namespace PowerExcel.Utilities
                 int headerskip = Utils.HasMultipleCellsInRange(tableRangeHeaderFirstColumns) ? Math.Max(1, count3) : 0;
 
                 // Shift the range
-                Excel.Range rangeMembersReference = null;
+                Excel.Range rangeMembersReference = (Excel.Range)range.Worksheet.Range[functionExpression];
                 int column;
                 int row;
                 if (axis == SliceBuilder.AXIS.ROWS)
