@@ -16,7 +16,7 @@ namespace PowerExcel.Builder
 
         public override void BuildContent()
         {
-            Globals.ThisAddIn.GetValue(Connection.Name);
+            Globals.ThisAddIn.GetValue(Connection?.Name);
 
             var cubename = Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube;
 
