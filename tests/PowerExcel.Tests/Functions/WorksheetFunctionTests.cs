@@ -143,6 +143,7 @@ namespace PowerExcel.Tests.Functions
 
             var query = ((dynamic)sheet.Parent).Queries.Item(1);
             Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)query.Formula);
+            Assert.DoesNotContain("Authorization", (string)query.Formula);  // a Windows login's query holds no token
             ListObject table = ((System.Collections.IEnumerable)((dynamic)sheet).ListObjects).Cast<ListObject>().Single();
             Assert.Equal("Select * from [" + query.Name + "]", (string)table.QueryTable.CommandText);
             Assert.Equal("=OLAPowerQuery($D$10,$D$11,$D$14:$G$14,$D$13:$G$13,$D$12:$G$12," + table.DisplayName + ")", sheet.Range["C16"].Formula);

@@ -63,8 +63,9 @@ namespace PowerExcel.Builder
                 oldaString = oldaString + "\"" + coreurl + "\", ";
                 if (WindowsAuthentication)
                 {
-                    String token = Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).LoginWindows(Connection.Customer, Connection.Database, "PowerExcel");
-                    oldaString = oldaString + "[Headers =[#\"Content-Type\"=\"application/json\", #\"Authorization\"=\"" + token + "\"],";
+                    // no token in the workbook: Power Query signs in with the user's Windows credentials, as the services do
+                    Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).LoginWindows(Connection.Customer, Connection.Database, "PowerExcel");
+                    oldaString = oldaString + "[Headers =[#\"Content-Type\"=\"application/json\"],";
                 }
                 else
                 {
