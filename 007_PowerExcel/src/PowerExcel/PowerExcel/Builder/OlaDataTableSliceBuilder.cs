@@ -139,6 +139,7 @@ namespace PowerExcel.Builder
                 catch (Exception e)
                 {
                     ErrorLogger.Log(e);
+                    MessageBox.Show("The data table could not be built. " + e.Message, "PowerExcel Table", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
