@@ -161,6 +161,7 @@ namespace PowerExcel.Tests.Functions
 
             var query = ((dynamic)sheet.Parent).Queries.Item(1);
             Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)query.Formula);
+            Assert.DoesNotContain("Authorization", (string)query.Formula);  // a Windows login's query holds no token
             ListObject table = ((System.Collections.IEnumerable)((dynamic)sheet).ListObjects).Cast<ListObject>().Single();
             Assert.Equal("Select * from [" + query.Name + "]", (string)table.QueryTable.CommandText);
             Assert.Equal("=OLAPowerQuery($D$10,$D$11,$D$14:$G$14,$D$13:$G$13,$D$12:$G$12," + table.DisplayName + ")", sheet.Range["C16"].Formula);
@@ -174,6 +175,40 @@ namespace PowerExcel.Tests.Functions
             PutArray("J5:M5", "=OLATableMembers(D10,D11,\"Row\",0,\"Region\",J2)");
             Put("J7", "=OLAPivotTable(D10,D11,J5:M5,J4:M4,J3:M3,K9,FALSE,FALSE,FALSE)");
             Assert.Equal("Request exceeds license limits|", F9("J7") + "|" + Shown("K9"));
+        }
+
+        [Fact]
+        public void APowerQueryOnACubeGivenByACellAsksForThatCellsCube()
+        {
+            Connect();
+            Put("H1", "Sales");
+            sheet.Range["C10"].Select();
+            var builder = new OlaDataTableSliceBuilder();
+            builder.Connection = Demo;
+            builder.WindowsAuthentication = true;
+            builder.Cube = "$H$1";
+            builder.FilterDimensions = new Edge { Dimension("Measures", "Profit") };
+            builder.ColumnDimensions = new Edge { Dimension("Time", "2016") };
+            builder.RowDimensions = new Edge { Dimension("Region", "North") };
+            builder.InitializeConfiguration();
+            new SliceProducer().Render(builder);
+
+            Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)((dynamic)sheet.Parent).Queries.Item(1).Formula);
+        }
+
+        [Fact]
+        public void APowerQueryTakesAFilterFromARangeHeader()
+        {
+            Connect();
+            Put("H1", "Profit");
+            PutArray("B1:E1", "=OLATableMember(A1,\"Sales\",\"Row\",0,\"Region\",\"North\")");
+            PutArray("B2:E2", "=OLATableMember(A1,\"Sales\",\"Column\",0,\"Time\",\"2016\")");
+            PutArray("B3:E3", "=OLATableRange(A1,\"Sales\",\"Filter\",0,\"Measures\",H1)");
+            Put("A5", "=OLAPowerQuery(A1,\"Sales\",B1:E1,B2:E2,B3:E3,H10)");
+
+            Assert.Equal("OLAPowerQuery", F9("A5"));
+            var table = host.AddIn.GetInputCache().GetAllTableAddressCache()[Utilities.Utils.GenerateFunctionReferenceKey((string)((dynamic)sheet.Parent).Name, sheet.Name, "$A$5")];
+            Assert.Equal("Profit", table.Parameters.Filters.Single().Subsets.Single().Members.Single().Name);
         }
 
         [Fact]

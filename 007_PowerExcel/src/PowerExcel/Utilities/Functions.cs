@@ -331,11 +331,11 @@ namespace PowerExcel.Utilities
                 }
 
                 // Get column and row header count
-                int count3 = dimensionName == dimensionName ? count1 : count2;
+                int count3 = axis == SliceBuilder.AXIS.ROWS ? count1 : count2;
                 int headerskip = Utils.HasMultipleCellsInRange(tableRangeHeaderFirstColumns) ? Math.Max(1, count3) : 0;
 
                 // Shift the range
-                Excel.Range rangeMembersReference = null;
+                Excel.Range rangeMembersReference = (Excel.Range)range.Worksheet.Range[functionExpression];
                 int column;
                 int row;
                 if (axis == SliceBuilder.AXIS.ROWS)

@@ -58,13 +58,14 @@ namespace PowerExcel.Builder
 
                 string oldaString = "let json = " + "\"" + jsonString + "\"" + ",\r\n";
                 oldaString += "Source = Json.Document(Web.Contents(";
-                string coreurl = Connection.Url + "/databases/" + Connection.Database + "/cubes/" + Cube + "/slice";
+                string coreurl = Connection.Url + "/databases/" + Connection.Database + "/cubes/" + (Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube) + "/slice";
 
                 oldaString = oldaString + "\"" + coreurl + "\", ";
                 if (WindowsAuthentication)
                 {
-                    String token = Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).LoginWindows(Connection.Customer, Connection.Database, "PowerExcel");
-                    oldaString = oldaString + "[Headers =[#\"Content-Type\"=\"application/json\", #\"Authorization\"=\"" + token + "\"],";
+                    // no token in the workbook: Power Query signs in with the user's Windows credentials, as the services do
+                    Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).LoginWindows(Connection.Customer, Connection.Database, "PowerExcel");
+                    oldaString = oldaString + "[Headers =[#\"Content-Type\"=\"application/json\"],";
                 }
                 else
                 {
@@ -138,6 +139,7 @@ namespace PowerExcel.Builder
                 catch (Exception e)
                 {
                     ErrorLogger.Log(e);
+                    MessageBox.Show("The data table could not be built. " + e.Message, "PowerExcel Table", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
