@@ -542,7 +542,7 @@ namespace LorlaTra.Caching
 
         public void SetCacheExpiry(int hours)
         {
-            _cache.Add("_cacheExpiry", hours, DateTime.UtcNow.AddHours(hours));
+            _cache.Set("_cacheExpiry", hours, ObjectCache.InfiniteAbsoluteExpiration);
         }
 
         private CacheItemPolicy getCacheItemPolicy()

@@ -27,5 +27,17 @@ namespace PowerExcel.Tests.Libraries
             Assert.Null(cache.GetMembers("Demo", "Region"));
             Assert.Equal("t", cache.GetAuthentication("Demo").Token);
         }
+
+        [Fact]
+        public void ANewCacheExpiryReplacesTheOneSetBefore()
+        {
+            // as a second connection's services do after the user changed the hours in Connections Options
+            var cache = new ResponseCache();
+            cache.SetCacheExpiry(2);
+            cache.SetCacheExpiry(5);
+
+            Assert.Equal(5, MemoryCache.Default["_cacheExpiry"]);
+            cache.Clear();
+        }
     }
 }
