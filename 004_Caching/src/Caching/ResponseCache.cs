@@ -44,7 +44,7 @@ namespace LorlaTra.Caching
 			{
 				_authenticatedConnections = new Dictionary<string, AuthenticatedConnection>();
 			}
-			if (GetAuthentication(database) != null)
+			if (_authenticatedConnections.ContainsKey(database))
 			{
 				_authenticatedConnections[database] = token;
 			}
