@@ -7,7 +7,7 @@ namespace LorlaTra.Models
 {
 	[ComVisible( true )]
 	[Serializable]
-	[DataContract]
+	[CollectionDataContract]
 	public class Attributes : List<Attribute>
 	{
 	}

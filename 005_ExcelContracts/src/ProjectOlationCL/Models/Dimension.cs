@@ -96,7 +96,7 @@ namespace LorlaTra.Models
 			}
 			[Serializable]
 			[ComVisible(true)]
-			[DataContract]
+			[CollectionDataContract]
 			public class CubeDimensionMembers : List<CubeDimensionMember>
 			{
 				public CubeDimensionMembers()
@@ -109,7 +109,7 @@ namespace LorlaTra.Models
 		/// </summary>
 		[Serializable]
 		[ComVisible(true)]
-		[DataContract]
+		[CollectionDataContract]
 		public class CubeDimensions : List<NewCube.CubeDimension>
 		{
 			public CubeDimensions()
@@ -136,7 +136,7 @@ namespace LorlaTra.Models
 		/// </summary>
 		[Serializable]
 		[ComVisible(true)]
-		[DataContract]
+		[CollectionDataContract]
 		public class CubeMeasures : List<CubeMeasure>
 		{
 			public CubeMeasures()
@@ -324,7 +324,7 @@ namespace LorlaTra.Models
 
 
 	[Serializable]
-	[DataContract]
+	[CollectionDataContract]
 	[ComVisible(true)]
 	public class Row : List<Field>
 	{
