@@ -309,7 +309,9 @@ namespace LorlaTra.Models
 	[ComVisible(true)]
 	public class Status
 	{
+		[DataMember]
 		public int Code { get; set; }
+		[DataMember]
 		public string Description { get; set; }
 	}
 	[Serializable]
