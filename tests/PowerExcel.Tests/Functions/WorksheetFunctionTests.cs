@@ -82,6 +82,8 @@ namespace PowerExcel.Tests.Functions
             PutArray("B3:E3", "=OLAQueryMember(A1,\"Sales\",\"Filter\",0,\"Measures\",G3)");
             PutArray("B4:E4", "=OLATableRange(A1,\"Sales\",\"Column\",0,\"Time\",H1:H2)");
             Put("A5", "=OLACalculation(A1,\"Measures\",G4)");
+            Put("G5", "[{\"dimensionname\":\"Region\",\"type\":\"NAMED\",\"name\":\"Main Regions\"}]");
+            PutArray("B5:E5", "=OLAQueryMember(A1,\"Sales\",\"Row\",0,\"Region\",G5)");
 
             host.Application.Calculate();
             Assert.Equal("Row|Region|Members|East", Shown("B1:E1"));
@@ -89,6 +91,7 @@ namespace PowerExcel.Tests.Functions
             Assert.Equal("Filter|Measures|Profit", Shown("B3:D3"));
             Assert.Equal("Column|Time|Range|$H$1:$H$2", Shown("B4:E4"));
             Assert.Equal("Calculation(Sales+Cost)", Shown("A5"));
+            Assert.Equal("Row|Region|", Shown("B5:D5"));
         }
 
         [Fact]

@@ -639,7 +639,7 @@ namespace LorlaTra.Models
 			get
 			{
 				List<string> names = new List<string>();
-				foreach (Member member in Members)
+				foreach (Member member in Members ?? new Members())
 				{
 					if (member != null)
 					{
