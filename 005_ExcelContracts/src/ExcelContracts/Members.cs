@@ -43,7 +43,7 @@ namespace LorlaTra.Models
 			{
 				if( !first )
 				{
-					if( includeBlank || !string.IsNullOrEmpty( m.Name ) )
+					if( includeBlank || ( m.Type != Member.MEMBERTYPE.BLANK && !string.IsNullOrEmpty( m.Name ) ) )
 					{
 						membersString += separator;
 					}

@@ -84,6 +84,8 @@ namespace PowerExcel.Tests.Functions
             Put("A5", "=OLACalculation(A1,\"Measures\",G4)");
             Put("G5", "[{\"dimensionname\":\"Region\",\"type\":\"NAMED\",\"name\":\"Main Regions\"}]");
             PutArray("B5:E5", "=OLAQueryMember(A1,\"Sales\",\"Row\",0,\"Region\",G5)");
+            Put("G6", "Sales, , Cost");
+            Put("A6", "=OLACalculation(A1,\"Measures\",G6)");
 
             host.Application.Calculate();
             Assert.Equal("Row|Region|Members|East", Shown("B1:E1"));
@@ -92,6 +94,7 @@ namespace PowerExcel.Tests.Functions
             Assert.Equal("Column|Time|Range|$H$1:$H$2", Shown("B4:E4"));
             Assert.Equal("Calculation(Sales+Cost)", Shown("A5"));
             Assert.Equal("Row|Region|", Shown("B5:D5"));
+            Assert.Equal("Calculation(Sales+Cost)", Shown("A6"));
         }
 
         [Fact]
