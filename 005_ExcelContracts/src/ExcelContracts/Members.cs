@@ -96,7 +96,7 @@ namespace LorlaTra.Models
 
 		public static Members ParseMemberString( string memberString, char seperator, Members members )
 		{
-			string[] strmembers = memberString.Split( ';' );
+			string[] strmembers = memberString.Split( seperator );
 
 			Members nmembers = new Members();
 			foreach( string mem in strmembers )
