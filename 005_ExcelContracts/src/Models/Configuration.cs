@@ -71,6 +71,7 @@ namespace LorlaTra.Models
 			{
 				// migrate old configs to new configs
 				try {
+					Directory.CreateDirectory( GetConfigFolder() );
 					File.Copy( GetOldConfigFile(), GetConfigFile() );
 					using( StreamReader reader = new System.IO.StreamReader( GetConfigFile() ) )
 					{

@@ -39,6 +39,8 @@ namespace PowerExcel.Tests.Libraries
                     "</Connections></UserConnection></UserConnections><CacheExpiry>12</CacheExpiry></Configuration>");
                 try
                 {
+                    // the first start for this user: the per-user data folder does not exist yet
+                    Directory.Delete(Path.Combine(home.Folder, ".local"), true);
                     var settings = new ConfigurationSettings();
 
                     Assert.Equal(12, settings.Configuration.CacheExpiry);
