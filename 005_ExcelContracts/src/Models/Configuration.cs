@@ -79,7 +79,7 @@ namespace LorlaTra.Models
 						var old = serializer.Deserialize( reader ) as OldConfiguration;
 
 						this.Configuration = new Configuration();
-						Configuration.Connections = old.UserConnections[0].Connections;
+						Configuration.Connections = old.UserConnections?.FirstOrDefault()?.Connections;
 						Configuration.Urls = old.Urls;
 						Configuration.CacheExpiry = old.CacheExpiry;
 						Configuration.DisableCaching = old.DisableCaching;
