@@ -41,6 +41,7 @@ namespace LorlaTra.Models
 
 		public Member( Member rhs ) 
 		{
+			ID = rhs.ID;
 			Name = rhs.Name;
 			Parent = rhs.Parent;
 			Type = rhs.Type;
