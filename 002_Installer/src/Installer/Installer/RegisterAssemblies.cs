@@ -46,6 +46,7 @@ namespace Installer
                 if (applicationKey != null)
                 {
                     applicationKey.SetValue("Path", sourcePath);
+                    applicationKey.Close();
 
                     LogInstallEvent("Successfully added path to PowerExcel Install directory.", EventLogEntryType.Information);
                 }
@@ -79,10 +80,19 @@ namespace Installer
                 //Because we install per user and not machine, we need to override the HKEY_CLASSES_ROOT Registry to point to the HKCU
                 var baseKey = Registry.CurrentUser.OpenSubKey(@"Software\Classes", true);
                 RegOverridePredefKey(HKEY_CLASSES_ROOT, baseKey.Handle.DangerousGetHandle());
+                baseKey.Close();
 
                 //now we can register the com object
                 RegistrationServices regAsm = new RegistrationServices();
-                regAsm.RegisterAssembly(powerExcelAssembly, AssemblyRegistrationFlags.SetCodeBase);
+                try
+                {
+                    regAsm.RegisterAssembly(powerExcelAssembly, AssemblyRegistrationFlags.SetCodeBase);
+                }
+                finally
+                {
+                    //then HKEY_CLASSES_ROOT maps to its own keys again
+                    RegOverridePredefKey(HKEY_CLASSES_ROOT, IntPtr.Zero);
+                }
 
                 LogInstallEvent("Successfully Registered the PowerExcel.dll for access from Excel.", EventLogEntryType.Information);
             }
@@ -130,6 +140,7 @@ namespace Installer
                     {
                         excelAddinsKey.SetValue(keyName, @"/A ""PowerExcel.ExcelFunctions""");
                     }
+                    excelAddinsKey.Close();
 
                     LogInstallEvent("Successfully added com add-in for the PowerExcel.dll. as " + keyName, System.Diagnostics.EventLogEntryType.Information);
                 }
