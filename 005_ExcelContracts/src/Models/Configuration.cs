@@ -71,6 +71,7 @@ namespace LorlaTra.Models
 			{
 				// migrate old configs to new configs
 				try {
+					Directory.CreateDirectory( GetConfigFolder() );
 					File.Copy( GetOldConfigFile(), GetConfigFile() );
 					using( StreamReader reader = new System.IO.StreamReader( GetConfigFile() ) )
 					{
@@ -78,7 +79,7 @@ namespace LorlaTra.Models
 						var old = serializer.Deserialize( reader ) as OldConfiguration;
 
 						this.Configuration = new Configuration();
-						Configuration.Connections = old.UserConnections[0].Connections;
+						Configuration.Connections = old.UserConnections?.FirstOrDefault()?.Connections;
 						Configuration.Urls = old.Urls;
 						Configuration.CacheExpiry = old.CacheExpiry;
 						Configuration.DisableCaching = old.DisableCaching;

@@ -96,7 +96,7 @@ namespace LorlaTra.Models
 			}
 			[Serializable]
 			[ComVisible(true)]
-			[DataContract]
+			[CollectionDataContract]
 			public class CubeDimensionMembers : List<CubeDimensionMember>
 			{
 				public CubeDimensionMembers()
@@ -109,7 +109,7 @@ namespace LorlaTra.Models
 		/// </summary>
 		[Serializable]
 		[ComVisible(true)]
-		[DataContract]
+		[CollectionDataContract]
 		public class CubeDimensions : List<NewCube.CubeDimension>
 		{
 			public CubeDimensions()
@@ -136,7 +136,7 @@ namespace LorlaTra.Models
 		/// </summary>
 		[Serializable]
 		[ComVisible(true)]
-		[DataContract]
+		[CollectionDataContract]
 		public class CubeMeasures : List<CubeMeasure>
 		{
 			public CubeMeasures()
@@ -309,7 +309,9 @@ namespace LorlaTra.Models
 	[ComVisible(true)]
 	public class Status
 	{
+		[DataMember]
 		public int Code { get; set; }
+		[DataMember]
 		public string Description { get; set; }
 	}
 	[Serializable]
@@ -324,7 +326,7 @@ namespace LorlaTra.Models
 
 
 	[Serializable]
-	[DataContract]
+	[CollectionDataContract]
 	[ComVisible(true)]
 	public class Row : List<Field>
 	{
@@ -637,7 +639,7 @@ namespace LorlaTra.Models
 			get
 			{
 				List<string> names = new List<string>();
-				foreach (Member member in Members)
+				foreach (Member member in Members ?? new Members())
 				{
 					if (member != null)
 					{
