@@ -390,6 +390,7 @@ namespace PowerExcel.Cache
             keys.Add("_cacheExpiry");
             keys.Add("_readWriteCellCacheDictionary");
             keys.Add("_tableCacheDictionary");
+            keys.Add("_tableFormattingDictionary");
             keys.Add("_tableAddressDictionary");
             keys.Add("_isCalculating");
 
