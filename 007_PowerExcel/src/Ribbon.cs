@@ -505,21 +505,22 @@ namespace PowerExcel {
                                 bool empty = false;
                                 foreach (Range col in row.Columns) {
                                     empty = (empty) ? empty : (col.Value2 != null);
-                                    if (idx < newCube.Dimensions.Count) {
-                                        if (newCube.Dimensions[idx].Type == LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.DATETIME) {
+                                    int dim = newCube.Dimensions.FindIndex(d => d.Name == headers[idx]);
+                                    if (dim >= 0) {
+                                        if (newCube.Dimensions[dim].Type == LorlaTra.Models.NewCube.CubeDimension.DIMENSIONTYPE.DATETIME) {
                                             try {
                                                 DateTime dateTime = ((dynamic)col.Value);
-                                                if (dateTime < newCube.Dimensions[idx].StartDate) {
-                                                    newCube.Dimensions[idx].StartDate = dateTime;
+                                                if (dateTime < newCube.Dimensions[dim].StartDate) {
+                                                    newCube.Dimensions[dim].StartDate = dateTime;
                                                 }
-                                                if (dateTime > newCube.Dimensions[idx].EndDate) {
-                                                    newCube.Dimensions[idx].EndDate = dateTime;
+                                                if (dateTime > newCube.Dimensions[dim].EndDate) {
+                                                    newCube.Dimensions[dim].EndDate = dateTime;
                                                 }
                                             } catch (Exception) {
                                             }
                                         } else {
                                             //Add the MEMBERS here...
-                                            newCube.Dimensions[idx].AddMember(col.Value2);
+                                            newCube.Dimensions[dim].AddMember(col.Value2);
                                         }
                                     }
                                     if (((dynamic)col.Value) is DateTime) {

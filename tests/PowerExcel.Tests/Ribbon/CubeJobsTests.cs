@@ -32,8 +32,9 @@ namespace PowerExcel.Tests.RibbonJobs
         [Fact]
         public void NewCubeCreatesTheSelectedTableOnTheServer()
         {
-            Fill("B3", new object[] { "Store", "Product", "Units" }, new object[] { "Oslo", "Apples", 10 },
-                new object[] { "Bergen", "Pears", 20 }, new object[] { "Oslo", "Pears", 30 }, new object[] { "Bergen", "Apples", 40 });
+            // the measure Units before the dimensions Store and Product
+            Fill("B3", new object[] { "Units", "Store", "Product" }, new object[] { 10, "Oslo", "Apples" },
+                new object[] { 20, "Bergen", "Pears" }, new object[] { 30, "Oslo", "Pears" }, new object[] { 40, "Bergen", "Apples" });
             sheet.Range["B3:D7"].Select();
             string name = Path.GetFileNameWithoutExtension(host.Application.ActiveWorkbook.Name);
             using (var ui = new UiDriver())
@@ -47,6 +48,7 @@ namespace PowerExcel.Tests.RibbonJobs
             ITorvevexServices services = host.AddIn.GetOlationServiceURL(server.Url);
             Assert.Contains(name, services.GetCubes("Demo").Select(c => c.Name));
             Assert.Equal(new[] { "Oslo", "Bergen" }, services.GetMembers("Demo", "Store").Select(m => m.Name));
+            Assert.Equal(new[] { "Apples", "Pears" }, services.GetMembers("Demo", "Product").Select(m => m.Name));
         }
 
         [Fact]
