@@ -311,8 +311,16 @@ namespace PowerExcel.Tests.Slices
                 })));
                 ui.When<Dialogs.Dimension.DimensionPicker>(f => { Find<ListBox>(f, "dimensionListBox").SelectedItem = "Region"; UiDriver.Press(Find<Button>(f, "okButton")); });
                 ui.When<Dialogs.MemberDlgs.MemberPicker>(f => { Pick(Find<ListView>(f, "memberListView"), "South"); ((ToolStripButton)ToolItem(f, "okButton")).PerformClick(); });
+                string found = null;
                 ui.When<Dialogs.Slice.CustomCalculationForm>(f =>
                 {
+                    // Find on the Subsets tab: the search button selects the subset whose name holds the text
+                    Find<TabControl>(f, "MemberTabControl").SelectedTab = Find<TabPage>(f, "SubsetsTab");
+                    ((ToolStripTextBox)ToolItem(f, "searchSubsetTextbox")).Text = "Main";
+                    ((ToolStripButton)ToolItem(f, "searchSubsetButton")).PerformClick();
+                    ListView subsets = Find<ListView>(f, "subsetListView");
+                    found = string.Join(",", subsets.SelectedIndices.Cast<int>().Select(i => subsets.Items[i].Text));
+                    Find<TabControl>(f, "MemberTabControl").SelectedTab = Find<TabPage>(f, "MembersTab");
                     Pick(Find<ListView>(f, "memberListView"), "North", "South");
                     ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
                     ((ToolStripButton)ToolItem(f, "SaveButton")).PerformClick();
@@ -327,6 +335,7 @@ namespace PowerExcel.Tests.Slices
                 foreach (string cell in new[] { "A1", "A2", "A3", "A4", "A5", "B6" })
                     Assert.True(host.Application.DoubleClick(sheet.Range[cell]));
                 Assert.Equal(new[] { "Select Cube: No cube has been selected." }, ui.Messages);
+                Assert.Equal("Main Regions", found);
             }
             Assert.Equal("=OLACube(\"Demo\",\"Sales\")", sheet.Range["A1"].Formula);
             Assert.Equal("=OLACubeDimension(\"Demo\",\"Sales\",\"Region\")", sheet.Range["A2"].Formula);

@@ -561,7 +561,6 @@ namespace PowerExcel.Dialogs.Slice
             this.toolStrip3.Size = new System.Drawing.Size(379, 25);
             this.toolStrip3.TabIndex = 1;
             this.toolStrip3.Text = "toolStrip3";
-            this.toolStrip3.Click += new System.EventHandler(this.OnSearchSubsetClick);
             // 
             // toolStripLabel2
             // 
@@ -584,6 +583,7 @@ namespace PowerExcel.Dialogs.Slice
             this.searchSubsetButton.Name = "searchSubsetButton";
             this.searchSubsetButton.Size = new System.Drawing.Size(23, 22);
             this.searchSubsetButton.Text = "Search";
+            this.searchSubsetButton.Click += new System.EventHandler(this.OnSearchSubsetClick);
             // 
             // CalculationEditor
             // 
