@@ -98,6 +98,9 @@ namespace PowerExcel.Tests.Slices
                 Drag(sidebar.filters_Listview, 0, sidebar.rows_Listview);
                 Assert.Equal("Measures:Sales", Layout(sidebar.filters_Listview));
                 Assert.Equal("Region:Main Regions", Layout(sidebar.rows_Listview));
+                Drag(sidebar.filters_Listview, 0, sidebar.columns_Listview);   // Measures has no default subset: its default member
+                Assert.Equal("Time:2017;Measures:Sales", Layout(sidebar.columns_Listview));
+                Drag(sidebar.columns_Listview, 1, sidebar.filters_Listview);
 
                 // double-click a dimension: its members are picked in MemberSelectionForm (OK with none is refused)
                 ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>

@@ -444,6 +444,9 @@ namespace PowerExcel.Dialogs.Sidebar {
                 if(dim != null) {
                     if((string)sourceListView.Tag == "filters" && (string)destListView.Tag != "filters") {
                         Subset subset = getDimensionSubset(cube, dim.Name, dim.DefaultSubset);
+                        if (subset == null) {
+                            return DefaultMemberEdge(dim, source.Type);
+                        }
                         Subsets subsets = new Subsets();
                         subsets.Add(subset);
                         return new EdgeDimension(source.Name, source.Type, source.Index, subsets);
