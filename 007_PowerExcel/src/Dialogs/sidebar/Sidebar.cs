@@ -425,7 +425,7 @@ namespace PowerExcel.Dialogs.Sidebar {
                 }
                 ListViewItem itemUnderMouse = info.Item;
                 Rectangle bounds = itemUnderMouse.GetBounds(ItemBoundsPortion.Entire);
-                if (e.Y < bounds.Top + (bounds.Height / 2)) {
+                if (customListView.PointToClient(new Point(e.X, e.Y)).Y < bounds.Top + (bounds.Height / 2)) {
                     customListView.LineBefore = itemUnderMouse.Index;
                     customListView.LineAfter = -1;
                 } else {
