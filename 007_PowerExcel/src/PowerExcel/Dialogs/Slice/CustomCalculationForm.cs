@@ -313,7 +313,7 @@ namespace PowerExcel.Dialogs.Slice
                 else if (e.Source == PasteDragDropSource.Drop)
                 {
                     Subsets subsets = (Subsets)e.DataObject.GetData(typeof(Subsets));
-                    InsertSelectedSubsets(getSelectedMembersFromActiveTab());
+                    InsertSelectedSubsets(subsets);
                 }
             }
         }
