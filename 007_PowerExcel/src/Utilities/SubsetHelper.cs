@@ -109,25 +109,29 @@ namespace PowerExcel.Utilities
         }
         public void AddExpressionSubset(Subset.SUBSETTYPE type)
         {
-            CustomSubsetForm customSubset = new CustomSubsetForm(type == Subset.SUBSETTYPE.REGEX, _edgeDimension.Name);
-            if (customSubset.ShowDialog() == DialogResult.OK)
+            using (CustomSubsetForm customSubset = new CustomSubsetForm(type == Subset.SUBSETTYPE.REGEX, _edgeDimension.Name))
             {
-                ConfigurationSettings config = new ConfigurationSettings();
-                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, type, customSubset.ExpressionValue, Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
-                config.SaveConfigurationSettings();
-                initializeSubsets();
+                if (customSubset.ShowDialog() == DialogResult.OK)
+                {
+                    ConfigurationSettings config = new ConfigurationSettings();
+                    config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, type, customSubset.ExpressionValue, Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
+                    config.SaveConfigurationSettings();
+                    initializeSubsets();
+                }
             }
         }
 
         public void AddMdxSubset()
         {
-            CustomMDXSubsetForm customMdxSubset = new CustomMDXSubsetForm(_edgeDimension.Name);
-            if (customMdxSubset.ShowDialog() == DialogResult.OK)
+            using (CustomMDXSubsetForm customMdxSubset = new CustomMDXSubsetForm(_edgeDimension.Name))
             {
-                ConfigurationSettings config = new ConfigurationSettings();
-                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, Subset.SUBSETTYPE.MDXFUNCTION, string.Empty, customMdxSubset.Function, customMdxSubset.FunctionMember));
-                config.SaveConfigurationSettings();
-                initializeSubsets();
+                if (customMdxSubset.ShowDialog() == DialogResult.OK)
+                {
+                    ConfigurationSettings config = new ConfigurationSettings();
+                    config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, Subset.SUBSETTYPE.MDXFUNCTION, string.Empty, customMdxSubset.Function, customMdxSubset.FunctionMember));
+                    config.SaveConfigurationSettings();
+                    initializeSubsets();
+                }
             }
         }
     }
