@@ -326,10 +326,11 @@ namespace PowerExcel {
 
         private void OnEditHierarchy(object sender, RibbonControlEventArgs e) {
             try {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\PowerExcel");
-                if (key != null) {
-                    string path = (string)key.GetValue("Path");
-                    Process.Start(Path.Combine(path, DIMEDITOR_EXE.TrimStart('\\')));
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\PowerExcel")) {
+                    if (key != null) {
+                        string path = (string)key.GetValue("Path");
+                        Process.Start(Path.Combine(path, DIMEDITOR_EXE.TrimStart('\\')));
+                    }
                 }
             } catch (Exception exc) {
                 MessageBox.Show("Could not launch the Olation Dimension Editor. You must install the Dimension Editor application to use this feature.  Contact Brightfield Systems for more information.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -337,8 +338,9 @@ namespace PowerExcel {
         }
 
         private void OnAbout(object sender, RibbonControlEventArgs e) {
-            Dialogs.Other.About ab = new Dialogs.Other.About();
-            ab.ShowDialog();
+            using (Dialogs.Other.About ab = new Dialogs.Other.About()) {
+                ab.ShowDialog();
+            }
         }
 
         
@@ -349,9 +351,10 @@ namespace PowerExcel {
             if (connections.Count == 1) {
                 connection = connections[0];
             } else {
-                Dialogs.Connection.InsertConnectionForm icf = new Dialogs.Connection.InsertConnectionForm(connections);
-                if (icf.ShowDialog() == DialogResult.OK) {
-                    connection = icf.SelectedConnection;
+                using (Dialogs.Connection.InsertConnectionForm icf = new Dialogs.Connection.InsertConnectionForm(connections)) {
+                    if (icf.ShowDialog() == DialogResult.OK) {
+                        connection = icf.SelectedConnection;
+                    }
                 }
             }
             if (connection != null) {
@@ -405,12 +408,17 @@ namespace PowerExcel {
                                 string arguments = " /install " + AD.UpdateLocation.AbsoluteUri;
                                 const string MSBEEXE = @"C:\Program Files\Common Files\microsoft shared\VSTO\10.0\VSTOINSTALLER.exe";
                                 Cursor.Current = Cursors.WaitCursor;
-                                Process proc = new Process { StartInfo = { Arguments = arguments, FileName = MSBEEXE } };
-                                proc.Start();
-                                //Note: This only works if we do not exit this process any sooner.... Wait for the exit to finish the thread and save.... ;-)
-                                proc.WaitForExit();
-                                Cursor.Current = Cursors.Default;
-                                MessageBox.Show("PowerExcel has been upgraded to version " + availableVer + ". Please restart Excel to take advantage of your new features.", "PowerExcel Update");
+                                using (Process proc = new Process { StartInfo = { Arguments = arguments, FileName = MSBEEXE } }) {
+                                    proc.Start();
+                                    //Note: This only works if we do not exit this process any sooner.... Wait for the exit to finish the thread and save.... ;-)
+                                    proc.WaitForExit();
+                                    Cursor.Current = Cursors.Default;
+                                    if (proc.ExitCode != 0) {
+                                        MessageBox.Show("PowerExcel was not upgraded: the installer exited with code " + proc.ExitCode + ".", "PowerExcel Update");
+                                    } else {
+                                        MessageBox.Show("PowerExcel has been upgraded to version " + availableVer + ". Please restart Excel to take advantage of your new features.", "PowerExcel Update");
+                                    }
+                                }
                             } catch (DeploymentDownloadException dde) {
                                 MessageBox.Show("Cannot install the latest version of the application. \n\nPlease check your network connection, or try again later. Error: " + dde);
                             } catch (Exception ex) {
@@ -544,9 +552,10 @@ namespace PowerExcel {
                     return;
                 }
                 
-                PowerExcel.Dialogs.Cube.NewCubeForm dlg = new PowerExcel.Dialogs.Cube.NewCubeForm(newCube);
-                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                    Globals.ThisAddIn.CreateNewCube(dlg.Connection, newCube);
+                using (PowerExcel.Dialogs.Cube.NewCubeForm dlg = new PowerExcel.Dialogs.Cube.NewCubeForm(newCube)) {
+                    if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                        Globals.ThisAddIn.CreateNewCube(dlg.Connection, newCube);
+                    }
                 }
             }
         }
