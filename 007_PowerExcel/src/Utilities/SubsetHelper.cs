@@ -67,9 +67,9 @@ namespace PowerExcel.Utilities
         }
         public int SearchVirtualItem(string pattern, int startIndex)
         {
-            int searchResult = _subsets.FindIndex(startIndex, x => x.Name.ToLower().Contains(pattern));
+            int searchResult = _subsets.FindIndex(startIndex, x => x.ToDisplayName(false, false).ToLower().Contains(pattern));
             if (searchResult == -1)
-                searchResult = _subsets.FindIndex(x => x.Name.ToLower().Contains(pattern));
+                searchResult = _subsets.FindIndex(x => x.ToDisplayName(false, false).ToLower().Contains(pattern));
             return searchResult;
         }
         public Subsets SelectedSubsets()

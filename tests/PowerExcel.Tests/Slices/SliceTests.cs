@@ -304,6 +304,9 @@ namespace PowerExcel.Tests.Slices
             sheet.Range["A4"].Formula = "=OLACalculation(\"Demo\",\"Region\",\"North\")";
             sheet.Range["A5"].Formula = "=OLADimension(\"Demo\",\"Time\")";
             sheet.Range["B6:E6"].FormulaArray = "=OLATableMember(\"Demo\",\"Sales\",\"Filter\",0,\"Region\",\"North\")";
+            var settings = new ConfigurationSettings();   // a custom subset of Region, as the member dialog saves it
+            settings.Configuration.Subsets.Add(new CustomSubset("Region", Subset.SUBSETTYPE.WILDCARD, "N*", Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
+            settings.SaveConfigurationSettings();
             using (var ui = new UiDriver())
             {
                 ui.When<Dialogs.Cube.CubePicker>(f => f.BeginInvoke((Action)(() =>
@@ -317,12 +320,15 @@ namespace PowerExcel.Tests.Slices
                 string found = null;
                 ui.When<Dialogs.Slice.CustomCalculationForm>(f =>
                 {
-                    // Find on the Subsets tab: the search button selects the subset whose name holds the text
+                    // Find on the Subsets tab: the search button selects the next subset whose name holds the text
                     Find<TabControl>(f, "MemberTabControl").SelectedTab = Find<TabPage>(f, "SubsetsTab");
-                    ((ToolStripTextBox)ToolItem(f, "searchSubsetTextbox")).Text = "Main";
-                    ((ToolStripButton)ToolItem(f, "searchSubsetButton")).PerformClick();
                     ListView subsets = Find<ListView>(f, "subsetListView");
-                    found = string.Join(",", subsets.SelectedIndices.Cast<int>().Select(i => subsets.Items[i].Text));
+                    foreach (string text in new[] { "Main", "Wildcard" })
+                    {
+                        ((ToolStripTextBox)ToolItem(f, "searchSubsetTextbox")).Text = text;
+                        ((ToolStripButton)ToolItem(f, "searchSubsetButton")).PerformClick();
+                        found += string.Join(",", subsets.SelectedIndices.Cast<int>().Select(i => subsets.Items[i].Text)) + ";";
+                    }
                     Find<TabControl>(f, "MemberTabControl").SelectedTab = Find<TabPage>(f, "MembersTab");
                     Pick(Find<ListView>(f, "memberListView"), "North", "South");
                     ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
@@ -338,7 +344,7 @@ namespace PowerExcel.Tests.Slices
                 foreach (string cell in new[] { "A1", "A2", "A3", "A4", "A5", "B6" })
                     Assert.True(host.Application.DoubleClick(sheet.Range[cell]));
                 Assert.Equal(new[] { "Select Cube: No cube has been selected." }, ui.Messages);
-                Assert.Equal("Main Regions", found);
+                Assert.Equal("Main Regions;Wildcard(N*);", found);
             }
             Assert.Equal("=OLACube(\"Demo\",\"Sales\")", sheet.Range["A1"].Formula);
             Assert.Equal("=OLACubeDimension(\"Demo\",\"Sales\",\"Region\")", sheet.Range["A2"].Formula);
