@@ -98,6 +98,9 @@ namespace PowerExcel.Tests.Slices
                 Drag(sidebar.filters_Listview, 0, sidebar.rows_Listview);
                 Assert.Equal("Measures:Sales", Layout(sidebar.filters_Listview));
                 Assert.Equal("Region:Main Regions", Layout(sidebar.rows_Listview));
+                Drag(sidebar.filters_Listview, 0, sidebar.columns_Listview);   // Measures has no default subset: its default member
+                Assert.Equal("Time:2017;Measures:Sales", Layout(sidebar.columns_Listview));
+                Drag(sidebar.columns_Listview, 1, sidebar.filters_Listview);
 
                 // double-click a dimension: its members are picked in MemberSelectionForm (OK with none is refused)
                 ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
@@ -301,6 +304,9 @@ namespace PowerExcel.Tests.Slices
             sheet.Range["A4"].Formula = "=OLACalculation(\"Demo\",\"Region\",\"North\")";
             sheet.Range["A5"].Formula = "=OLADimension(\"Demo\",\"Time\")";
             sheet.Range["B6:E6"].FormulaArray = "=OLATableMember(\"Demo\",\"Sales\",\"Filter\",0,\"Region\",\"North\")";
+            var settings = new ConfigurationSettings();   // a custom subset of Region, as the member dialog saves it
+            settings.Configuration.Subsets.Add(new CustomSubset("Region", Subset.SUBSETTYPE.WILDCARD, "N*", Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
+            settings.SaveConfigurationSettings();
             using (var ui = new UiDriver())
             {
                 ui.When<Dialogs.Cube.CubePicker>(f => f.BeginInvoke((Action)(() =>
@@ -311,8 +317,19 @@ namespace PowerExcel.Tests.Slices
                 })));
                 ui.When<Dialogs.Dimension.DimensionPicker>(f => { Find<ListBox>(f, "dimensionListBox").SelectedItem = "Region"; UiDriver.Press(Find<Button>(f, "okButton")); });
                 ui.When<Dialogs.MemberDlgs.MemberPicker>(f => { Pick(Find<ListView>(f, "memberListView"), "South"); ((ToolStripButton)ToolItem(f, "okButton")).PerformClick(); });
+                string found = null;
                 ui.When<Dialogs.Slice.CustomCalculationForm>(f =>
                 {
+                    // Find on the Subsets tab: the search button selects the next subset whose name holds the text
+                    Find<TabControl>(f, "MemberTabControl").SelectedTab = Find<TabPage>(f, "SubsetsTab");
+                    ListView subsets = Find<ListView>(f, "subsetListView");
+                    foreach (string text in new[] { "Main", "Wildcard" })
+                    {
+                        ((ToolStripTextBox)ToolItem(f, "searchSubsetTextbox")).Text = text;
+                        ((ToolStripButton)ToolItem(f, "searchSubsetButton")).PerformClick();
+                        found += string.Join(",", subsets.SelectedIndices.Cast<int>().Select(i => subsets.Items[i].Text)) + ";";
+                    }
+                    Find<TabControl>(f, "MemberTabControl").SelectedTab = Find<TabPage>(f, "MembersTab");
                     Pick(Find<ListView>(f, "memberListView"), "North", "South");
                     ((ToolStripButton)ToolItem(f, "clearCopyButton")).PerformClick();
                     ((ToolStripButton)ToolItem(f, "SaveButton")).PerformClick();
@@ -327,6 +344,7 @@ namespace PowerExcel.Tests.Slices
                 foreach (string cell in new[] { "A1", "A2", "A3", "A4", "A5", "B6" })
                     Assert.True(host.Application.DoubleClick(sheet.Range[cell]));
                 Assert.Equal(new[] { "Select Cube: No cube has been selected." }, ui.Messages);
+                Assert.Equal("Main Regions;Wildcard(N*);", found);
             }
             Assert.Equal("=OLACube(\"Demo\",\"Sales\")", sheet.Range["A1"].Formula);
             Assert.Equal("=OLACubeDimension(\"Demo\",\"Sales\",\"Region\")", sheet.Range["A2"].Formula);

@@ -425,7 +425,7 @@ namespace PowerExcel.Dialogs.Sidebar {
                 }
                 ListViewItem itemUnderMouse = info.Item;
                 Rectangle bounds = itemUnderMouse.GetBounds(ItemBoundsPortion.Entire);
-                if (e.Y < bounds.Top + (bounds.Height / 2)) {
+                if (customListView.PointToClient(new Point(e.X, e.Y)).Y < bounds.Top + (bounds.Height / 2)) {
                     customListView.LineBefore = itemUnderMouse.Index;
                     customListView.LineAfter = -1;
                 } else {
@@ -444,6 +444,9 @@ namespace PowerExcel.Dialogs.Sidebar {
                 if(dim != null) {
                     if((string)sourceListView.Tag == "filters" && (string)destListView.Tag != "filters") {
                         Subset subset = getDimensionSubset(cube, dim.Name, dim.DefaultSubset);
+                        if (subset == null) {
+                            return DefaultMemberEdge(dim, source.Type);
+                        }
                         Subsets subsets = new Subsets();
                         subsets.Add(subset);
                         return new EdgeDimension(source.Name, source.Type, source.Index, subsets);
