@@ -326,11 +326,11 @@ namespace PowerExcel {
 
         private void OnEditHierarchy(object sender, RibbonControlEventArgs e) {
             try {
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\PowerExcel")) {
-                    if (key != null) {
-                        string path = (string)key.GetValue("Path");
-                        Process.Start(Path.Combine(path, DIMEDITOR_EXE.TrimStart('\\')));
-                    }
+                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\PowerExcel");
+                if (key != null) {
+                    string path = (string)key.GetValue("Path");
+                    key.Close();
+                    Process.Start(Path.Combine(path, DIMEDITOR_EXE.TrimStart('\\')));
                 }
             } catch (Exception exc) {
                 MessageBox.Show("Could not launch the Olation Dimension Editor. You must install the Dimension Editor application to use this feature.  Contact Brightfield Systems for more information.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -338,9 +338,9 @@ namespace PowerExcel {
         }
 
         private void OnAbout(object sender, RibbonControlEventArgs e) {
-            using (Dialogs.Other.About ab = new Dialogs.Other.About()) {
-                ab.ShowDialog();
-            }
+            Dialogs.Other.About ab = new Dialogs.Other.About();
+            ab.ShowDialog();
+            ab.Dispose();
         }
 
         
@@ -351,11 +351,11 @@ namespace PowerExcel {
             if (connections.Count == 1) {
                 connection = connections[0];
             } else {
-                using (Dialogs.Connection.InsertConnectionForm icf = new Dialogs.Connection.InsertConnectionForm(connections)) {
-                    if (icf.ShowDialog() == DialogResult.OK) {
-                        connection = icf.SelectedConnection;
-                    }
+                Dialogs.Connection.InsertConnectionForm icf = new Dialogs.Connection.InsertConnectionForm(connections);
+                if (icf.ShowDialog() == DialogResult.OK) {
+                    connection = icf.SelectedConnection;
                 }
+                icf.Dispose();
             }
             if (connection != null) {
                 ITorvevexServices os = Globals.ThisAddIn.GetOlationServiceURL(connection.Url);
@@ -408,16 +408,17 @@ namespace PowerExcel {
                                 string arguments = " /install " + AD.UpdateLocation.AbsoluteUri;
                                 const string MSBEEXE = @"C:\Program Files\Common Files\microsoft shared\VSTO\10.0\VSTOINSTALLER.exe";
                                 Cursor.Current = Cursors.WaitCursor;
-                                using (Process proc = new Process { StartInfo = { Arguments = arguments, FileName = MSBEEXE } }) {
-                                    proc.Start();
-                                    //Note: This only works if we do not exit this process any sooner.... Wait for the exit to finish the thread and save.... ;-)
-                                    proc.WaitForExit();
-                                    Cursor.Current = Cursors.Default;
-                                    if (proc.ExitCode != 0) {
-                                        MessageBox.Show("PowerExcel was not upgraded: the installer exited with code " + proc.ExitCode + ".", "PowerExcel Update");
-                                    } else {
-                                        MessageBox.Show("PowerExcel has been upgraded to version " + availableVer + ". Please restart Excel to take advantage of your new features.", "PowerExcel Update");
-                                    }
+                                Process proc = new Process { StartInfo = { Arguments = arguments, FileName = MSBEEXE } };
+                                proc.Start();
+                                //Note: This only works if we do not exit this process any sooner.... Wait for the exit to finish the thread and save.... ;-)
+                                proc.WaitForExit();
+                                int exitCode = proc.ExitCode;
+                                proc.Dispose();
+                                Cursor.Current = Cursors.Default;
+                                if (exitCode != 0) {
+                                    MessageBox.Show("PowerExcel was not upgraded: the installer exited with code " + exitCode + ".", "PowerExcel Update");
+                                } else {
+                                    MessageBox.Show("PowerExcel has been upgraded to version " + availableVer + ". Please restart Excel to take advantage of your new features.", "PowerExcel Update");
                                 }
                             } catch (DeploymentDownloadException dde) {
                                 MessageBox.Show("Cannot install the latest version of the application. \n\nPlease check your network connection, or try again later. Error: " + dde);
@@ -552,11 +553,11 @@ namespace PowerExcel {
                     return;
                 }
                 
-                using (PowerExcel.Dialogs.Cube.NewCubeForm dlg = new PowerExcel.Dialogs.Cube.NewCubeForm(newCube)) {
-                    if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                        Globals.ThisAddIn.CreateNewCube(dlg.Connection, newCube);
-                    }
+                PowerExcel.Dialogs.Cube.NewCubeForm dlg = new PowerExcel.Dialogs.Cube.NewCubeForm(newCube);
+                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                    Globals.ThisAddIn.CreateNewCube(dlg.Connection, newCube);
                 }
+                dlg.Dispose();
             }
         }
 

@@ -109,30 +109,28 @@ namespace PowerExcel.Utilities
         }
         public void AddExpressionSubset(Subset.SUBSETTYPE type)
         {
-            using (CustomSubsetForm customSubset = new CustomSubsetForm(type == Subset.SUBSETTYPE.REGEX, _edgeDimension.Name))
+            CustomSubsetForm customSubset = new CustomSubsetForm(type == Subset.SUBSETTYPE.REGEX, _edgeDimension.Name);
+            if (customSubset.ShowDialog() == DialogResult.OK)
             {
-                if (customSubset.ShowDialog() == DialogResult.OK)
-                {
-                    ConfigurationSettings config = new ConfigurationSettings();
-                    config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, type, customSubset.ExpressionValue, Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
-                    config.SaveConfigurationSettings();
-                    initializeSubsets();
-                }
+                ConfigurationSettings config = new ConfigurationSettings();
+                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, type, customSubset.ExpressionValue, Subset.MDXFUNCTION.NOFUNCTION, string.Empty));
+                config.SaveConfigurationSettings();
+                initializeSubsets();
             }
+            customSubset.Dispose();
         }
 
         public void AddMdxSubset()
         {
-            using (CustomMDXSubsetForm customMdxSubset = new CustomMDXSubsetForm(_edgeDimension.Name))
+            CustomMDXSubsetForm customMdxSubset = new CustomMDXSubsetForm(_edgeDimension.Name);
+            if (customMdxSubset.ShowDialog() == DialogResult.OK)
             {
-                if (customMdxSubset.ShowDialog() == DialogResult.OK)
-                {
-                    ConfigurationSettings config = new ConfigurationSettings();
-                    config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, Subset.SUBSETTYPE.MDXFUNCTION, string.Empty, customMdxSubset.Function, customMdxSubset.FunctionMember));
-                    config.SaveConfigurationSettings();
-                    initializeSubsets();
-                }
+                ConfigurationSettings config = new ConfigurationSettings();
+                config.Configuration.Subsets.Add(new CustomSubset(_edgeDimension.Name, Subset.SUBSETTYPE.MDXFUNCTION, string.Empty, customMdxSubset.Function, customMdxSubset.FunctionMember));
+                config.SaveConfigurationSettings();
+                initializeSubsets();
             }
+            customMdxSubset.Dispose();
         }
     }
 }
