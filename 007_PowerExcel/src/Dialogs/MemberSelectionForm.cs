@@ -207,7 +207,10 @@ namespace PowerExcel.Dialogs
 				{
 					targetIndex = (targetPoint.Y > itemAtEndOfList.Bounds.Top + (itemAtEndOfList.Bounds.Height / 2)) ? itemAtEndOfList.Index + 1 : itemAtEndOfList.Index;
 				}
+				int itemCount = selectedMemberListView.Items.Count;
 				insertSelectedItems(subsets, targetIndex);
+				if (selectedMemberListView.Items.Count == itemCount)
+					e.Effect = DragDropEffects.None; // nothing was inserted: the dragged entries stay where they were
 			}
 		}
 
@@ -219,10 +222,11 @@ namespace PowerExcel.Dialogs
 		private void OnSelectedMemberListViewItemDrag(object sender, ItemDragEventArgs e)
 		{
 			// Set the drag-and-drop effect to move.
-			selectedMemberListView.DoDragDrop(this.getSelectedMemberSet(), DragDropEffects.Move);
-
-			// Delete the selected rows.
-			deleteSelectedIndices(selectedMemberListView);
+			if (selectedMemberListView.DoDragDrop(this.getSelectedMemberSet(), DragDropEffects.Move) == DragDropEffects.Move)
+			{
+				// Delete the selected rows.
+				deleteSelectedIndices(selectedMemberListView);
+			}
 		}
 
 		private void OnSelectedMemberListViewDragLeave(object sender, EventArgs e)

@@ -243,6 +243,46 @@ namespace PowerExcel.Tests.Slices
             Assert.Equal("Region:South", string.Join(";", saved.Pages.Dimensions.Select(d => d.Name + ":" + d.ToDisplayName(false, false))));
         }
 
+        /// <summary>Drags the selected entries of a list with the mouse (the list's ItemDrag starts the drag) and cancels the drag with Escape.</summary>
+        static void DragSelectedAndCancel(ListView list)
+        {
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", flags, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            post.Invoke(null, new object[] { list.Handle, Enum.ToObject(msg, 0x100), (IntPtr)0x1B, IntPtr.Zero });  // WM_KEYDOWN Escape, read by the drag's loop
+            typeof(ListView).GetMethod("OnItemDrag", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { new ItemDragEventArgs(MouseButtons.Left, list.SelectedItems[0]) });
+        }
+
+        [Fact]
+        public void AFiltersMemberDroppedOnItsListAndRefusedOrDraggedAndCancelledStaysSelected()
+        {
+            BuildReadWrite();
+            DragDropEffects reported = DragDropEffects.All;
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    ListView selected = Find<ListView>(f, "selectedMemberListView");
+                    selected.Items[0].Selected = true;
+                    // North dropped on its own list (raised on it, as Drag does: Mono's X11 drop may reach the list only after the
+                    // drag has returned): a filter holds one member, so the drop is refused, and reports so to the drag
+                    var north = new Subsets { new Subset("Region", new Members { (Member)selected.Items[0].Tag }) };
+                    System.Drawing.Point on = selected.PointToScreen(new System.Drawing.Point(4, 4));
+                    var drop = new DragEventArgs(new DataObject(north), 0, on.X, on.Y, DragDropEffects.Move, DragDropEffects.Move);
+                    typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(selected, new object[] { drop });
+                    reported = drop.Effect;
+                    DragSelectedAndCancel(selected);
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                    if (f.DialogResult == DialogResult.None)  // North was lost: OK is refused
+                        ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["F4"]));
+                Assert.Equal(new[] { "Select Members: Multiple members are not allowed on filters. If you want to aggregate values use a Calculation." }, ui.Messages);
+            }
+            Assert.Equal(DragDropEffects.None, reported);
+            Assert.EndsWith(",\"North\")", (string)sheet.Range["F4"].Formula);
+        }
+
         /// <summary>Clicks a cell in the host window's grid (twice: double-clicks it) with the mouse messages that a user's clicks send.</summary>
         void ClickInWindow(HostWindow window, string cell, bool twice = false)
         {
