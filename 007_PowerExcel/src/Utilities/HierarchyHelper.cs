@@ -115,7 +115,6 @@ namespace PowerExcel.Utilities
                 {
                     return nextNode;
                 }
-                nextNode = nextNode.NextNode;
                 if (nextNode != null)
                 {
                     TreeNode foundNode = FindMatchingChildNode(nextNode, searchText);
@@ -124,19 +123,25 @@ namespace PowerExcel.Utilities
                         return foundNode;
                     }
                 }
+                nextNode = nextNode.NextNode;
             }
 
             TreeNode parentNode = currentNode.Parent;
+            while (parentNode != null && parentNode.NextNode == null)
+            {
+                parentNode = parentNode.Parent;
+            }
             if (parentNode != null)
             {
                 TreeNode parentNextNode = parentNode.NextNode;
                 if (parentNextNode != null)
                 {
-                    TreeNode parentMatchingNode = FindNextMatchingNode(parentNextNode, searchText);
+                    TreeNode parentMatchingNode = parentNextNode.Text.ToLower().Contains(searchText) ? parentNextNode : FindNextMatchingNode(parentNextNode, searchText);
                     if (parentMatchingNode != null)
                     {
                         return parentMatchingNode;
                     }
+                    return null; // the search on from the parent's next sibling has asked the user already
                 }
             }
 
@@ -152,7 +157,7 @@ namespace PowerExcel.Utilities
         {
             if (!string.IsNullOrEmpty(searchKeyword))
             {
-                TreeNode matchingNode = FindNextMatchingNode(_hierarchyTreeView.SelectedNode, searchKeyword);
+                TreeNode matchingNode = FindNextMatchingNode(_hierarchyTreeView.SelectedNode, searchKeyword.ToLower());
                 if (matchingNode != null)
                 {
                     _hierarchyTreeView.SelectedNode = matchingNode;

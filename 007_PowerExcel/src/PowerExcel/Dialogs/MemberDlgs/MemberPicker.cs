@@ -306,23 +306,26 @@ namespace PowerExcel.Dialogs.MemberDlgs
             {
                 if (currentElement.Text.ToLower().Contains(searchText))
                     return currentElement;
-                currentElement = currentElement.NextNode;
                 if (currentElement != null)
                 {
                     var childNodeMatch2 = FindMatchingChildNode(currentElement, searchText);
                     if (childNodeMatch2 != null)
                         return childNodeMatch2;
                 }
+                currentElement = currentElement.NextNode;
             }
             var parent = currentNode.Parent;
+            while (parent != null && parent.NextNode == null)
+                parent = parent.Parent;
             if (parent != null)
             {
                 var siblingNode = parent.NextNode;
                 if (siblingNode != null)
                 {
-                    var nextNodeMatch = FindNextMatchingNode(siblingNode, searchText);
+                    var nextNodeMatch = siblingNode.Text.ToLower().Contains(searchText) ? siblingNode : FindNextMatchingNode(siblingNode, searchText);
                     if (nextNodeMatch != null)
                         return nextNodeMatch;
+                    return null; // the search on from the parent's next sibling has asked the user already
                 }
             }
             if (MessageBox.Show("Could not find a matching member.  Would you like to search from the beginning?", "Find Member", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
