@@ -13,7 +13,7 @@ namespace PowerExcel.Utilities
         private string _cube;
         private EdgeDimension _edgeDimension;
         private ListView _listview;
-        private Members _allMembers, _filteredMembers;
+        private Members _allMembers = new Members(), _filteredMembers = new Members();
         public MemberListHelper(ListView listview, Connection connection, string cube, EdgeDimension edge)
         {
             _listview = listview;

@@ -283,6 +283,114 @@ namespace PowerExcel.Tests.Slices
             Assert.EndsWith(",\"North\")", (string)sheet.Range["F4"].Formula);
         }
 
+        /// <summary>Region's hierarchy grown on the server (by bob): Southwest under South, Southeast under East, and a second
+        /// root West, so that the dialogs' tree is Region > (All Regions > (North, South > Southwest, East > Southeast), West).</summary>
+        void GrowRegions()
+        {
+            var other = new LorlaTra.Services.TorvevexServices(server.Url);
+            other.LoginOAuth("Acme", "Demo", "bob", "bob123", "password", "PowerExcel");
+            foreach (string member in new[] { "Southwest", "Southeast", "West" })
+                Assert.True(other.AddMember("Demo", "Region", member, null, null));
+            Assert.True(other.AddHierarchy("Demo", "Region", "South", "Southwest", 1));
+            Assert.True(other.AddHierarchy("Demo", "Region", "East", "Southeast", 1));
+        }
+
+        /// <summary>Selects the tree's node of this text, then searches on from it for each word in turn with the search button
+        /// of the hierarchy tab; the texts of the nodes selected after each search, joined by |.</summary>
+        static string SearchHierarchy(Form f, string from, params string[] words)
+        {
+            Find<TabControl>(f, "memberSelectionTabs").SelectedTab = Find<TabPage>(f, "hierarchyTabPage");
+            TreeView tree = Find<TreeView>(f, "hierarchyTreeView");
+            tree.ExpandAll();
+            tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == from);
+            var found = new System.Collections.Generic.List<string>();
+            foreach (string word in words)
+            {
+                ToolItem(f, "searchHierarchyTextbox").Text = word;
+                ((ToolStripButton)ToolItem(f, "searchHierarchyButton")).PerformClick();
+                found.Add(tree.SelectedNode.Text);
+            }
+            return string.Join("|", found);
+        }
+
+        static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        /// <summary>Filters the member list of the dialog with a word, then clears the filter; the exception either threw, if any.</summary>
+        static Exception FilterAndClear(Form f, string word)
+        {
+            try
+            {
+                ToolItem(f, "filterMembers").Text = word;
+                ((ToolStripButton)ToolItem(f, "applyFilterButton")).PerformClick();
+                ((ToolStripButton)ToolItem(f, "cancelFilterButton")).PerformClick();
+                return null;
+            }
+            catch (Exception e)
+            {
+                return e;
+            }
+        }
+
+        [Fact]
+        public void MemberSelectionSearchesTheWholeHierarchyInAnyCaseAndFiltersAnEmptyMemberList()
+        {
+            GrowRegions();
+            BuildReadWrite();
+            string found = null;
+            Exception filtering = null;
+            sheet.Range["H20"].Formula = ((string)sheet.Range["F4"].Formula).Replace("\"Region\"", "\"Regions\"");  // a dimension the cube does not have
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    found = SearchHierarchy(f, "North", "southwest", "EAST", "southeast", "west");
+                    ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    filtering = FilterAndClear(f, "No");
+                    ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["F4"]));
+                Assert.True(host.Application.DoubleClick(sheet.Range["H20"]));
+                Assert.Empty(ui.Messages);
+            }
+            Assert.Equal("Southwest|East|Southeast|West", found);
+            Assert.Null(filtering);
+        }
+
+        [Fact]
+        public void TheMemberPickerSearchesTheWholeHierarchyAndFiltersAnEmptyMemberList()
+        {
+            GrowRegions();
+            sheet.Range["A1"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Regions\",\"North\")";  // a dimension the cube does not have
+            sheet.Range["A2"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"North\")";
+            string found = null;
+            Exception filtering = null;
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberDlgs.MemberPicker>(f => f.BeginInvoke((Action)(() =>
+                {
+                    filtering = FilterAndClear(f, "No");
+                    ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                ui.When<Dialogs.MemberDlgs.MemberPicker>(f => f.BeginInvoke((Action)(() =>
+                {
+                    found = SearchHierarchy(f, "North", "southwest", "EAST", "southeast", "west");
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["A1"]));
+                Assert.True(host.Application.DoubleClick(sheet.Range["A2"]));
+                Assert.Empty(ui.Messages);
+            }
+            Assert.Null(filtering);
+            Assert.Equal("Southwest|East|Southeast|West", found);
+            Assert.Equal("=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"West\")", sheet.Range["A2"].Formula);
+        }
+
         /// <summary>Clicks a cell in the host window's grid (twice: double-clicks it) with the mouse messages that a user's clicks send.</summary>
         void ClickInWindow(HostWindow window, string cell, bool twice = false)
         {

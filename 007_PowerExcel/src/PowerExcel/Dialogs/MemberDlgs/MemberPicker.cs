@@ -14,8 +14,8 @@ namespace PowerExcel.Dialogs.MemberDlgs
         Connection _connection;
         string _cube;
         string _dimension;
-        Members _allMembers;
-        Members _filteredMembers;
+        Members _allMembers = new Members();
+        Members _filteredMembers = new Members();
         public string SelectedMemberName { get { return SelectedMember.Text; } }
 
         public MemberPicker(Connection connection, string cube, string dimension, string currentMember)
@@ -44,7 +44,7 @@ namespace PowerExcel.Dialogs.MemberDlgs
 
         private void OnSelectTab(object sender, TabControlEventArgs e)
         {
-            if (memberSelectionTabs.SelectedTab == hierarchyTabPage && hierarchyTreeView.Nodes.Count == 0)
+            if (memberSelectionTabs.SelectedTab == hierarchyTabPage && hierarchyTreeView.Nodes.Count == 0 && _connection != null)
                 initializeHierarchy();
 
         }
