@@ -246,6 +246,154 @@ namespace PowerExcel.Tests.Slices
             Assert.Equal("Region:South", string.Join(";", saved.Pages.Dimensions.Select(d => d.Name + ":" + d.ToDisplayName(false, false))));
         }
 
+        /// <summary>Drags the selected entries of a list with the mouse (the list's ItemDrag starts the drag) and cancels the drag with Escape.</summary>
+        static void DragSelectedAndCancel(ListView list)
+        {
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            var flags = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            var post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", flags, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            post.Invoke(null, new object[] { list.Handle, Enum.ToObject(msg, 0x100), (IntPtr)0x1B, IntPtr.Zero });  // WM_KEYDOWN Escape, read by the drag's loop
+            typeof(ListView).GetMethod("OnItemDrag", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { new ItemDragEventArgs(MouseButtons.Left, list.SelectedItems[0]) });
+        }
+
+        [Fact]
+        public void AFiltersMemberDroppedOnItsListAndRefusedOrDraggedAndCancelledStaysSelected()
+        {
+            BuildReadWrite();
+            DragDropEffects reported = DragDropEffects.All;
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    ListView selected = Find<ListView>(f, "selectedMemberListView");
+                    selected.Items[0].Selected = true;
+                    // North dropped on its own list (raised on it, as Drag does: Mono's X11 drop may reach the list only after the
+                    // drag has returned): a filter holds one member, so the drop is refused, and reports so to the drag
+                    var north = new Subsets { new Subset("Region", new Members { (Member)selected.Items[0].Tag }) };
+                    System.Drawing.Point on = selected.PointToScreen(new System.Drawing.Point(4, 4));
+                    var drop = new DragEventArgs(new DataObject(north), 0, on.X, on.Y, DragDropEffects.Move, DragDropEffects.Move);
+                    typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(selected, new object[] { drop });
+                    reported = drop.Effect;
+                    DragSelectedAndCancel(selected);
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                    if (f.DialogResult == DialogResult.None)  // North was lost: OK is refused
+                        ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["F4"]));
+                Assert.Equal(new[] { "Select Members: Multiple members are not allowed on filters. If you want to aggregate values use a Calculation." }, ui.Messages);
+            }
+            Assert.Equal(DragDropEffects.None, reported);
+            Assert.EndsWith(",\"North\")", (string)sheet.Range["F4"].Formula);
+        }
+
+        /// <summary>Region's hierarchy grown on the server (by bob): Southwest under South, Southeast under East, and a second
+        /// root West, so that the dialogs' tree is Region > (All Regions > (North, South > Southwest, East > Southeast), West).</summary>
+        void GrowRegions()
+        {
+            var other = new LorlaTra.Services.TorvevexServices(server.Url);
+            other.LoginOAuth("Acme", "Demo", "bob", "bob123", "password", "PowerExcel");
+            foreach (string member in new[] { "Southwest", "Southeast", "West" })
+                Assert.True(other.AddMember("Demo", "Region", member, null, null));
+            Assert.True(other.AddHierarchy("Demo", "Region", "South", "Southwest", 1));
+            Assert.True(other.AddHierarchy("Demo", "Region", "East", "Southeast", 1));
+        }
+
+        /// <summary>Selects the tree's node of this text, then searches on from it for each word in turn with the search button
+        /// of the hierarchy tab; the texts of the nodes selected after each search, joined by |.</summary>
+        static string SearchHierarchy(Form f, string from, params string[] words)
+        {
+            Find<TabControl>(f, "memberSelectionTabs").SelectedTab = Find<TabPage>(f, "hierarchyTabPage");
+            TreeView tree = Find<TreeView>(f, "hierarchyTreeView");
+            tree.ExpandAll();
+            tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == from);
+            var found = new System.Collections.Generic.List<string>();
+            foreach (string word in words)
+            {
+                ToolItem(f, "searchHierarchyTextbox").Text = word;
+                ((ToolStripButton)ToolItem(f, "searchHierarchyButton")).PerformClick();
+                found.Add(tree.SelectedNode.Text);
+            }
+            return string.Join("|", found);
+        }
+
+        static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        /// <summary>Filters the member list of the dialog with a word, then clears the filter; the exception either threw, if any.</summary>
+        static Exception FilterAndClear(Form f, string word)
+        {
+            try
+            {
+                ToolItem(f, "filterMembers").Text = word;
+                ((ToolStripButton)ToolItem(f, "applyFilterButton")).PerformClick();
+                ((ToolStripButton)ToolItem(f, "cancelFilterButton")).PerformClick();
+                return null;
+            }
+            catch (Exception e)
+            {
+                return e;
+            }
+        }
+
+        [Fact]
+        public void MemberSelectionSearchesTheWholeHierarchyInAnyCaseAndFiltersAnEmptyMemberList()
+        {
+            GrowRegions();
+            BuildReadWrite();
+            string found = null;
+            Exception filtering = null;
+            sheet.Range["H20"].Formula = ((string)sheet.Range["F4"].Formula).Replace("\"Region\"", "\"Regions\"");  // a dimension the cube does not have
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    found = SearchHierarchy(f, "North", "southwest", "EAST", "southeast", "west");
+                    ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                ui.When<Dialogs.MemberSelectionForm>(f => f.BeginInvoke((Action)(() =>
+                {
+                    filtering = FilterAndClear(f, "No");
+                    ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["F4"]));
+                Assert.True(host.Application.DoubleClick(sheet.Range["H20"]));
+                Assert.Empty(ui.Messages);
+            }
+            Assert.Equal("Southwest|East|Southeast|West", found);
+            Assert.Null(filtering);
+        }
+
+        [Fact]
+        public void TheMemberPickerSearchesTheWholeHierarchyAndFiltersAnEmptyMemberList()
+        {
+            GrowRegions();
+            sheet.Range["A1"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Regions\",\"North\")";  // a dimension the cube does not have
+            sheet.Range["A2"].Formula = "=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"North\")";
+            string found = null;
+            Exception filtering = null;
+            using (var ui = new UiDriver())
+            {
+                ui.When<Dialogs.MemberDlgs.MemberPicker>(f => f.BeginInvoke((Action)(() =>
+                {
+                    filtering = FilterAndClear(f, "No");
+                    ((ToolStripButton)ToolItem(f, "cancelButton")).PerformClick();
+                })));
+                ui.When<Dialogs.MemberDlgs.MemberPicker>(f => f.BeginInvoke((Action)(() =>
+                {
+                    found = SearchHierarchy(f, "North", "southwest", "EAST", "southeast", "west");
+                    ((ToolStripButton)ToolItem(f, "okButton")).PerformClick();
+                })));
+                Assert.True(host.Application.DoubleClick(sheet.Range["A1"]));
+                Assert.True(host.Application.DoubleClick(sheet.Range["A2"]));
+                Assert.Empty(ui.Messages);
+            }
+            Assert.Null(filtering);
+            Assert.Equal("Southwest|East|Southeast|West", found);
+            Assert.Equal("=OLACubeMember(\"Demo\",\"Sales\",\"Region\",\"West\")", sheet.Range["A2"].Formula);
+        }
+
         /// <summary>Clicks a cell in the host window's grid (twice: double-clicks it) with the mouse messages that a user's clicks send.</summary>
         void ClickInWindow(HostWindow window, string cell, bool twice = false)
         {

@@ -14,8 +14,8 @@ namespace PowerExcel.Dialogs.MemberDlgs
         Connection _connection;
         string _cube;
         string _dimension;
-        Members _allMembers;
-        Members _filteredMembers;
+        Members _allMembers = new Members();
+        Members _filteredMembers = new Members();
         public string SelectedMemberName { get { return SelectedMember.Text; } }
 
         public MemberPicker(Connection connection, string cube, string dimension, string currentMember)
@@ -44,7 +44,7 @@ namespace PowerExcel.Dialogs.MemberDlgs
 
         private void OnSelectTab(object sender, TabControlEventArgs e)
         {
-            if (memberSelectionTabs.SelectedTab == hierarchyTabPage && hierarchyTreeView.Nodes.Count == 0)
+            if (memberSelectionTabs.SelectedTab == hierarchyTabPage && hierarchyTreeView.Nodes.Count == 0 && _connection != null)
                 initializeHierarchy();
 
         }
@@ -306,23 +306,26 @@ namespace PowerExcel.Dialogs.MemberDlgs
             {
                 if (currentElement.Text.ToLower().Contains(searchText))
                     return currentElement;
-                currentElement = currentElement.NextNode;
                 if (currentElement != null)
                 {
                     var childNodeMatch2 = FindMatchingChildNode(currentElement, searchText);
                     if (childNodeMatch2 != null)
                         return childNodeMatch2;
                 }
+                currentElement = currentElement.NextNode;
             }
             var parent = currentNode.Parent;
+            while (parent != null && parent.NextNode == null)
+                parent = parent.Parent;
             if (parent != null)
             {
                 var siblingNode = parent.NextNode;
                 if (siblingNode != null)
                 {
-                    var nextNodeMatch = FindNextMatchingNode(siblingNode, searchText);
+                    var nextNodeMatch = siblingNode.Text.ToLower().Contains(searchText) ? siblingNode : FindNextMatchingNode(siblingNode, searchText);
                     if (nextNodeMatch != null)
                         return nextNodeMatch;
+                    return null; // the search on from the parent's next sibling has asked the user already
                 }
             }
             if (MessageBox.Show("Could not find a matching member.  Would you like to search from the beginning?", "Find Member", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
