@@ -150,20 +150,26 @@ namespace PowerExcel.Tests.Functions
             Assert.Equal("#VALUE!", F9("A2"));
         }
 
-        [Fact]
-        public void TablesPowerQueryAndPivotTable()
+        /// <summary>Builds a data table (Power Query) at C10 on a Windows login to Demo, filtered on Profit.</summary>
+        void RenderDataTable(string cube, EdgeDimension column, EdgeDimension row)
         {
-            Connect();
             sheet.Range["C10"].Select();
             var builder = new OlaDataTableSliceBuilder();
             builder.Connection = Demo;
             builder.WindowsAuthentication = true;
-            builder.Cube = "Sales";
+            builder.Cube = cube;
             builder.FilterDimensions = new Edge { Dimension("Measures", "Profit") };
-            builder.ColumnDimensions = new Edge { Dimension("Time", "2016", "2017") };
-            builder.RowDimensions = new Edge { Dimension("Region", "North", "South") };
+            builder.ColumnDimensions = new Edge { column };
+            builder.RowDimensions = new Edge { row };
             builder.InitializeConfiguration();
             new SliceProducer().Render(builder);
+        }
+
+        [Fact]
+        public void TablesPowerQueryAndPivotTable()
+        {
+            Connect();
+            RenderDataTable("Sales", Dimension("Time", "2016", "2017"), Dimension("Region", "North", "South"));
 
             var query = ((dynamic)sheet.Parent).Queries.Item(1);
             Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)query.Formula);
@@ -188,16 +194,7 @@ namespace PowerExcel.Tests.Functions
         {
             Connect();
             Put("H1", "Sales");
-            sheet.Range["C10"].Select();
-            var builder = new OlaDataTableSliceBuilder();
-            builder.Connection = Demo;
-            builder.WindowsAuthentication = true;
-            builder.Cube = "$H$1";
-            builder.FilterDimensions = new Edge { Dimension("Measures", "Profit") };
-            builder.ColumnDimensions = new Edge { Dimension("Time", "2016") };
-            builder.RowDimensions = new Edge { Dimension("Region", "North") };
-            builder.InitializeConfiguration();
-            new SliceProducer().Render(builder);
+            RenderDataTable("$H$1", Dimension("Time", "2016"), Dimension("Region", "North"));
 
             Assert.Contains(server.Url + "/databases/Demo/cubes/Sales/slice", (string)((dynamic)sheet.Parent).Queries.Item(1).Formula);
         }
