@@ -98,7 +98,7 @@ namespace DimensionEditor
                 {
                     foreach (Member m in Items)
                     {
-                        if ((object)mbr == (object)m)
+                        if (mbr == m)
                         { 
                             ret = true;
                             break;
