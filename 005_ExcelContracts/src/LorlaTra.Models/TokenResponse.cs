@@ -24,6 +24,6 @@ namespace LorlaTra.Models
         public int Expiry { get; set; }
         [DataMember]
         [JsonProperty(PropertyName = "refresh_token")]
-        public string RefreshRoken { get; set; }
+        public string RefreshToken { get; set; }
     }
 }
