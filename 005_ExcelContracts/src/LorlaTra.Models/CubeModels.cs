@@ -58,7 +58,7 @@ namespace LorlaTra.Models
 				string MemberName = null;
 				if (Type == DIMENSIONTYPE.DATETIME)
 				{
-					MemberName = member.ToString().ToString();
+					MemberName = member.ToString();
 				}
 				else if (member is string)
 				{
