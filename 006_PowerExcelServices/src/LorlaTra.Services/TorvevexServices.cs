@@ -1560,7 +1560,7 @@ namespace LorlaTra.Services
                 {
                     if (token.Type == AuthenticatedConnection.TYPE.Windows)
                     {
-                        response.Code = 1;
+                        response.Code = (int)ChangePasswordResponse.PASSWORDERRORS.WINDOWSAUTHCONNECTION;
                         return response;
                     }
 
@@ -1593,12 +1593,12 @@ namespace LorlaTra.Services
                 }
                 else
                 {
-                    response.Code = 2;
+                    response.Code = (int)ChangePasswordResponse.PASSWORDERRORS.NOTCONNECTED;
                 }
             }
             catch
             {
-                response.Code = 4;
+                response.Code = (int)ChangePasswordResponse.PASSWORDERRORS.GENERALPASSWORDERROR;
             }
 
             return response;
