@@ -590,7 +590,7 @@ namespace PowerExcel
 								string mainDatabaseName = GetValue(xlFormula[3].Value);
 								string axis = GetValue(xlFormula[5].Value);
 								int position = 0;
-								Int32.TryParse((string)xlFormula[7].Value, out position);
+								Int32.TryParse(xlFormula[7].Value, out position);
 								string dimensionName = GetValue(xlFormula[9].Value);
 								string memberRange = null;
 								if (xlFormula[11].Subtype == ExcelFormulaTokenSubtype.Range)
@@ -1180,8 +1180,7 @@ namespace PowerExcel
 					colMem = temps[(edgeDim.Index > 0) ? edgeDim.Index - 1 : 0];
 				}
 			}
-			Tuple column1 = new Tuple() { Name = edgeDim.Name, Members = new List<string>() { colMem } };
-			return column1;
+			return new Tuple() { Name = edgeDim.Name, Members = new List<string>() { colMem } };
 		}
 
 		private Tuple GetRowMember(Excel.Worksheet sheet, EdgeDimension edgeDim, TABLETYPE type, int row, int column)
@@ -1190,8 +1189,7 @@ namespace PowerExcel
 
 			string rowMem = sheet.Cells[row, column + ((edgeDim.Index > 0) ? edgeDim.Index - 1 : 0)].Value2;
 
-			Tuple row1 = new Tuple() { Name = edgeDim.Name, Members = new List<string>() { rowMem } };
-			return row1;
+			return new Tuple() { Name = edgeDim.Name, Members = new List<string>() { rowMem } };
 		}
 
 		private ITableAddressCache FindPivotAddressCache(Excel.Range target, Excel.Worksheet sheet, bool bShowIfInDataRange)
