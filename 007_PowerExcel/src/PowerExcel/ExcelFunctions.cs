@@ -342,10 +342,10 @@ namespace PowerExcel
                         }
 
                         //Specific dimension search by name
-                        LorlaTra.Models.Member olDimension = getOlationServices(olConnection.Url).GetCubeDimensionMember(olConnection.Database, cube, dimension, member);
-                        if (olDimension != null)
+                        LorlaTra.Models.Member olMember = getOlationServices(olConnection.Url).GetCubeDimensionMember(olConnection.Database, cube, dimension, member);
+                        if (olMember != null)
                         {
-                            return olDimension.Name;
+                            return olMember.Name;
                         }
                     }
                 }
@@ -380,10 +380,10 @@ namespace PowerExcel
                         }
 
                         //Specific dimension search by name
-                        LorlaTra.Models.Member olDimension = getOlationServices(olConnection.Url).GetDimensionMember(olConnection.Database, dimension, member);
-                        if (olDimension != null)
+                        LorlaTra.Models.Member olMember = getOlationServices(olConnection.Url).GetDimensionMember(olConnection.Database, dimension, member);
+                        if (olMember != null)
                         {
-                            return olDimension.Name;
+                            return olMember.Name;
                         }
                     }
                 }
@@ -1279,22 +1279,22 @@ namespace PowerExcel
             LorlaTra.Models.Connection conn = Configuration.GetConnectionByName(connectionName);
             if(conn != null)
             {
-                List<Object>eyes = new List<object>() { k1, k2, k3, k4, k5, k6, k7, k8, k9, k10, k11, k12, k13, k14, k15, k16, k17, k18, k19, k20 };
-                eyes = eyes.Where(x => x != Missing.Value).ToList();
+                List<Object>inputs = new List<object>() { k1, k2, k3, k4, k5, k6, k7, k8, k9, k10, k11, k12, k13, k14, k15, k16, k17, k18, k19, k20 };
+                inputs = inputs.Where(x => x != Missing.Value).ToList();
 
-                if (eyes.Count < 6)
+                if (inputs.Count < 6)
                 {
                     return new ErrorWrapper(Utils._errNull);
                 }
 
                 Microsoft.Office.Interop.Excel.Range topAnchor = null;
                 TableParameters.TableOptions options = new TableParameters.TableOptions();
-                if (GetPivotParameters(conn, cubeName, eyes, ref topAnchor, ref options) == null || topAnchor == null)
+                if (GetPivotParameters(conn, cubeName, inputs, ref topAnchor, ref options) == null || topAnchor == null)
                 {
                     return new ErrorWrapper(Utils._errRef);
                 }
 
-                TableParameters parameters = assignTableParameters(conn, cubeName, eyes, topAnchor, (Microsoft.Office.Interop.Excel.Range)_xl.get_Caller(Type.Missing), false);
+                TableParameters parameters = assignTableParameters(conn, cubeName, inputs, topAnchor, (Microsoft.Office.Interop.Excel.Range)_xl.get_Caller(Type.Missing), false);
                 if (parameters != null)
                 {
                     if (TableParametersExceedLicense(conn, cubeName, parameters))
@@ -1427,7 +1427,7 @@ namespace PowerExcel
                             Type.Missing) : String.Empty;
 
                         List<string> dimensionHeaderCellAddresses = new List<string>();
-                        foreach (object parameter in eyes)
+                        foreach (object parameter in inputs)
                         {
                             if (parameter is Microsoft.Office.Interop.Excel.Range)
                             {
@@ -1504,21 +1504,21 @@ namespace PowerExcel
             LorlaTra.Models.Connection conn = Configuration.GetConnectionByName(connectionName);
             if(conn != null)
             {
-                List<Object> eyes = new List<object>() { k1, k2, k3, k4, k5, k6, k7, k8, k9, k10, k11, k12, k13, k14, k15, k16, k17, k18, k19, k20 };
-                eyes = eyes.Where(x => x != Missing.Value).ToList();
+                List<Object> inputs = new List<object>() { k1, k2, k3, k4, k5, k6, k7, k8, k9, k10, k11, k12, k13, k14, k15, k16, k17, k18, k19, k20 };
+                inputs = inputs.Where(x => x != Missing.Value).ToList();
 
-                if (eyes.Count < 3)
+                if (inputs.Count < 3)
                 {
                     return new ErrorWrapper(Utils._errNull);
                 }
-                if (!(eyes[eyes.Count - 1] is Microsoft.Office.Interop.Excel.Range))
+                if (!(inputs[inputs.Count - 1] is Microsoft.Office.Interop.Excel.Range))
                 {
                     return new ErrorWrapper(Utils._errRef);
                 }
 
-                Microsoft.Office.Interop.Excel.Range topAnchor = (Microsoft.Office.Interop.Excel.Range)eyes[eyes.Count - 1];
-                eyes.RemoveAt(eyes.Count - 1);
-                TableParameters parameters = assignTableParameters(conn, cubeName, eyes, topAnchor, (Microsoft.Office.Interop.Excel.Range)_xl.get_Caller(Type.Missing), true);
+                Microsoft.Office.Interop.Excel.Range topAnchor = (Microsoft.Office.Interop.Excel.Range)inputs[inputs.Count - 1];
+                inputs.RemoveAt(inputs.Count - 1);
+                TableParameters parameters = assignTableParameters(conn, cubeName, inputs, topAnchor, (Microsoft.Office.Interop.Excel.Range)_xl.get_Caller(Type.Missing), true);
                 if (parameters != null)
                 {
                     Workbook cellWorkbook = cellSheet.Parent;
@@ -1536,7 +1536,7 @@ namespace PowerExcel
                         Type.Missing) : String.Empty;
 
                     List<string> dimensionHeaderCellAddresses = new List<string>();
-                    foreach (object parameter in eyes)
+                    foreach (object parameter in inputs)
                     {
                         if (parameter is Microsoft.Office.Interop.Excel.Range)
                         {
