@@ -108,19 +108,19 @@ namespace PowerExcel.Builder
                     // Query the database.
                     lo.Refresh();
 
-                    var activeCell = _sheet.Range[_activeCellAddress].Offset[0, 1].get_Address();
-                    var cube = _sheet.Range[activeCell].Offset[1, 0].get_Address();
+                    var dbAddress = _sheet.Range[_activeCellAddress].Offset[0, 1].get_Address();
+                    var cube = _sheet.Range[dbAddress].Offset[1, 0].get_Address();
 
                     if (Utils.IsValidCellReference(Cube))
                     {
                         cube = Cube;
                     }
 
-                    var url = Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube;
-                    Dimensions cubeDimensions = Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).GetCubeDimensions(Connection.Database, url);
+                    var cubeName = Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube;
+                    Dimensions cubeDimensions = Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).GetCubeDimensions(Connection.Database, cubeName);
 
                     var formulaBuilder = new StringBuilder();
-                    formulaBuilder.AppendFormat("=OLAPowerQuery({0},{1}", activeCell, cube);
+                    formulaBuilder.AppendFormat("=OLAPowerQuery({0},{1}", dbAddress, cube);
 
                     foreach (var dimension in cubeDimensions)
                     {
@@ -131,8 +131,8 @@ namespace PowerExcel.Builder
                     formulaBuilder.AppendFormat(",{0}", lo.DisplayName);
                     formulaBuilder.Append(")");
 
-                    var address2 = this.FunctionAddress != null ? this.FunctionAddress : _sheet.Range[_startColumnAddress].Offset[-1, -1 * RowDimensions.Count].get_Address();
-                    _sheet.Range[address2].Value2 = formulaBuilder.ToString();
+                    var formulaAddress = this.FunctionAddress != null ? this.FunctionAddress : _sheet.Range[_startColumnAddress].Offset[-1, -1 * RowDimensions.Count].get_Address();
+                    _sheet.Range[formulaAddress].Value2 = formulaBuilder.ToString();
                     _sheet.Calculate();
                     if (Marshal.IsComObject(_sheet)) Marshal.ReleaseComObject(_sheet);
                 }
@@ -154,8 +154,7 @@ namespace PowerExcel.Builder
                 rows = new SliceDimensions(RowDimensions)
             };
 
-            var _JSON = JsonConvert.SerializeObject(json);
-            return _JSON;
+            return JsonConvert.SerializeObject(json);
         }
     }
 }

@@ -27,8 +27,8 @@ namespace PowerExcel.Builder
 
         public override void BuildContent()
         {
-            var activeCell = _sheet.Range[_activeCellAddress].Offset[0, 1].get_Address();
-            var cube = _sheet.Range[activeCell].Offset[1, 0].get_Address();
+            var dbAddress = _sheet.Range[_activeCellAddress].Offset[0, 1].get_Address();
+            var cube = _sheet.Range[dbAddress].Offset[1, 0].get_Address();
 
             if(Utils.IsValidCellReference(Cube))
             {
@@ -36,11 +36,11 @@ namespace PowerExcel.Builder
             }
             if (this.Connection != null)
             {
-                var url = Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube;
-                Dimensions cubeDimensions = Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).GetCubeDimensions(Connection.Database, url);
+                var cubeName = Utils.IsValidCellReference(Cube) ? Globals.ThisAddIn.GetValue(Cube) : Cube;
+                Dimensions cubeDimensions = Globals.ThisAddIn.GetOlationServiceURL(Connection.Url).GetCubeDimensions(Connection.Database, cubeName);
 
                 var formulaBuilder = new StringBuilder();
-                formulaBuilder.AppendFormat("=OLAPivotTable({0},{1}", activeCell, cube);
+                formulaBuilder.AppendFormat("=OLAPivotTable({0},{1}", dbAddress, cube);
 
                 foreach (var dimension in cubeDimensions)
                 {
@@ -61,8 +61,8 @@ namespace PowerExcel.Builder
                 }
                 formulaBuilder.Append(")");
 
-                var address2 = this.FunctionAddress != null ? this.FunctionAddress : _sheet.Range[_startColumnAddress].Offset[-1, RowDimensions.Count * -1].get_Address();
-                _sheet.Range[address2].Value2 = formulaBuilder.ToString();
+                var formulaAddress = this.FunctionAddress != null ? this.FunctionAddress : _sheet.Range[_startColumnAddress].Offset[-1, RowDimensions.Count * -1].get_Address();
+                _sheet.Range[formulaAddress].Value2 = formulaBuilder.ToString();
                 _sheet.Calculate();
                 _sheet.Calculate();
                 if (Marshal.IsComObject(_sheet)) Marshal.ReleaseComObject(_sheet);
