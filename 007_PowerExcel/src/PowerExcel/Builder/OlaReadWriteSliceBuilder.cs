@@ -65,24 +65,24 @@ namespace PowerExcel.Builder
                 var colAddressIndex = _sheet.get_Range(_startDataAddress).Offset[0, totalColCount - 1].get_Address();
 
                 var lastRowAddrIndex = _sheet.get_Range(colAddressIndex).Offset[totalRowCount - 1, 0].get_Address();
-                var rngAutoFill_2 = _sheet.get_Range(colAddressIndex, lastRowAddrIndex);
-                var rngAutoFill_3 = _sheet.get_Range(rngAutoFillSource, rngAutoFill_2);
+                var rngLastColumn = _sheet.get_Range(colAddressIndex, lastRowAddrIndex);
+                var rngTable = _sheet.get_Range(rngAutoFillSource, rngLastColumn);
                 if (totalColCount > 1)
                 {
-                    _sheet.get_Range(rngAutoFillSource.get_Address()).AutoFill(rngAutoFill_3, XlAutoFillType.xlFillDefault);
+                    _sheet.get_Range(rngAutoFillSource.get_Address()).AutoFill(rngTable, XlAutoFillType.xlFillDefault);
                 }
                 #endregion
 
 
                 #region Save state of OlaReadWriteFunction
-                var tblOptions = createTableAddress(dbAddress, cubeAddress);
-                tblOptions.TableRangeAddress = rngAutoFill_3.get_Address();
-                tblOptions.TableType = TABLETYPE.READWRITE;
+                var tableCache = createTableAddress(dbAddress, cubeAddress);
+                tableCache.TableRangeAddress = rngTable.get_Address();
+                tableCache.TableType = TABLETYPE.READWRITE;
 
 
 
-                Workbook wookbook = _sheet.Parent;
-                Globals.ThisAddIn.GetInputCache().SetTableAddressCache(wookbook.Name, _sheet.Name, _startDataAddress, tblOptions);
+                Workbook workbook = _sheet.Parent;
+                Globals.ThisAddIn.GetInputCache().SetTableAddressCache(workbook.Name, _sheet.Name, _startDataAddress, tableCache);
                 #endregion
 
                 _sheet.Calculate();
