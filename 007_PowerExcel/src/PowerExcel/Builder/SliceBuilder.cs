@@ -149,19 +149,19 @@ namespace PowerExcel.Builder
                 InsertDimensionHeader(filter, ref increment, ref offsetCol, formula);
             }
 
-            int offsetCol_2 = ColumnDimensions.Count > 1 ? 1 : 0;
+            int columnIndex = ColumnDimensions.Count > 1 ? 1 : 0;
             foreach (var column in ColumnDimensions)
             {
                 string formula = CreateOLAFunction(dbAddress, cubeAddress, column, increment, offsetCol, AXIS.COLUMNS,
-                    offsetCol_2++);
+                    columnIndex++);
                 InsertDimensionHeader(column, ref increment, ref offsetCol, formula);
             }
 
-            int offsetCol_3 = RowDimensions.Count > 1 ? 1 : 0;
+            int rowIndex = RowDimensions.Count > 1 ? 1 : 0;
             foreach (var row in RowDimensions)
             {
                 string formula = CreateOLAFunction(dbAddress, cubeAddress, row, increment, offsetCol, AXIS.ROWS,
-                    offsetCol_3++);
+                    rowIndex++);
                 InsertDimensionHeader(row, ref increment, ref offsetCol, formula);
             }
 
