@@ -44,12 +44,12 @@ namespace PowerExcel.Model
                 EmbeddedExcelFormulas = false;
                 FormatCells = false;
             }
-            public TableOptions(bool constrainEmptyRows, bool deleteRemovedRows, bool dynamicRowLabels, bool embeddedExcelRows= false, bool formatCells = false)
+            public TableOptions(bool constrainEmptyRows, bool deleteRemovedRows, bool dynamicRowLabels, bool embeddedExcelFormulas= false, bool formatCells = false)
             {
                 ConstrainEmptyRows = constrainEmptyRows;
                 DeleteRemovedRows = deleteRemovedRows;
                 DynamicRowLabels = dynamicRowLabels;
-                EmbeddedExcelFormulas = embeddedExcelRows;
+                EmbeddedExcelFormulas = embeddedExcelFormulas;
                 FormatCells = formatCells;
             }
             public bool ConstrainEmptyRows { get; set; }
