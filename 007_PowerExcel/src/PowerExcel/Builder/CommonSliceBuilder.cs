@@ -34,8 +34,8 @@ namespace PowerExcel.Builder
             int originRow = row;
 
             // Insert column members.
-            string[] stack0 = new string[columnMembers.Length];
-            InsertColumnMembers(columnMembers, 0, stack0, row, ref col);
+            string[] columnStack = new string[columnMembers.Length];
+            InsertColumnMembers(columnMembers, 0, columnStack, row, ref col);
 
             // 1:1 mapping between OLA functions and column dimensions.
             foreach (EdgeDimension dim in ColumnDimensions)
@@ -63,8 +63,8 @@ namespace PowerExcel.Builder
                 }
 
                 // Insert row members.
-                string[] stack1 = new string[rowMembers.Length];
-                InsertRowMembers(rowMembers, 0, stack1, ref row, col);
+                string[] rowStack = new string[rowMembers.Length];
+                InsertRowMembers(rowMembers, 0, rowStack, ref row, col);
 
                 foreach (EdgeDimension dim in RowDimensions)
                 {
