@@ -335,12 +335,12 @@ namespace PowerExcel.Utilities
                 int headerskip = Utils.HasMultipleCellsInRange(tableRangeHeaderFirstColumns) ? Math.Max(1, count3) : 0;
 
                 // Shift the range
-                Excel.Range rangeMembersReference = (Excel.Range)range.Worksheet.Range[functionExpression];
+                Excel.Range rangeMembersReference = range.Worksheet.Range[functionExpression];
                 int column;
                 int row;
                 if (axis == SliceBuilder.AXIS.ROWS)
                 {
-                    rangeMembersReference = (Excel.Range)range.Worksheet.Range[functionExpression];
+                    rangeMembersReference = range.Worksheet.Range[functionExpression];
                     if (IsCellWithinRange(range, tableRange) == false)
                     {
                         column = rangeMembersReference.Column - tableRange.Column;
@@ -357,7 +357,7 @@ namespace PowerExcel.Utilities
                 }
                 else if (axis == SliceBuilder.AXIS.COLUMNS)
                 {
-                    rangeMembersReference = (Excel.Range)range.Worksheet.Range[functionExpression];
+                    rangeMembersReference = range.Worksheet.Range[functionExpression];
                     column = range.Column - rangeMembersReference.Column;
                     numberOfValues += headerskip;
                     row = rangeMembersReference.Row + (isDataTable ? 0 : column) + numberOfValues;
@@ -651,7 +651,7 @@ namespace PowerExcel.Utilities
         static public void AsssignMemberListviewItem(System.Windows.Forms.ListView listView, System.Windows.Forms.ListViewItem listViewItem, Subset subset, int insertAt = -1)
         {
             listViewItem.Tag = subset;
-            listViewItem.ImageIndex = subset.Type == Subset.SUBSETTYPE.CALCULATION ? 10 : subset.IsCustom ? 9 : 8;
+            listViewItem.ImageIndex = subset.Type == Subset.SUBSETTYPE.CALCULATION ? (int)Subset.SUBSETTYPE.CALCULATION : subset.IsCustom ? (int)ListItemType.CustomSubset : (int)ListItemType.Subset;
             if (insertAt == -1)
             {
                 listView.Items.Add(listViewItem);
