@@ -205,14 +205,14 @@ namespace PowerExcel.Utilities
             string values = null;
             if (members is Excel.Range)
             {
-                Excel.Range members2 = (Excel.Range)members;
-                if (members2.Value2 is string)
+                Excel.Range membersRange = (Excel.Range)members;
+                if (membersRange.Value2 is string)
                 {
-                    values = Utils.StringToMembers(torvevexServices, database, dimension, members2.Value2).ToString(true, true);
+                    values = Utils.StringToMembers(torvevexServices, database, dimension, membersRange.Value2).ToString(true, true);
                 }
                 else
                 {
-                    foreach (Excel.Range cell in members2)
+                    foreach (Excel.Range cell in membersRange)
                     {
                         if (values != null)
                         {
@@ -312,27 +312,27 @@ namespace PowerExcel.Utilities
 
                 // Count headers, in formula range
                 Excel.Range tableRangeHeaderFirstColumns = tableRange.Cells[1].Range("A1", tableRange.Cells[tableRange.Rows.Count, 1]);
-                int count1 = 0;
+                int rowHeaderCount = 0;
                 foreach (Excel.Range rowheader in tableRangeHeaderFirstColumns)
                 {
                     if (!Utils.IsNullOrError(rowheader.Value2) && !IsInPivotFunction(rowheader))
                     {
-                        count1++;
+                        rowHeaderCount++;
                     }
                 }
                 Excel.Range tableRangeHeaderFirstRows = tableRange.Cells[1].Range("A1", tableRange.Cells[1, tableRange.Columns.Count]);
-                int count2 = 0;
+                int columnHeaderCount = 0;
                 foreach (Excel.Range columnheader in tableRangeHeaderFirstRows)
                 {
                     if (!Utils.IsNullOrError(columnheader.Value2) && !IsInPivotFunction(columnheader))
                     {
-                        count2++;
+                        columnHeaderCount++;
                     }
                 }
 
                 // Get column and row header count
-                int count3 = axis == SliceBuilder.AXIS.ROWS ? count1 : count2;
-                int headerskip = Utils.HasMultipleCellsInRange(tableRangeHeaderFirstColumns) ? Math.Max(1, count3) : 0;
+                int headerCount = axis == SliceBuilder.AXIS.ROWS ? rowHeaderCount : columnHeaderCount;
+                int headerskip = Utils.HasMultipleCellsInRange(tableRangeHeaderFirstColumns) ? Math.Max(1, headerCount) : 0;
 
                 // Shift the range
                 Excel.Range rangeMembersReference = range.Worksheet.Range[functionExpression];
