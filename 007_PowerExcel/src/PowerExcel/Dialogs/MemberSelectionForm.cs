@@ -202,10 +202,10 @@ namespace PowerExcel.Dialogs
 				// If the item is dropped in an invalid location, assign the
 				// item to the end of the list.
 				int targetIndex = -1;
-				ListViewItem itemAtEndOfList = selectedMemberListView.GetItemAt(targetPoint.X, targetPoint.Y);
-				if (itemAtEndOfList != null)
+				ListViewItem targetItem = selectedMemberListView.GetItemAt(targetPoint.X, targetPoint.Y);
+				if (targetItem != null)
 				{
-					targetIndex = (targetPoint.Y > itemAtEndOfList.Bounds.Top + (itemAtEndOfList.Bounds.Height / 2)) ? itemAtEndOfList.Index + 1 : itemAtEndOfList.Index;
+					targetIndex = (targetPoint.Y > targetItem.Bounds.Top + (targetItem.Bounds.Height / 2)) ? targetItem.Index + 1 : targetItem.Index;
 				}
 				int itemCount = selectedMemberListView.Items.Count;
 				insertSelectedItems(subsets, targetIndex);
@@ -475,9 +475,9 @@ namespace PowerExcel.Dialogs
 			Utils.AsssignMemberListviewItems(this.selectedMemberListView, this._edgeDimension);
 		}
 
-		private void doListViewDragDrop(ListView listView, Subsets edge)
+		private void doListViewDragDrop(ListView listView, Subsets subsets)
 		{
-			listView.DoDragDrop(edge, DragDropEffects.Copy);
+			listView.DoDragDrop(subsets, DragDropEffects.Copy);
 		}
 
 		private Subsets getSelectedMemberSet()

@@ -40,12 +40,12 @@ namespace PowerExcel.Utilities
             for (int i = 0; i < nodes.Count; i++)
             {
                 var hnode = nodes[i];
-                var treenode = getDimensionMember(_edgeDimension.Name, hnode.Member);
-                if (treenode != null)
+                var member = getDimensionMember(_edgeDimension.Name, hnode.Member);
+                if (member != null)
                 {
                     int imageIndex = (int)hnode.Type;
                     var tnode = new TreeNode(hnode.Member, imageIndex, imageIndex);
-                    tnode.Tag = treenode;
+                    tnode.Tag = member;
                     treeNodes.Add(tnode);
                     if (hnode.Children != null)
                     {

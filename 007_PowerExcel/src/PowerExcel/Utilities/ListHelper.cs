@@ -17,12 +17,12 @@ namespace PowerExcel.Utilities
                     searchIndex = listview.SelectedIndices[0];
                 }
                 searchIndex = (searchIndex != listview.Items.Count - 1) ? searchIndex + 1 : 0;
-                var foundNode = listview.FindItemWithText(searchKeyword, false, searchIndex);
-                if (foundNode != null)
+                var foundItem = listview.FindItemWithText(searchKeyword, false, searchIndex);
+                if (foundItem != null)
                 {
-                    listview.Items[foundNode.Index].EnsureVisible();
+                    listview.Items[foundItem.Index].EnsureVisible();
                     listview.SelectedIndices.Clear();
-                    listview.Items[foundNode.Index].Selected = true;
+                    listview.Items[foundItem.Index].Selected = true;
                 }
             }
         }

@@ -160,10 +160,10 @@ namespace PowerExcel.Dialogs.MemberDlgs
         private void OnMembersListViewRetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
         {
             var member = _filteredMembers[e.ItemIndex];
-            var items = new ListViewItem(member.Name);
-            items.ImageIndex = (int)member.Type;
-            items.Tag = member;
-            e.Item = items;
+            var item = new ListViewItem(member.Name);
+            item.ImageIndex = (int)member.Type;
+            item.Tag = member;
+            e.Item = item;
         }
 
         private void OnMemberListViewSearchForVirtualItem(object sender, SearchForVirtualItemEventArgs e)
@@ -308,9 +308,9 @@ namespace PowerExcel.Dialogs.MemberDlgs
                     return currentElement;
                 if (currentElement != null)
                 {
-                    var childNodeMatch2 = FindMatchingChildNode(currentElement, searchText);
-                    if (childNodeMatch2 != null)
-                        return childNodeMatch2;
+                    var siblingChildMatch = FindMatchingChildNode(currentElement, searchText);
+                    if (siblingChildMatch != null)
+                        return siblingChildMatch;
                 }
                 currentElement = currentElement.NextNode;
             }

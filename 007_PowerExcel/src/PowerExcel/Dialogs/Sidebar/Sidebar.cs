@@ -332,9 +332,9 @@ namespace PowerExcel.Dialogs.Sidebar {
         private Member getDimensionMember(string dimension, string member) {
             Connection connection = GetConnection();
             if (connection != null) {
-                var dim = Globals.ThisAddIn.GetOlationServiceURL(connection.Url).GetDimensionMember(connection.Database, dimension, member);
-                if (dim != null) {
-                    return new Member(dim);
+                var result = Globals.ThisAddIn.GetOlationServiceURL(connection.Url).GetDimensionMember(connection.Database, dimension, member);
+                if (result != null) {
+                    return new Member(result);
                 }
             }
             return null;
