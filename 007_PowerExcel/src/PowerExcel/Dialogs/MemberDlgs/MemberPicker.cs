@@ -201,7 +201,7 @@ namespace PowerExcel.Dialogs.MemberDlgs
                 memberListView.Refresh();
             }
             else
-                OnApplyMemberFilterClick(default(object), null);
+                OnApplyMemberFilterClick(null, null);
         }
 
         private void OnApplyMemberFilterClick(object sender, EventArgs e)
@@ -329,7 +329,7 @@ namespace PowerExcel.Dialogs.MemberDlgs
                 }
             }
             if (MessageBox.Show("Could not find a matching member.  Would you like to search from the beginning?", "Find Member", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
-                return FindNextMatchingNode(default(TreeNode), searchText);
+                return FindNextMatchingNode(null, searchText);
             return null;
         }
 

@@ -120,9 +120,9 @@ namespace PowerExcel.Dialogs.Slice
             return subsets;
         }
 
-        private void doListViewDragDrop(ListView listView, Subsets edge)
+        private void doListViewDragDrop(ListView listView, Subsets subsets)
         {
-            DragDropEffects effects = listView.DoDragDrop(edge, DragDropEffects.Copy);
+            listView.DoDragDrop(subsets, DragDropEffects.Copy);
         }
 
         #endregion
